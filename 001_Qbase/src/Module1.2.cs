@@ -1,0 +1,1075 @@
+using System;
+
+static unsafe partial class Module1
+{
+
+    /// <summary>
+    /// Resets a CGmCircle in place. The ushort at 0 gets 1. The centre at 2/10/18 is set to the
+    /// origin and the normal at 26/34/42 to (0,0,1). The radius at 50 is 1. The fields are packed:
+    /// each double follows the 2-byte header with no gap, so the offsets step by 8 from 2.
+    /// </summary>
+    internal static void cqh(CGmCircle* a)
+    {
+        CGmCircle* circleLocal = (CGmCircle*)a;
+        *(ushort*)circleLocal = 1;
+        *(double*)((long)circleLocal + 2L) = 0.0;
+        *(double*)((long)circleLocal + 10L) = 0.0;
+        *(double*)((long)circleLocal + 18L) = 0.0;
+        *(double*)((long)circleLocal + 26L) = 0.0;
+        *(double*)((long)circleLocal + 34L) = 0.0;
+        *(double*)((long)circleLocal + 42L) = 1.0;
+        *(double*)((long)circleLocal + 50L) = 1.0;
+    }
+
+    internal static CGmPoint* cqi(CGmCircle* a, CGmPoint* b)
+    {
+        *(double*)b = *(double*)((long)a + 2L);
+        *(double*)((long)b + 8L) = *(double*)((long)a + 10L);
+        *(double*)((long)b + 16L) = *(double*)((long)a + 18L);
+        return b;
+    }
+
+    internal static void cqj(CGmCircle* a, CGmPoint* pc)
+    {
+        *(double*)((long)a + 2L) = *(double*)pc;
+        *(double*)((long)a + 10L) = *(double*)((long)pc + 8L);
+        *(double*)((long)a + 18L) = *(double*)((long)pc + 16L);
+    }
+
+    internal static CGmVector* cqk(CGmCircle* a, CGmVector* b)
+    {
+        *(double*)b = *(double*)((long)a + 26L);
+        *(double*)((long)b + 8L) = *(double*)((long)a + 34L);
+        *(double*)((long)b + 16L) = *(double*)((long)a + 42L);
+        return b;
+    }
+
+    internal static void cql(CGmCircle* a, CGmVector* vNormal)
+    {
+        *(double*)((long)a + 26L) = *(double*)vNormal;
+        *(double*)((long)a + 34L) = *(double*)((long)vNormal + 8L);
+        *(double*)((long)a + 42L) = *(double*)((long)vNormal + 16L);
+    }
+
+    internal static double cqm(CGmCircle* a)
+    {
+        return *(double*)((long)a + 50L);
+    }
+
+    internal static void cqn(CGmCircle* a, double r)
+    {
+        *(double*)((long)a + 50L) = r;
+    }
+
+    /// <summary>
+    /// Area = r·π·r, reading the radius at 50 twice. For example, r = 2 gives 4π ≈ 12.566. A
+    /// negative radius still gives a positive area.
+    /// </summary>
+    internal static double cqo(CGmCircle* a)
+    {
+        return *(double*)((long)a + 50L) * 3.1415926535897931 * *(double*)((long)a + 50L);
+    }
+
+    /// <summary>
+    /// Circumference = 2π·r. For example, r = 1 gives ≈ 6.283. A negative radius gives a negative
+    /// result.
+    /// </summary>
+    internal static double cqp(CGmCircle* a)
+    {
+        return *(double*)((long)a + 50L) * 6.2831853071795862;
+    }
+
+    /// <summary>
+    /// Sets up a CGmArc at default values and returns the same pointer so the caller can chain it.
+    /// The layout is packed, with no padding after the leading ushort: centre at 2/10/18, x axis at
+    /// 26/34/42, normal at 50/58/66, radius at 74, angle at 82. Each field is 8 bytes, so the
+    /// struct reaches byte 90, and CGmRingArc adds its width there. The defaults are centre at the
+    /// origin, x axis (1,0,0), normal (0,0,1), radius 1 and angle π, which gives a half circle.
+    /// </summary>
+    internal static CGmArc* cmz(CGmArc* a)
+    {
+        CGmArc* arcLocal = (CGmArc*)a;
+        *(ushort*)arcLocal = 1;
+        *(double*)((long)arcLocal + 18L) = 0.0;
+        *(double*)((long)arcLocal + 10L) = 0.0;
+        *(double*)((long)arcLocal + 2L) = 0.0;
+        *(double*)((long)arcLocal + 42L) = 0.0;
+        *(double*)((long)arcLocal + 34L) = 0.0;
+        *(double*)((long)arcLocal + 26L) = 0.0;
+        *(double*)((long)arcLocal + 66L) = 0.0;
+        *(double*)((long)arcLocal + 58L) = 0.0;
+        *(double*)((long)arcLocal + 50L) = 0.0;
+        *(double*)((long)arcLocal + 2L) = 0.0;
+        *(double*)((long)arcLocal + 10L) = 0.0;
+        *(double*)((long)arcLocal + 18L) = 0.0;
+        *(double*)((long)arcLocal + 26L) = 1.0;
+        *(double*)((long)arcLocal + 34L) = 0.0;
+        *(double*)((long)arcLocal + 42L) = 0.0;
+        *(double*)((long)arcLocal + 50L) = 0.0;
+        *(double*)((long)arcLocal + 58L) = 0.0;
+        *(double*)((long)arcLocal + 66L) = 1.0;
+        *(double*)((long)arcLocal + 74L) = 1.0;
+        *(double*)((long)arcLocal + 82L) = 3.1415926535897931;
+        return arcLocal;
+    }
+
+    /// <summary>
+    /// Writes the same defaults as cmz but returns nothing. The two must stay in step, because crf
+    /// relies on this one while cnd relies on cmz.
+    /// </summary>
+    internal static void cqq(CGmArc* a)
+    {
+        CGmArc* arcLocal = (CGmArc*)a;
+        *(ushort*)arcLocal = 1;
+        *(double*)((long)arcLocal + 2L) = 0.0;
+        *(double*)((long)arcLocal + 10L) = 0.0;
+        *(double*)((long)arcLocal + 18L) = 0.0;
+        *(double*)((long)arcLocal + 26L) = 1.0;
+        *(double*)((long)arcLocal + 34L) = 0.0;
+        *(double*)((long)arcLocal + 42L) = 0.0;
+        *(double*)((long)arcLocal + 50L) = 0.0;
+        *(double*)((long)arcLocal + 58L) = 0.0;
+        *(double*)((long)arcLocal + 66L) = 1.0;
+        *(double*)((long)arcLocal + 74L) = 1.0;
+        *(double*)((long)arcLocal + 82L) = 3.1415926535897931;
+    }
+
+    internal static CGmPoint* cqr(CGmArc* a, CGmPoint* b)
+    {
+        *(double*)b = *(double*)((long)a + 2L);
+        *(double*)((long)b + 8L) = *(double*)((long)a + 10L);
+        *(double*)((long)b + 16L) = *(double*)((long)a + 18L);
+        return b;
+    }
+
+    internal static void cqs(CGmArc* a, CGmPoint* pc)
+    {
+        *(double*)((long)a + 2L) = *(double*)pc;
+        *(double*)((long)a + 10L) = *(double*)((long)pc + 8L);
+        *(double*)((long)a + 18L) = *(double*)((long)pc + 16L);
+    }
+
+    internal static CGmVector* cqt(CGmArc* a, CGmVector* b)
+    {
+        *(double*)b = *(double*)((long)a + 26L);
+        *(double*)((long)b + 8L) = *(double*)((long)a + 34L);
+        *(double*)((long)b + 16L) = *(double*)((long)a + 42L);
+        return b;
+    }
+
+    internal static void cqu(CGmArc* a, CGmVector* vx)
+    {
+        *(double*)((long)a + 26L) = *(double*)vx;
+        *(double*)((long)a + 34L) = *(double*)((long)vx + 8L);
+        *(double*)((long)a + 42L) = *(double*)((long)vx + 16L);
+    }
+
+    /// <summary>
+    /// Builds the arc's y axis into b with ehn, from the normal at 50 and the x axis at 26, and
+    /// returns b. The result depends on the argument order given to ehn.
+    /// </summary>
+    internal static CGmVector* cqv(CGmArc* a, CGmVector* b)
+    {
+        ehn((CGmVector*)((long)a + 50L), b, (CGmVector*)((long)a + 26L));
+        return b;
+    }
+
+    internal static CGmVector* cqw(CGmArc* a, CGmVector* b)
+    {
+        *(double*)b = *(double*)((long)a + 50L);
+        *(double*)((long)b + 8L) = *(double*)((long)a + 58L);
+        *(double*)((long)b + 16L) = *(double*)((long)a + 66L);
+        return b;
+    }
+
+    internal static void cqx(CGmArc* a, CGmVector* vNormal)
+    {
+        *(double*)((long)a + 50L) = *(double*)vNormal;
+        *(double*)((long)a + 58L) = *(double*)((long)vNormal + 8L);
+        *(double*)((long)a + 66L) = *(double*)((long)vNormal + 16L);
+    }
+
+    internal static double cqy(CGmArc* a)
+    {
+        return *(double*)((long)a + 74L);
+    }
+
+    internal static void cqz(CGmArc* a, double r)
+    {
+        *(double*)((long)a + 74L) = r;
+    }
+
+    internal static double cra(CGmArc* a)
+    {
+        return *(double*)((long)a + 82L);
+    }
+
+    internal static void crb(CGmArc* a, double fii)
+    {
+        *(double*)((long)a + 82L) = fii;
+    }
+
+    /// <summary>
+    /// Sets up a CGmRing by running cmx over its leading CGmCircle part, then sets the width at 58
+    /// to 1. Width sits right after the circle's radius (50 + 8), so a ring is a circle with one
+    /// extra double.
+    /// </summary>
+    internal static CGmRing* cnb(CGmRing* a)
+    {
+        CGmRing* ringLocal = (CGmRing*)a;
+        cmx((CGmCircle*)a);
+        *(double*)((long)ringLocal + 58L) = 1.0;
+        return ringLocal;
+    }
+
+    /// <summary>
+    /// Writes the circle defaults inline, then the width at 58. This must match cnb, which reaches
+    /// the same fields through cmx.
+    /// </summary>
+    internal static void crc(CGmRing* a)
+    {
+        CGmRing* ringLocal = (CGmRing*)a;
+        *(ushort*)ringLocal = 1;
+        *(double*)((long)ringLocal + 2L) = 0.0;
+        *(double*)((long)ringLocal + 10L) = 0.0;
+        *(double*)((long)ringLocal + 18L) = 0.0;
+        *(double*)((long)ringLocal + 26L) = 0.0;
+        *(double*)((long)ringLocal + 34L) = 0.0;
+        *(double*)((long)ringLocal + 42L) = 1.0;
+        *(double*)((long)ringLocal + 50L) = 1.0;
+        *(double*)((long)ringLocal + 58L) = 1.0;
+    }
+
+    internal static double crd(CGmRing* a)
+    {
+        return *(double*)((long)a + 58L);
+    }
+
+    internal static void cre(CGmRing* a, double w)
+    {
+        *(double*)((long)a + 58L) = w;
+    }
+
+    /// <summary>
+    /// The ring arc shares the arc layout, so cmz sets up everything below byte 90. The width at 90
+    /// has to be written after that call, because cmz does not touch it.
+    /// </summary>
+    internal static CGmRingArc* cnd(CGmRingArc* a)
+    {
+        CGmRingArc* ringArcLocal = (CGmRingArc*)a;
+        cmz((CGmArc*)a);
+        *(double*)((long)ringArcLocal + 90L) = 1.0;
+        return ringArcLocal;
+    }
+
+    /// <summary>
+    /// Uses cqq for the arc part, then writes the width at 90, keeping the same order as cnd.
+    /// </summary>
+    internal static void crf(CGmRingArc* a)
+    {
+        CGmRingArc* ringArcLocal = (CGmRingArc*)a;
+        cqq((CGmArc*)a);
+        *(double*)((long)ringArcLocal + 90L) = 1.0;
+    }
+
+    internal static double crg(CGmRingArc* a)
+    {
+        return *(double*)((long)a + 90L);
+    }
+
+    internal static void crh(CGmRingArc* a, double w)
+    {
+        *(double*)((long)a + 90L) = w;
+    }
+
+    /// <summary>
+    /// Sets up a CGmEllipse and returns it. It uses the arc's layout up to byte 74, then adds a
+    /// first radius at 74 (1), a second radius at 82 (0.5), a start angle at 90 (0) and an end
+    /// angle at 98 (2π). With these defaults it is a full, closed ellipse twice as wide as it is
+    /// high.
+    /// </summary>
+    internal static CGmEllipse* cnf(CGmEllipse* a)
+    {
+        CGmEllipse* ellipseLocal = (CGmEllipse*)a;
+        *(ushort*)ellipseLocal = 1;
+        *(double*)((long)ellipseLocal + 18L) = 0.0;
+        *(double*)((long)ellipseLocal + 10L) = 0.0;
+        *(double*)((long)ellipseLocal + 2L) = 0.0;
+        *(double*)((long)ellipseLocal + 42L) = 0.0;
+        *(double*)((long)ellipseLocal + 34L) = 0.0;
+        *(double*)((long)ellipseLocal + 26L) = 0.0;
+        *(double*)((long)ellipseLocal + 66L) = 0.0;
+        *(double*)((long)ellipseLocal + 58L) = 0.0;
+        *(double*)((long)ellipseLocal + 50L) = 0.0;
+        *(double*)((long)ellipseLocal + 2L) = 0.0;
+        *(double*)((long)ellipseLocal + 10L) = 0.0;
+        *(double*)((long)ellipseLocal + 18L) = 0.0;
+        *(double*)((long)ellipseLocal + 26L) = 1.0;
+        *(double*)((long)ellipseLocal + 34L) = 0.0;
+        *(double*)((long)ellipseLocal + 42L) = 0.0;
+        *(double*)((long)ellipseLocal + 50L) = 0.0;
+        *(double*)((long)ellipseLocal + 58L) = 0.0;
+        *(double*)((long)ellipseLocal + 66L) = 1.0;
+        *(double*)((long)ellipseLocal + 74L) = 1.0;
+        *(double*)((long)ellipseLocal + 82L) = 0.5;
+        *(double*)((long)ellipseLocal + 90L) = 0.0;
+        *(double*)((long)ellipseLocal + 98L) = 6.2831853071795862;
+        return ellipseLocal;
+    }
+
+    /// <summary>
+    /// Writes the same defaults as cnf but returns nothing. Keep the two in step when a default
+    /// changes.
+    /// </summary>
+    internal static void cri(CGmEllipse* a)
+    {
+        CGmEllipse* ellipseLocal = (CGmEllipse*)a;
+        *(ushort*)ellipseLocal = 1;
+        *(double*)((long)ellipseLocal + 2L) = 0.0;
+        *(double*)((long)ellipseLocal + 10L) = 0.0;
+        *(double*)((long)ellipseLocal + 18L) = 0.0;
+        *(double*)((long)ellipseLocal + 26L) = 1.0;
+        *(double*)((long)ellipseLocal + 34L) = 0.0;
+        *(double*)((long)ellipseLocal + 42L) = 0.0;
+        *(double*)((long)ellipseLocal + 50L) = 0.0;
+        *(double*)((long)ellipseLocal + 58L) = 0.0;
+        *(double*)((long)ellipseLocal + 66L) = 1.0;
+        *(double*)((long)ellipseLocal + 74L) = 1.0;
+        *(double*)((long)ellipseLocal + 82L) = 0.5;
+        *(double*)((long)ellipseLocal + 90L) = 0.0;
+        *(double*)((long)ellipseLocal + 98L) = 6.2831853071795862;
+    }
+
+    internal static CGmPoint* crj(CGmEllipse* a, CGmPoint* b)
+    {
+        *(double*)b = *(double*)((long)a + 2L);
+        *(double*)((long)b + 8L) = *(double*)((long)a + 10L);
+        *(double*)((long)b + 16L) = *(double*)((long)a + 18L);
+        return b;
+    }
+
+    internal static void crk(CGmEllipse* a, CGmPoint* pc)
+    {
+        *(double*)((long)a + 2L) = *(double*)pc;
+        *(double*)((long)a + 10L) = *(double*)((long)pc + 8L);
+        *(double*)((long)a + 18L) = *(double*)((long)pc + 16L);
+    }
+
+    internal static CGmVector* crl(CGmEllipse* a, CGmVector* b)
+    {
+        *(double*)b = *(double*)((long)a + 26L);
+        *(double*)((long)b + 8L) = *(double*)((long)a + 34L);
+        *(double*)((long)b + 16L) = *(double*)((long)a + 42L);
+        return b;
+    }
+
+    internal static void crm(CGmEllipse* a, CGmVector* vx)
+    {
+        *(double*)((long)a + 26L) = *(double*)vx;
+        *(double*)((long)a + 34L) = *(double*)((long)vx + 8L);
+        *(double*)((long)a + 42L) = *(double*)((long)vx + 16L);
+    }
+
+    /// <summary>
+    /// Builds the ellipse's y axis the same way as cqv: ehn over the normal at 50 and the x axis at
+    /// 26.
+    /// </summary>
+    internal static CGmVector* crn(CGmEllipse* a, CGmVector* b)
+    {
+        ehn((CGmVector*)((long)a + 50L), b, (CGmVector*)((long)a + 26L));
+        return b;
+    }
+
+    internal static CGmVector* cro(CGmEllipse* a, CGmVector* b)
+    {
+        *(double*)b = *(double*)((long)a + 50L);
+        *(double*)((long)b + 8L) = *(double*)((long)a + 58L);
+        *(double*)((long)b + 16L) = *(double*)((long)a + 66L);
+        return b;
+    }
+
+    internal static void crp(CGmEllipse* a, CGmVector* vNormal)
+    {
+        *(double*)((long)a + 50L) = *(double*)vNormal;
+        *(double*)((long)a + 58L) = *(double*)((long)vNormal + 8L);
+        *(double*)((long)a + 66L) = *(double*)((long)vNormal + 16L);
+    }
+
+    internal static double crq(CGmEllipse* a)
+    {
+        return *(double*)((long)a + 74L);
+    }
+
+    internal static void crr(CGmEllipse* a, double r)
+    {
+        *(double*)((long)a + 74L) = r;
+    }
+
+    internal static double crs(CGmEllipse* a)
+    {
+        return *(double*)((long)a + 82L);
+    }
+
+    internal static void crt(CGmEllipse* a, double r)
+    {
+        *(double*)((long)a + 82L) = r;
+    }
+
+    internal static double cru(CGmEllipse* a)
+    {
+        return *(double*)((long)a + 90L);
+    }
+
+    internal static void crv(CGmEllipse* a, double fii)
+    {
+        *(double*)((long)a + 90L) = fii;
+    }
+
+    internal static double crw(CGmEllipse* a)
+    {
+        return *(double*)((long)a + 98L);
+    }
+
+    internal static void crx(CGmEllipse* a, double fii)
+    {
+        *(double*)((long)a + 98L) = fii;
+    }
+
+    internal static CGmPoint* cry(CGmText* a, CGmPoint* b)
+    {
+        *(double*)b = *(double*)((long)a + 2L);
+        *(double*)((long)b + 8L) = *(double*)((long)a + 10L);
+        *(double*)((long)b + 16L) = *(double*)((long)a + 18L);
+        return b;
+    }
+
+    internal static void crz(CGmText* a, CGmPoint* pc)
+    {
+        *(double*)((long)a + 2L) = *(double*)pc;
+        *(double*)((long)a + 10L) = *(double*)((long)pc + 8L);
+        *(double*)((long)a + 18L) = *(double*)((long)pc + 16L);
+    }
+
+    internal static CGmVector* csa(CGmText* a, CGmVector* b)
+    {
+        *(double*)b = *(double*)((long)a + 26L);
+        *(double*)((long)b + 8L) = *(double*)((long)a + 34L);
+        *(double*)((long)b + 16L) = *(double*)((long)a + 42L);
+        return b;
+    }
+
+    internal static void csb(CGmText* a, CGmVector* vx)
+    {
+        *(double*)((long)a + 26L) = *(double*)vx;
+        *(double*)((long)a + 34L) = *(double*)((long)vx + 8L);
+        *(double*)((long)a + 42L) = *(double*)((long)vx + 16L);
+    }
+
+    internal static CGmVector* csc(CGmText* a, CGmVector* b)
+    {
+        *(double*)b = *(double*)((long)a + 50L);
+        *(double*)((long)b + 8L) = *(double*)((long)a + 58L);
+        *(double*)((long)b + 16L) = *(double*)((long)a + 66L);
+        return b;
+    }
+
+    internal static void csd(CGmText* a, CGmVector* vy)
+    {
+        *(double*)((long)a + 50L) = *(double*)vy;
+        *(double*)((long)a + 58L) = *(double*)((long)vy + 8L);
+        *(double*)((long)a + 66L) = *(double*)((long)vy + 16L);
+    }
+
+    /// <summary>
+    /// The text height sits at 77, not 74, because bytes 74–76 hold a 3-byte colour (see csi/csj).
+    /// Height is therefore an unaligned double, and the short at 85 follows it.
+    /// </summary>
+    internal static double cse(CGmText* a)
+    {
+        return *(double*)((long)a + 77L);
+    }
+
+    internal static void csf(CGmText* a, double h)
+    {
+        *(double*)((long)a + 77L) = h;
+    }
+
+    internal static short csg(CGmText* a)
+    {
+        return *(short*)((long)a + 85L);
+    }
+
+    internal static void csh(CGmText* a, short af)
+    {
+        *(short*)((long)a + 85L) = af;
+    }
+
+    /// <summary>
+    /// Copies the 3-byte colour stored at offset 74 of the text item into b, then returns b.
+    /// </summary>
+    internal static CGmColor* csi(CGmText* a, CGmColor* b)
+    {
+        cpf(b, (CGmColor*)((long)a + 74L));
+        return b;
+    }
+
+    /// <summary>
+    /// Writes c into the text item's colour at offset 74 through ehp. This touches bytes 74–76
+    /// only, so the height at 77 is left alone.
+    /// </summary>
+    internal static void csj(CGmText* a, CGmColor* c)
+    {
+        ehp((CGmColor*)((long)a + 74L), c);
+    }
+
+    internal static int cso(CQmdTagArray* a)
+    {
+        return *(int*)a;
+    }
+
+    internal static qmodel_datatype* csp(CQmodel* a)
+    {
+        // Reads the first int of the model as a value and returns it cast to qmodel_datatype*. The
+        // offset is not added to the address.
+        return (qmodel_datatype*)*(int*)a;
+    }
+
+    internal static bool csq(CQ3dGeometry* a)
+    {
+        return *(byte*)((long)a + 17L) != 0;
+    }
+
+    internal static double csr(CQ3dGeometry* a)
+    {
+        return *(double*)((long)a + 79L);
+    }
+
+    internal static CQbStreamBuffer* css(CQ3dGeometry* a)
+    {
+        // Returns the address of the stream buffer stored inside the geometry at 105. It does not
+        // read a pointer stored there, so the result lives only as long as the geometry does.
+        return (CQbStreamBuffer*)((long)a + 105L);
+    }
+
+    internal static char* cst(CQ3dGeometry* a)
+    {
+        return eaz((CWsz*)((long)a + 113L));
+    }
+
+    /// <summary>
+    /// The CQmodel part starts at offset 0, so the cast alone is enough. euq does the same.
+    /// </summary>
+    internal static CQmodel* csu(CQ3dGeometry* a)
+    {
+        return (CQmodel*)a;
+    }
+
+    internal static CQmodel* euq(CQ3dGeometry* a)
+    {
+        return (CQmodel*)a;
+    }
+
+    /// <summary>
+    /// The CGmModel part starts 4 bytes in. eur returns the same address.
+    /// </summary>
+    internal static CGmModel* csv(CQ3dGeometry* a)
+    {
+        return (CGmModel*)((long)a + 4L);
+    }
+
+    internal static CGmModel* eur(CQ3dGeometry* a)
+    {
+        return (CGmModel*)((long)a + 4L);
+    }
+
+    internal static short csw(CQ3dGeometry* a)
+    {
+        return *(short*)((long)a + 87L);
+    }
+
+    internal static bool csx(CQ3dGeometry* a)
+    {
+        return *(byte*)((long)a + 89L) != 0;
+    }
+
+    internal static void csy(CQ3dGeometry* a, bool b)
+    {
+        *(byte*)((long)a + 89L) = b ? (byte)1 : (byte)0;
+    }
+
+    internal static bool csz(CQ3dGeometry* a)
+    {
+        return *(byte*)((long)a + 90L) != 0;
+    }
+
+    internal static void cta(CQ3dGeometry* a, bool b)
+    {
+        *(byte*)((long)a + 90L) = b ? (byte)1 : (byte)0;
+    }
+
+    internal static bool ctb(CQ3dGeometry* a)
+    {
+        return *(byte*)((long)a + 91L) != 0;
+    }
+
+    internal static void ctc(CQ3dGeometry* a, bool b)
+    {
+        *(byte*)((long)a + 91L) = b ? (byte)1 : (byte)0;
+    }
+
+    /// <summary>
+    /// Each of these reads a single signed byte and widens it to int, so values above 127 come back
+    /// negative. Note that 20 and 21 are read by ctg and ctf in swapped order.
+    /// </summary>
+    internal static int ctd(CQ3dGeometry* a)
+    {
+        return *(sbyte*)((long)a + 18L);
+    }
+
+    internal static int cte(CQ3dGeometry* a)
+    {
+        return *(sbyte*)((long)a + 19L);
+    }
+
+    internal static int ctf(CQ3dGeometry* a)
+    {
+        return *(sbyte*)((long)a + 21L);
+    }
+
+    internal static int ctg(CQ3dGeometry* a)
+    {
+        return *(sbyte*)((long)a + 20L);
+    }
+
+    internal static int cth(CQ3dGeometry* a)
+    {
+        return *(sbyte*)((long)a + 22L);
+    }
+
+    internal static short cti(CQ3dGeometry* a)
+    {
+        return *(short*)((long)a + 33L);
+    }
+
+    internal static float ctj(CQ3dGeometry* a)
+    {
+        return *(float*)((long)a + 35L);
+    }
+
+    internal static void qd_ptcpy(double* p, double* pfrom)
+    {
+        *p = *pfrom;
+        *(double*)((long)p + 8L) = *(double*)((long)pfrom + 8L);
+        *(double*)((long)p + 16L) = *(double*)((long)pfrom + 16L);
+    }
+
+    internal static void qd_vrcpy(double* v, double* vfrom)
+    {
+        *v = *vfrom;
+        *(double*)((long)v + 8L) = *(double*)((long)vfrom + 8L);
+        *(double*)((long)v + 16L) = *(double*)((long)vfrom + 16L);
+    }
+
+    /// <summary>
+    /// Writes the negated source into v and leaves vfrom unchanged. v and vfrom may be the same
+    /// vector, because each component is read before it is written.
+    /// </summary>
+    internal static void qd_vrnegacpy(double* v, double* vfrom)
+    {
+        *v = -*vfrom;
+        *(double*)((long)v + 8L) = -*(double*)((long)vfrom + 8L);
+        *(double*)((long)v + 16L) = -*(double*)((long)vfrom + 16L);
+    }
+
+    /// <summary>
+    /// Negates in place, one component at a time.
+    /// </summary>
+    internal static void qd_vrnegate(double* v)
+    {
+        *v = -*v;
+        *(double*)((long)v + 8L) = -*(double*)((long)v + 8L);
+        *(double*)((long)v + 16L) = -*(double*)((long)v + 16L);
+    }
+
+    /// <summary>
+    /// Math.Abs throws OverflowException for int.MinValue rather than returning it.
+    /// </summary>
+    internal static int abs(int _X)
+    {
+        return (int)Math.Abs(_X);
+    }
+
+    internal static void qd_ptset(double* p, double x, double y, double z)
+    {
+        *p = x;
+        *(double*)((long)p + 8L) = y;
+        *(double*)((long)p + 16L) = z;
+    }
+
+    internal static void qd_vrset(double* v, double x, double y, double z)
+    {
+        *v = x;
+        *(double*)((long)v + 8L) = y;
+        *(double*)((long)v + 16L) = z;
+    }
+
+    /// <summary>
+    /// Zeroes the three colour bytes and returns a so the caller can chain it. ctl does the same
+    /// without returning.
+    /// </summary>
+    internal static qd_colortype* ctk(qd_colortype* a)
+    {
+        *(sbyte*)a = 0;
+        *(sbyte*)((long)a + 1L) = 0;
+        *(sbyte*)((long)a + 2L) = 0;
+        return a;
+    }
+
+    internal static void ctl(qd_colortype* a)
+    {
+        *(sbyte*)a = 0;
+        *(sbyte*)((long)a + 1L) = 0;
+        *(sbyte*)((long)a + 2L) = 0;
+    }
+
+    /// <summary>
+    /// Stores red, green and blue at offsets 0, 1 and 2.
+    /// </summary>
+    internal static void ctm(qd_colortype* a, byte cr, byte cg, byte cb)
+    {
+        *(byte*)a = cr;
+        *(byte*)((long)a + 1L) = cg;
+        *(byte*)((long)a + 2L) = cb;
+    }
+
+    /// <summary>
+    /// Every Status wrapper below follows one rule. Only a failure is written into the object's
+    /// last-error field, and a later success does not clear it. For a SolidBrush, the native handle
+    /// is at 4 and the last error at 8.
+    /// </summary>
+    internal static Gdiplus.Status ctn(Gdiplus.SolidBrush* a, Gdiplus.Color* color)
+    {
+        int valColor = (int)*(uint*)color;
+        Gdiplus.Status status = Module1.GdipSetSolidFillColor(*(int*)((long)a + 4L), (uint)valColor);
+        if (status != Gdiplus.Status.Ok)
+        {
+            *(int*)((long)a + 8L) = (int)status;
+            return status;
+        }
+        return Gdiplus.Status.Ok;
+    }
+
+    /// <summary>
+    /// The handle slot is zeroed before the native create is called. If creation fails, the handle
+    /// stays null and the returned status is kept at +4 as the last error. Width is in world units.
+    /// </summary>
+    internal static Gdiplus.Pen* cto(Gdiplus.Pen* a, Gdiplus.Color* color, float width)
+    {
+        Gdiplus.Pen* penLocal = (Gdiplus.Pen*)a;
+        *(int*)penLocal = 0;
+        uint valColor = *(uint*)color;
+        *(int*)((long)penLocal + 4L) = (int)Module1.GdipCreatePen1(valColor, width, Gdiplus.Unit.UnitWorld, (Gdiplus.GpPen**)penLocal);
+        return penLocal;
+    }
+
+    /// <summary>
+    /// Frees the native pen. The handle slot is not cleared, so the pen must not be used again
+    /// after this call.
+    /// </summary>
+    internal static void ctp(Gdiplus.Pen* a)
+    {
+        Module1.GdipDeletePen(*(int*)a);
+    }
+
+    internal static Gdiplus.Status ctq(Gdiplus.Graphics* a, Gdiplus.TextRenderingHint newMode)
+    {
+        Gdiplus.Status status = Module1.GdipSetTextRenderingHint(*(int*)a, newMode);
+        if (status != Gdiplus.Status.Ok)
+        {
+            *(int*)((long)a + 4L) = (int)status;
+            return status;
+        }
+        return Gdiplus.Status.Ok;
+    }
+
+    internal static Gdiplus.Status ctr(Gdiplus.Graphics* a, Gdiplus.SmoothingMode smoothingMode)
+    {
+        Gdiplus.Status status = Module1.GdipSetSmoothingMode(*(int*)a, smoothingMode);
+        if (status != Gdiplus.Status.Ok)
+        {
+            *(int*)((long)a + 4L) = (int)status;
+            return status;
+        }
+        return Gdiplus.Status.Ok;
+    }
+
+    internal static Gdiplus.Status cts(Gdiplus.Graphics* a, Gdiplus.Pen* pen, int x1, int y1, int x2, int y2)
+    {
+        Gdiplus.Status status = Module1.GdipDrawLineI(*(int*)a, *(int*)pen, x1, y1, x2, y2);
+        if (status != Gdiplus.Status.Ok)
+        {
+            *(int*)((long)a + 4L) = (int)status;
+            return status;
+        }
+        return Gdiplus.Status.Ok;
+    }
+
+    /// <summary>
+    /// The brush handle is read at +4 of the Brush. With alternate fill mode, areas where the
+    /// polygon crosses itself are filled by even/odd crossings. count is the number of points in
+    /// the array.
+    /// </summary>
+    internal static Gdiplus.Status ctt(Gdiplus.Graphics* a, Gdiplus.Brush* brush, Gdiplus.Point* points, int count)
+    {
+        Gdiplus.Status status = Module1.GdipFillPolygonI(*(int*)a, *(int*)((long)brush + 4L), points, count, Gdiplus.FillMode.FillModeAlternate);
+        if (status != Gdiplus.Status.Ok)
+        {
+            *(int*)((long)a + 4L) = (int)status;
+            return status;
+        }
+        return Gdiplus.Status.Ok;
+    }
+
+    /// <summary>
+    /// Fills the ellipse that fits inside the integer rectangle x, y, width, height.
+    /// </summary>
+    internal static Gdiplus.Status ctu(Gdiplus.Graphics* a, Gdiplus.Brush* brush, int x, int y, int width, int height)
+    {
+        Gdiplus.Status status = Module1.GdipFillEllipseI(*(int*)a, *(int*)((long)brush + 4L), x, y, width, height);
+        if (status != Gdiplus.Status.Ok)
+        {
+            *(int*)((long)a + 4L) = (int)status;
+            return status;
+        }
+        return Gdiplus.Status.Ok;
+    }
+
+    internal static Gdiplus.Status ctv(Gdiplus.Pen* a, float width)
+    {
+        Gdiplus.Status status = Module1.GdipSetPenWidth(*(int*)a, width);
+        if (status != Gdiplus.Status.Ok)
+        {
+            *(int*)((long)a + 4L) = (int)status;
+            return status;
+        }
+        return Gdiplus.Status.Ok;
+    }
+
+    internal static Gdiplus.Status ctw(Gdiplus.Pen* a, Gdiplus.Color* color)
+    {
+        int valColor = (int)*(uint*)color;
+        Gdiplus.Status status = Module1.GdipSetPenColor(*(int*)a, (uint)valColor);
+        if (status != Gdiplus.Status.Ok)
+        {
+            *(int*)((long)a + 4L) = (int)status;
+            return status;
+        }
+        return Gdiplus.Status.Ok;
+    }
+
+    internal static Gdiplus.Status ctx(Gdiplus.Pen* a, Gdiplus.DashStyle dashStyle)
+    {
+        Gdiplus.Status status = Module1.GdipSetPenDashStyle(*(int*)a, dashStyle);
+        if (status != Gdiplus.Status.Ok)
+        {
+            *(int*)((long)a + 4L) = (int)status;
+            return status;
+        }
+        return Gdiplus.Status.Ok;
+    }
+
+    /// <summary>
+    /// Passes count floats from dashArray to the pen. GDI+ uses these values as the dash and gap
+    /// lengths.
+    /// </summary>
+    internal static Gdiplus.Status cty(Gdiplus.Pen* a, float* dashArray, int count)
+    {
+        Gdiplus.Status status = Module1.GdipSetPenDashArray(*(int*)a, dashArray, count);
+        if (status != Gdiplus.Status.Ok)
+        {
+            *(int*)((long)a + 4L) = (int)status;
+            return status;
+        }
+        return Gdiplus.Status.Ok;
+    }
+
+    /// <summary>
+    /// Gives back an HDC obtained from this Graphics. A failure is recorded, but nothing is
+    /// returned to the caller.
+    /// </summary>
+    internal static void cua(Gdiplus.Graphics* a, HDC__* hdc)
+    {
+        Gdiplus.Status status = Module1.GdipReleaseDC(*(int*)a, hdc);
+        if (status != Gdiplus.Status.Ok)
+        {
+            *(int*)((long)a + 4L) = (int)status;
+        }
+    }
+
+    /// <summary>
+    /// A null fontCollection passes a null native collection; otherwise the collection's handle is
+    /// read at +4. The family handle is zeroed first, so a failed lookup leaves it null, and the
+    /// status is stored at +4.
+    /// </summary>
+    internal static Gdiplus.FontFamily* cub(Gdiplus.FontFamily* a, char* name, Gdiplus.FontCollection* fontCollection)
+    {
+        Gdiplus.FontFamily* familyLocal = (Gdiplus.FontFamily*)a;
+        *(int*)familyLocal = 0;
+        Gdiplus.GpFontCollection* gpFontCollection = fontCollection != null ? (Gdiplus.GpFontCollection*)*(int*)((long)fontCollection + 4L) : null;
+        *(int*)((long)familyLocal + 4L) = (int)Module1.GdipCreateFontFamilyFromName(name, gpFontCollection, (Gdiplus.GpFontFamily**)familyLocal);
+        return familyLocal;
+    }
+
+    /// <summary>
+    /// Like the other delete calls here, this frees the native object but leaves the stale handle
+    /// in place.
+    /// </summary>
+    internal static void cuc(Gdiplus.FontFamily* a)
+    {
+        Module1.GdipDeleteFontFamily(*(int*)a);
+    }
+
+    internal static void cue(Gdiplus.Font* a)
+    {
+        Module1.GdipDeleteFont(*(int*)a);
+    }
+
+    /// <summary>
+    /// Clears both ints so an unused bitmap holder reads as empty.
+    /// </summary>
+    internal static gdiPlusMemoryBitmap* cuh(gdiPlusMemoryBitmap* a)
+    {
+        gdiPlusMemoryBitmap* bitmapLocal = (gdiPlusMemoryBitmap*)a;
+        *(int*)bitmapLocal = 0;
+        *(int*)((long)bitmapLocal + 4L) = 0;
+        return bitmapLocal;
+    }
+
+    internal static Gdiplus.Bitmap* cui(gdiPlusMemoryBitmap* a)
+    {
+        return (Gdiplus.Bitmap*)*(int*)a;
+    }
+
+    /// <summary>
+    /// Sets the packed ARGB value 0xFF000000, which is opaque black.
+    /// </summary>
+    internal static Gdiplus.Color* clw(Gdiplus.Color* a)
+    {
+        Gdiplus.Color* colorLocal = (Gdiplus.Color*)a;
+        *(int*)colorLocal = -16777216;
+        return colorLocal;
+    }
+
+    /// <summary>
+    /// Color is packed ARGB in one uint. On little-endian memory, alpha is byte 3, red byte 2,
+    /// green byte 1 and blue byte 0. This reads alpha.
+    /// </summary>
+    internal static byte cuk(Gdiplus.Color* a)
+    {
+        return *(byte*)((long)a + 3L);
+    }
+
+    /// <summary>
+    /// Takes the low byte of the upper half, which is red.
+    /// </summary>
+    internal static byte cul(Gdiplus.Color* a)
+    {
+        return (byte)(*(ushort*)((long)a + 2L));
+    }
+
+    /// <summary>
+    /// Shifts right by 8 and keeps the low byte, which is green.
+    /// </summary>
+    internal static byte cum(Gdiplus.Color* a)
+    {
+        return (byte)(*(int*)a >> 8);
+    }
+
+    /// <summary>
+    /// The low byte is blue.
+    /// </summary>
+    internal static byte cun(Gdiplus.Color* a)
+    {
+        return (byte)*(int*)a;
+    }
+
+    internal static Gdiplus.PointF* cup(Gdiplus.PointF* a, float x, float y)
+    {
+        Gdiplus.PointF* pointLocal = (Gdiplus.PointF*)a;
+        *(float*)pointLocal = x;
+        *(float*)((long)pointLocal + 4L) = y;
+        return pointLocal;
+    }
+
+    internal static void cur(Gdiplus.Matrix* a)
+    {
+        Module1.GdipDeleteMatrix(*(int*)a);
+    }
+
+    /// <summary>
+    /// MatrixOrder decides whether the translation is applied before or after the matrix's current
+    /// transform.
+    /// </summary>
+    internal static Gdiplus.Status cus(Gdiplus.Matrix* a, float offsetX, float offsetY, Gdiplus.MatrixOrder order)
+    {
+        Gdiplus.Status status = Module1.GdipTranslateMatrix(*(int*)a, offsetX, offsetY, order);
+        if (status != Gdiplus.Status.Ok)
+        {
+            *(int*)((long)a + 4L) = (int)status;
+            return status;
+        }
+        return Gdiplus.Status.Ok;
+    }
+
+    /// <summary>
+    /// The angle is in degrees. MatrixOrder matters here the same way it does for cus.
+    /// </summary>
+    internal static Gdiplus.Status cut(Gdiplus.Matrix* a, float angle, Gdiplus.MatrixOrder order)
+    {
+        Gdiplus.Status status = Module1.GdipRotateMatrix(*(int*)a, angle, order);
+        if (status != Gdiplus.Status.Ok)
+        {
+            *(int*)((long)a + 4L) = (int)status;
+            return status;
+        }
+        return Gdiplus.Status.Ok;
+    }
+
+    /// <summary>
+    /// Same pattern as cto: the handle is zeroed first, then created, with the status kept at +4.
+    /// </summary>
+    internal static Gdiplus.StringFormat* cuu(Gdiplus.StringFormat* a, int formatFlags, ushort language)
+    {
+        Gdiplus.StringFormat* sfLocal = (Gdiplus.StringFormat*)a;
+        *(int*)sfLocal = 0;
+        *(int*)((long)sfLocal + 4L) = (int)Module1.GdipCreateStringFormat(formatFlags, language, (Gdiplus.GpStringFormat**)sfLocal);
+        return sfLocal;
+    }
+
+    internal static void cuv(Gdiplus.StringFormat* a)
+    {
+        Module1.GdipDeleteStringFormat(*(int*)a);
+    }
+
+    /// <summary>
+    /// Sets horizontal alignment. cux sets vertical (line) alignment, with the same error handling.
+    /// </summary>
+    internal static Gdiplus.Status cuw(Gdiplus.StringFormat* a, Gdiplus.StringAlignment align)
+    {
+        Gdiplus.Status statusAlign = Module1.GdipSetStringFormatAlign(*(int*)a, align);
+        if (statusAlign == Gdiplus.Status.Ok)
+            return Gdiplus.Status.Ok;
+        *(int*)((long)a + 4L) = (int)statusAlign;
+        return statusAlign;
+    }
+
+    internal static Gdiplus.Status cux(Gdiplus.StringFormat* a, Gdiplus.StringAlignment align)
+    {
+        Gdiplus.Status statusLine = Module1.GdipSetStringFormatLineAlign(*(int*)a, align);
+        if (statusLine == Gdiplus.Status.Ok)
+            return Gdiplus.Status.Ok;
+        *(int*)((long)a + 4L) = (int)statusLine;
+        return statusLine;
+    }
+
+}
