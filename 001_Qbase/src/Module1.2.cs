@@ -217,7 +217,7 @@ static unsafe partial class Module1
     internal static CGmRing* cnb(CGmRing* a)
     {
         CGmRing* ringLocal = (CGmRing*)a;
-        cmx((CGmCircle*)a);
+        CircleInit((CGmCircle*)a);
         *(double*)((long)ringLocal + 58L) = 1.0;
         return ringLocal;
     }
@@ -553,7 +553,7 @@ static unsafe partial class Module1
 
     internal static char* cst(CQ3dGeometry* a)
     {
-        return eaz((CWsz*)((long)a + 113L));
+        return WszGetBuffer((CWsz*)((long)a + 113L));
     }
 
     /// <summary>

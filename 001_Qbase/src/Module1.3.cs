@@ -514,10 +514,10 @@ internal unsafe partial class Module1
         return *(int*)((uint*)a + 12 / 4);
     }
 
-    internal unsafe static CQbase* LgBase(CQlg* a)
+    internal unsafe static Qbase.CQbase* LgBase(CQlg* a)
     {
         // The base sub-object starts at byte 7 of the record.
-        return (CQbase*)((byte*)a + 7);
+        return (Qbase.CQbase*)((byte*)a + 7);
     }
 
     /// <summary>
@@ -963,7 +963,7 @@ internal unsafe partial class Module1
 
     internal unsafe static void QmrPointClearIds(CQmrPoint* a)
     {
-        ebf((CInt32Array*)((byte*)a + 24));
+        eae((CInt32Array*)((byte*)a + 24));
     }
 
     /// <summary>

@@ -735,7 +735,7 @@ internal partial class Module1 {
         }
         if (newItem != null)
         {
-            cyf(newItem, addItem);
+            CoordSystemAssign(newItem, addItem);
             *(CQmrCoordSystem**)newItem = null;
             if (*firstItem != null)
             {
@@ -780,7 +780,7 @@ internal partial class Module1 {
         }
         if (newItem != null)
         {
-            cyy(newItem, addItem);
+            DsgPlaneAssign(newItem, addItem);
             *(CQmrDsgPlane**)newItem = null;
             if (*firstItem != null)
             {

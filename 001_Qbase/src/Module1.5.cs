@@ -223,7 +223,7 @@ internal partial class Module1
 
 	internal static unsafe void des(CQpdConnectionTypeArray* a)
 	{
-		Module1.ebh((CInt16Array*)a);
+		Module1.eah((CInt16Array*)a);
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
@@ -295,7 +295,7 @@ internal partial class Module1
 	internal static unsafe char* dfe(CPropertyValue* a)
 	{
 		// The property value strings are read through dzu, while the other string getters here use
-		// eaz.
+		// WszGetBuffer.
 		return Module1.dzu((CWsz*)((nint)a + 24L));
 	}
 
@@ -697,17 +697,17 @@ internal partial class Module1
 	internal static unsafe char* dhv(CQpdProductFamilyRef* a)
 	{
 		// The family ref holds strings at offsets 0, 8 and 16 and a short at 24.
-		return Module1.eaz((CWsz*)a);
+		return Module1.WszGetBuffer((CWsz*)a);
 	}
 
 	internal static unsafe char* dhw(CQpdProductFamilyRef* a)
 	{
-		return Module1.eaz((CWsz*)((nint)a + 8L));
+		return Module1.WszGetBuffer((CWsz*)((nint)a + 8L));
 	}
 
 	internal static unsafe char* dhx(CQpdProductFamilyRef* a)
 	{
-		return Module1.eaz((CWsz*)((nint)a + 16L));
+		return Module1.WszGetBuffer((CWsz*)((nint)a + 16L));
 	}
 
 	internal static unsafe short dhy(CQpdProductFamilyRef* a)
@@ -739,17 +739,17 @@ internal partial class Module1
 
 	internal static unsafe char* die(CQpdProductSizeRef* a)
 	{
-		return Module1.eaz((CWsz*)a);
+		return Module1.WszGetBuffer((CWsz*)a);
 	}
 
 	internal static unsafe char* dif(CQpdProductSizeRef* a)
 	{
-		return Module1.eaz((CWsz*)((nint)a + 8L));
+		return Module1.WszGetBuffer((CWsz*)((nint)a + 8L));
 	}
 
 	internal static unsafe char* dig(CQpdProductSizeRef* a)
 	{
-		return Module1.eaz((CWsz*)((nint)a + 16L));
+		return Module1.WszGetBuffer((CWsz*)((nint)a + 16L));
 	}
 
 	internal static unsafe CQpdDuctSize* dih(CQpdProductSizeRef* a)
@@ -806,7 +806,7 @@ internal partial class Module1
 	{
 		// The fitting's string fields are CWsz values 8 bytes apart, at offsets 4, 12, 20, 28 and
 		// 36, followed by shorts at offsets 44 to 52.
-		return Module1.eaz((CWsz*)((nint)a + 4L));
+		return Module1.WszGetBuffer((CWsz*)((nint)a + 4L));
 	}
 
 	internal static unsafe void dit(CQpdFitting* a, char* id)
@@ -816,7 +816,7 @@ internal partial class Module1
 
 	internal static unsafe char* diu(CQpdFitting* a)
 	{
-		return Module1.eaz((CWsz*)((nint)a + 12L));
+		return Module1.WszGetBuffer((CWsz*)((nint)a + 12L));
 	}
 
 	internal static unsafe void div(CQpdFitting* a, char* code)
@@ -826,7 +826,7 @@ internal partial class Module1
 
 	internal static unsafe char* diw(CQpdFitting* a)
 	{
-		return Module1.eaz((CWsz*)((nint)a + 20L));
+		return Module1.WszGetBuffer((CWsz*)((nint)a + 20L));
 	}
 
 	internal static unsafe void dix(CQpdFitting* a, char* desc)
@@ -836,7 +836,7 @@ internal partial class Module1
 
 	internal static unsafe char* diy(CQpdFitting* a)
 	{
-		return Module1.eaz((CWsz*)((nint)a + 28L));
+		return Module1.WszGetBuffer((CWsz*)((nint)a + 28L));
 	}
 
 	internal static unsafe void diz(CQpdFitting* a, char* rfa)
@@ -846,7 +846,7 @@ internal partial class Module1
 
 	internal static unsafe char* dja(CQpdFitting* a)
 	{
-		return Module1.eaz((CWsz*)((nint)a + 36L));
+		return Module1.WszGetBuffer((CWsz*)((nint)a + 36L));
 	}
 
 	internal static unsafe void djb(CQpdFitting* a, char* manufName)
@@ -925,7 +925,7 @@ internal partial class Module1
 
 	internal static unsafe char* djp(CQpdFittingSize* a)
 	{
-		return Module1.eaz((CWsz*)((nint)a + 66L));
+		return Module1.WszGetBuffer((CWsz*)((nint)a + 66L));
 	}
 
 	internal static unsafe void djq(CQpdFittingSize* a, char* code)
@@ -940,7 +940,7 @@ internal partial class Module1
 
 	internal static unsafe char* djs(CQpdFittingSize* a)
 	{
-		return Module1.eaz((CWsz*)((nint)a + 74L));
+		return Module1.WszGetBuffer((CWsz*)((nint)a + 74L));
 	}
 
 	internal static unsafe void djt(CQpdFittingSize* a, char* desc)
@@ -1047,7 +1047,7 @@ internal partial class Module1
 
 	internal static unsafe char* dkm(CQpdDuctSeries* a)
 	{
-		return Module1.eaz((CWsz*)((nint)a + 4L));
+		return Module1.WszGetBuffer((CWsz*)((nint)a + 4L));
 	}
 
 	internal static unsafe void dkn(CQpdDuctSeries* a, char* id)
@@ -1057,7 +1057,7 @@ internal partial class Module1
 
 	internal static unsafe char* dko(CQpdDuctSeries* a)
 	{
-		return Module1.eaz((CWsz*)((nint)a + 12L));
+		return Module1.WszGetBuffer((CWsz*)((nint)a + 12L));
 	}
 
 	internal static unsafe void dkp(CQpdDuctSeries* a, char* code)
@@ -1067,7 +1067,7 @@ internal partial class Module1
 
 	internal static unsafe char* dkq(CQpdDuctSeries* a)
 	{
-		return Module1.eaz((CWsz*)((nint)a + 20L));
+		return Module1.WszGetBuffer((CWsz*)((nint)a + 20L));
 	}
 
 	internal static unsafe void dkr(CQpdDuctSeries* a, char* desc)
@@ -1077,7 +1077,7 @@ internal partial class Module1
 
 	internal static unsafe char* dks(CQpdDuctSeries* a)
 	{
-		return Module1.eaz((CWsz*)((nint)a + 28L));
+		return Module1.WszGetBuffer((CWsz*)((nint)a + 28L));
 	}
 
 	internal static unsafe void dkt(CQpdDuctSeries* a, char* mate)

@@ -85,7 +85,7 @@ internal unsafe partial class Module1
         if (i >= 0 && i < *(int*)((ulong)a + 4))
         {
             // The series-id string is at +4 inside each element, and the description is at +20.
-            result = eaz((CWsz*)((ulong)elw((CObjArray*)a, i) + 4));
+            result = WszGetBuffer((CWsz*)((ulong)elw((CObjArray*)a, i) + 4));
         }
         else
         {
@@ -100,7 +100,7 @@ internal unsafe partial class Module1
         char* result;
         if (i >= 0 && i < *(int*)((ulong)a + 4))
         {
-            result = eaz((CWsz*)((ulong)elw((CObjArray*)a, i) + 20));
+            result = WszGetBuffer((CWsz*)((ulong)elw((CObjArray*)a, i) + 20));
         }
         else
         {
@@ -201,7 +201,7 @@ internal unsafe partial class Module1
 
     internal unsafe static char* InsuSeriesGetCode(CQpdInsuSeries* a)
     {
-        return eaz((CWsz*)((ulong)a + 4));
+        return WszGetBuffer((CWsz*)((ulong)a + 4));
     }
 
     internal unsafe static void InsuSeriesSetCode(CQpdInsuSeries* a, char* code)
@@ -211,7 +211,7 @@ internal unsafe partial class Module1
 
     internal unsafe static char* InsuSeriesGetDesc(CQpdInsuSeries* a)
     {
-        return eaz((CWsz*)((ulong)a + 12));
+        return WszGetBuffer((CWsz*)((ulong)a + 12));
     }
 
     internal unsafe static void InsuSeriesSetDesc(CQpdInsuSeries* a, char* desc)
@@ -280,7 +280,7 @@ internal unsafe partial class Module1
         char* result;
         if (i >= 0 && i < *(int*)((ulong)a + 4))
         {
-            result = eaz((CWsz*)((ulong)elw((CObjArray*)a, i) + 4));
+            result = WszGetBuffer((CWsz*)((ulong)elw((CObjArray*)a, i) + 4));
         }
         else
         {
@@ -295,7 +295,7 @@ internal unsafe partial class Module1
         if (i >= 0 && i < *(int*)((ulong)a + 4))
         {
             // The insulation series description is at +12, not +20 as in the duct and pipe series.
-            result = eaz((CWsz*)((ulong)elw((CObjArray*)a, i) + 12));
+            result = WszGetBuffer((CWsz*)((ulong)elw((CObjArray*)a, i) + 12));
         }
         else
         {
@@ -391,7 +391,7 @@ internal unsafe partial class Module1
     {
         // The strings are 8 bytes apart (4, 12, 20, 28, 36, 44), with the K floats following at
         // 52, 56 and 60.
-        return eaz((CWsz*)((ulong)a + 4));
+        return WszGetBuffer((CWsz*)((ulong)a + 4));
     }
 
     internal unsafe static void PipeSeriesSetSeriesId(CQpdPipeSeries* a, char* id)
@@ -401,7 +401,7 @@ internal unsafe partial class Module1
 
     internal unsafe static char* PipeSeriesGetCode(CQpdPipeSeries* a)
     {
-        return eaz((CWsz*)((ulong)a + 12));
+        return WszGetBuffer((CWsz*)((ulong)a + 12));
     }
 
     internal unsafe static void PipeSeriesSetCode(CQpdPipeSeries* a, char* code)
@@ -411,7 +411,7 @@ internal unsafe partial class Module1
 
     internal unsafe static char* PipeSeriesGetDesc(CQpdPipeSeries* a)
     {
-        return eaz((CWsz*)((ulong)a + 20));
+        return WszGetBuffer((CWsz*)((ulong)a + 20));
     }
 
     internal unsafe static void PipeSeriesSetDesc(CQpdPipeSeries* a, char* desc)
@@ -432,7 +432,7 @@ internal unsafe partial class Module1
 
     internal unsafe static char* PipeSeriesGetMaterial(CQpdPipeSeries* a)
     {
-        return eaz((CWsz*)((ulong)a + 28));
+        return WszGetBuffer((CWsz*)((ulong)a + 28));
     }
 
     internal unsafe static void PipeSeriesSetMaterial(CQpdPipeSeries* a, char* mate)
@@ -484,7 +484,7 @@ internal unsafe partial class Module1
 
     internal unsafe static char* PipeSeriesGetFirstSerId(CQpdPipeSeries* a)
     {
-        return eaz((CWsz*)((ulong)a + 36));
+        return WszGetBuffer((CWsz*)((ulong)a + 36));
     }
 
     internal unsafe static void PipeSeriesSetFirstSerId(CQpdPipeSeries* a, char* serId)
@@ -494,7 +494,7 @@ internal unsafe partial class Module1
 
     internal unsafe static char* PipeSeriesGetSecondSerId(CQpdPipeSeries* a)
     {
-        return eaz((CWsz*)((ulong)a + 44));
+        return WszGetBuffer((CWsz*)((ulong)a + 44));
     }
 
     internal unsafe static void PipeSeriesSetSecondSerId(CQpdPipeSeries* a, char* serId)
@@ -596,7 +596,7 @@ internal unsafe partial class Module1
         char* result;
         if (i >= 0 && i < *(int*)((ulong)a + 4))
         {
-            result = eaz((CWsz*)((ulong)elw((CObjArray*)a, i) + 4));
+            result = WszGetBuffer((CWsz*)((ulong)elw((CObjArray*)a, i) + 4));
         }
         else
         {
@@ -610,7 +610,7 @@ internal unsafe partial class Module1
         char* result;
         if (i >= 0 && i < *(int*)((ulong)a + 4))
         {
-            result = eaz((CWsz*)((ulong)elw((CObjArray*)a, i) + 20));
+            result = WszGetBuffer((CWsz*)((ulong)elw((CObjArray*)a, i) + 20));
         }
         else
         {
@@ -727,7 +727,7 @@ internal unsafe partial class Module1
 
     internal unsafe static char* VariableSetItemGetCode(CQpdVariableSetItem* a)
     {
-        return eaz((CWsz*)((ulong)a + 8));
+        return WszGetBuffer((CWsz*)((ulong)a + 8));
     }
 
     internal unsafe static void VariableSetItemSetCode(CQpdVariableSetItem* a, char* code)
@@ -737,7 +737,7 @@ internal unsafe partial class Module1
 
     internal unsafe static char* VariableSetItemGetDesc(CQpdVariableSetItem* a)
     {
-        return eaz((CWsz*)((ulong)a + 16));
+        return WszGetBuffer((CWsz*)((ulong)a + 16));
     }
 
     internal unsafe static void VariableSetItemSetDesc(CQpdVariableSetItem* a, char* desc)
@@ -796,7 +796,7 @@ internal unsafe partial class Module1
         {
             // In a variable-set item the flags occupy +4, so the code string starts at +8 and the
             // description at +16.
-            result = eaz((CWsz*)((ulong)elw((CObjArray*)a, i) + 8));
+            result = WszGetBuffer((CWsz*)((ulong)elw((CObjArray*)a, i) + 8));
         }
         else
         {
@@ -810,7 +810,7 @@ internal unsafe partial class Module1
         char* result;
         if (i >= 0 && i < *(int*)((ulong)a + 4))
         {
-            result = eaz((CWsz*)((ulong)elw((CObjArray*)a, i) + 16));
+            result = WszGetBuffer((CWsz*)((ulong)elw((CObjArray*)a, i) + 16));
         }
         else
         {
@@ -1048,13 +1048,13 @@ internal unsafe partial class Module1
     internal unsafe static CWsz* ProductCalculatorGetFirstString(CQpdProductCalculator* a)
     {
         // These accessors return the string object inside the record, not a copy. The Text
-        // variants return its characters through eaz.
+        // variants return its characters through WszGetBuffer.
         return (CWsz*)((ulong)a + 5);
     }
 
     internal unsafe static char* ProductCalculatorGetFirstText(CQpdProductCalculator* a)
     {
-        return eaz((CWsz*)((ulong)a + 5));
+        return WszGetBuffer((CWsz*)((ulong)a + 5));
     }
 
     internal unsafe static CWsz* ProductCalculatorGetSecondString(CQpdProductCalculator* a)
@@ -1064,7 +1064,7 @@ internal unsafe partial class Module1
 
     internal unsafe static char* ProductCalculatorGetSecondText(CQpdProductCalculator* a)
     {
-        return eaz((CWsz*)((ulong)a + 13));
+        return WszGetBuffer((CWsz*)((ulong)a + 13));
     }
 
     internal unsafe static short ProductCalculatorGetLanguageId(CQpdProductCalculator* a)
@@ -1084,7 +1084,7 @@ internal unsafe partial class Module1
 
     internal unsafe static char* ProductCalculatorGetThirdText(CQpdProductCalculator* a)
     {
-        return eaz((CWsz*)((ulong)a + 31));
+        return WszGetBuffer((CWsz*)((ulong)a + 31));
     }
 
     internal unsafe static CWsz* ProductCalculatorGetFourthString(CQpdProductCalculator* a)
@@ -1094,7 +1094,7 @@ internal unsafe partial class Module1
 
     internal unsafe static char* ProductCalculatorGetFourthText(CQpdProductCalculator* a)
     {
-        return eaz((CWsz*)((ulong)a + 39));
+        return WszGetBuffer((CWsz*)((ulong)a + 39));
     }
 
     internal unsafe static CWsz* ProductCalculatorGetFifthString(CQpdProductCalculator* a)
@@ -1104,7 +1104,7 @@ internal unsafe partial class Module1
 
     internal unsafe static char* ProductCalculatorGetFifthText(CQpdProductCalculator* a)
     {
-        return eaz((CWsz*)((ulong)a + 47));
+        return WszGetBuffer((CWsz*)((ulong)a + 47));
     }
 
     /// <summary>

@@ -1,4 +1,3 @@
-using Microsoft.VisualC;
 using Gdiplus;
 using System;
 using System.Diagnostics;
@@ -14,7 +13,7 @@ internal partial class Module1
     /// <summary>
     /// Reads the CWsz string stored 13 bytes into the calculator.
     /// </summary>
-    internal static unsafe char* dsq(CQpdAHUCalculator* a) { return eaz((CWsz*)((System.IntPtr)(void*)a + 13)); }
+    internal static unsafe char* dsq(CQpdAHUCalculator* a) { return WszGetBuffer((CWsz*)((System.IntPtr)(void*)a + 13)); }
     internal static unsafe void dsr(CQpdAHUCalculator* a) { eme((CQpdProductCalculator*)a); }
     /// <summary>
     /// The type id is the short at offset 0. dsw and dsy both write the short at offset 2, which
@@ -27,9 +26,9 @@ internal partial class Module1
     internal static unsafe void dsy(CQpdProductSearchItem* a, short pcId) { *(short*)((System.IntPtr)(void*)a + 2) = pcId; }
     internal static unsafe short dsz(CQpdProductSearchItem* a) { return *(short*)((System.IntPtr)(void*)a + 4); }
     internal static unsafe void dta(CQpdProductSearchItem* a, short sm) { *(short*)((System.IntPtr)(void*)a + 4) = sm; }
-    internal static unsafe char* dtb(CQpdProductSearchItem* a) { return eaz((CWsz*)((System.IntPtr)(void*)a + 40)); }
+    internal static unsafe char* dtb(CQpdProductSearchItem* a) { return WszGetBuffer((CWsz*)((System.IntPtr)(void*)a + 40)); }
     internal static unsafe void dtc(CQpdProductSearchItem* a, char* wszCode) { elr((CWsz*)((System.IntPtr)(void*)a + 40), wszCode); }
-    internal static unsafe char* dtd(CQpdProductSearchItem* a) { return eaz((CWsz*)((System.IntPtr)(void*)a + 48)); }
+    internal static unsafe char* dtd(CQpdProductSearchItem* a) { return WszGetBuffer((CWsz*)((System.IntPtr)(void*)a + 48)); }
     internal static unsafe void dte(CQpdProductSearchItem* a, char* wszDesc) { elr((CWsz*)((System.IntPtr)(void*)a + 48), wszDesc); }
     internal static unsafe short dtf(CQpdProductSearchItem* a) { return *(short*)((System.IntPtr)(void*)a + 14); }
 
@@ -74,7 +73,7 @@ internal partial class Module1
     internal static unsafe int evl(CQpdProductSearchFilterItem* a) { return *(int*)a; }
     internal static unsafe short dto(CQpdProductSearchFilterItem* a) { return *(short*)((System.IntPtr)(void*)a + 4); }
     internal static unsafe CWsz* dtp(CQpdProductSearchFilterItem* a) { return (CWsz*)((System.IntPtr)(void*)a + 6); }
-    internal static unsafe char* evm(CQpdProductSearchFilterItem* a) { return eaz((CWsz*)((System.IntPtr)(void*)a + 6)); }
+    internal static unsafe char* evm(CQpdProductSearchFilterItem* a) { return WszGetBuffer((CWsz*)((System.IntPtr)(void*)a + 6)); }
     internal static unsafe CWszArray* dtq(CQpdProductSearchFilterItem* a) { return (CWszArray*)((System.IntPtr)(void*)a + 50); }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -229,7 +228,7 @@ internal partial class Module1
     internal static unsafe int* dvp(CQpdGroup* a) { return (int*)((System.IntPtr)(void*)a + 4); }
     internal static unsafe int* dvq(CQpdGroup* a) { return (int*)((System.IntPtr)(void*)a + 8); }
     internal static unsafe CWsz* dvr(CQpdGroup* a) { return (CWsz*)((System.IntPtr)(void*)a + 22); }
-    internal static unsafe char* dvs(CQpdGroup* a) { return eaz((CWsz*)((System.IntPtr)(void*)a + 30)); }
+    internal static unsafe char* dvs(CQpdGroup* a) { return WszGetBuffer((CWsz*)((System.IntPtr)(void*)a + 30)); }
     internal static unsafe CInt32Array* dvt(CQpdGroup* a) { return (CInt32Array*)((System.IntPtr)(void*)a + 46); }
     internal static unsafe CInt16Array* dvu(CQpdGroup* a) { return (CInt16Array*)((System.IntPtr)(void*)a + 58); }
     internal static unsafe CInt16Array* evp(CQpdGroup* a) { return (CInt16Array*)((System.IntPtr)(void*)a + 58); }
@@ -335,7 +334,7 @@ internal partial class Module1
     internal static unsafe void dxj(CInt16Array* natIds, ref MagiQpdSrv.unitId[] mngIds)
     {
         int i = 0;
-        int num = clk(natIds);
+        int num = Int16ArrayGetCount(natIds);
         if (num > 0)
         {
             System.Array.Resize(ref mngIds, num);

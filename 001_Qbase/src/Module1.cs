@@ -418,7 +418,7 @@ internal unsafe partial class Module1
 		return *(double**)((byte*)(nint)self + 8);
 	}
 
-	internal static sbyte* QbaseGetString(CQbase* self)
+	internal static sbyte* QbaseGetString(Qbase.CQbase* self)
 	{
 		return *(sbyte**)((byte*)(nint)self + 4);
 	}

@@ -790,7 +790,7 @@ namespace Qbase
 						// The buffer is fresh, so there are no old contents for StructureToPtr to
 						// release.
 						Marshal.StructureToPtr(obj, ptr, false);
-						bool flag = Module1.eek(this.m_qb, attId, buffer);
+						bool flag = Module1.eek(this.m_qb, attId, buffer, num);
 						// Freed once eek returns, whatever it reports.
 						Module1.free(buffer);
 						result = flag;

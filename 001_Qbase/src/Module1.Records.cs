@@ -1,0 +1,233 @@
+using System;
+
+// The model's list items, constructed in the raw buffers that ddi, ddl, ddn, ddp, ddr, ddt and
+// ddv take from @new before they copy a record into them, and the product records.
+// A constructor leaves every field zero: a null link, zero ids and values, and empty strings and
+// id arrays, so that the copy which follows can assign to them. An empty CWsz is a null buffer
+// pointer at +4 (its int at 0 is not used); an empty typed array is count, capacity and a null
+// data pointer at 0, 4 and 8. Pointers are written with their full 8 bytes, as the readers in
+// Module1.4.cs read them, so a field that follows one at its 32-bit offset overlaps it.
+internal unsafe partial class Module1
+{
+	/// <summary>
+	/// Profile point (60 bytes): x, y, z at 0-16, id array at 24, link at 36, type at 40, value at
+	/// 44, name at 52.
+	/// </summary>
+	internal static CQmrProfilePoint* czo(CQmrProfilePoint* a)
+	{
+		byte* p = (byte*)a;
+		*(double*)p = 0.0;
+		*(double*)(p + 8) = 0.0;
+		*(double*)(p + 16) = 0.0;
+		*(int*)(p + 24) = 0;
+		*(int*)(p + 28) = 0;
+		*(int**)(p + 32) = null;
+		*(CQmrProfilePoint**)(p + 36) = null;
+		*(int*)(p + 40) = 0;
+		*(double*)(p + 44) = 0.0;
+		*(char**)(p + 56) = null;
+		return a;
+	}
+
+	/// <summary>
+	/// Variable (22 bytes): link at 0, name at 4, value type at 12, flag at 13, value at 14.
+	/// </summary>
+	internal static CQmrVariable* cxg(CQmrVariable* a)
+	{
+		byte* p = (byte*)a;
+		*(CQmrVariable**)p = null;
+		*(char**)(p + 8) = null;
+		*(p + 12) = 0;
+		*(p + 13) = 0;
+		*(double*)(p + 14) = 0.0;
+		return a;
+	}
+
+	/// <summary>
+	/// Coordinate system (119 bytes): link at 0, id at 4, origin and x and y axes as nine doubles
+	/// from 8 to 80, id array at 80, flags at 92-94, texts at 95, 103 and 111.
+	/// </summary>
+	internal static CQmrCoordSystem* cye(CQmrCoordSystem* a)
+	{
+		byte* p = (byte*)a;
+		*(CQmrCoordSystem**)p = null;
+		*(int*)(p + 4) = 0;
+		for (int offset = 8; offset < 80; offset += 8)
+		{
+			*(double*)(p + offset) = 0.0;
+		}
+		*(int*)(p + 80) = 0;
+		*(int*)(p + 84) = 0;
+		*(int**)(p + 88) = null;
+		*(p + 92) = 0;
+		*(p + 93) = 0;
+		*(p + 94) = 0;
+		for (int offset = 95; offset < 119; offset += 8)
+		{
+			*(char**)(p + offset + 4) = null;
+		}
+		return a;
+	}
+
+	/// <summary>
+	/// Design plane (84 bytes): link at 0, id and two reference ids at 4-12, direction at 16,
+	/// point at 20, normal at 44, value at 68, name at 76.
+	/// </summary>
+	internal static CQmrDsgPlane* cyx(CQmrDsgPlane* a)
+	{
+		byte* p = (byte*)a;
+		*(CQmrDsgPlane**)p = null;
+		*(int*)(p + 4) = 0;
+		*(int*)(p + 8) = 0;
+		*(int*)(p + 12) = 0;
+		*(int*)(p + 16) = 0;
+		for (int offset = 20; offset < 76; offset += 8)
+		{
+			*(double*)(p + offset) = 0.0;
+		}
+		*(char**)(p + 80) = null;
+		return a;
+	}
+
+	/// <summary>
+	/// Profile curve (82 bytes): link at 0, start point at 4, ids at 8 and 12, type at 16, flags
+	/// at 20 and 21, shorts at 22 and 24, width at 26, vz at 34 and vx at 58.
+	/// </summary>
+	internal static CQmrProfileCurve* elj(CQmrProfileCurve* a)
+	{
+		byte* p = (byte*)a;
+		*(CQmrProfileCurve**)p = null;
+		*(CQmrProfilePoint**)(p + 4) = null;
+		*(int*)(p + 8) = 0;
+		*(int*)(p + 12) = 0;
+		*(int*)(p + 16) = 0;
+		*(p + 20) = 0;
+		*(p + 21) = 0;
+		*(short*)(p + 22) = 0;
+		*(short*)(p + 24) = 0;
+		for (int offset = 26; offset < 82; offset += 8)
+		{
+			*(double*)(p + offset) = 0.0;
+		}
+		return a;
+	}
+
+	/// <summary>
+	/// Profile curve assignment, link included (ddr clears it afterwards). The start point at 4 is
+	/// a reference into the profile-point chain and is copied as a pointer. Fields are copied in
+	/// offset order, so overlapping ones end up as in b.
+	/// </summary>
+	internal static CQmrProfileCurve* ell(CQmrProfileCurve* a, CQmrProfileCurve* b)
+	{
+		byte* dst = (byte*)a;
+		byte* src = (byte*)b;
+		*(CQmrProfileCurve**)dst = *(CQmrProfileCurve**)src;
+		*(CQmrProfilePoint**)(dst + 4) = *(CQmrProfilePoint**)(src + 4);
+		*(int*)(dst + 8) = *(int*)(src + 8);
+		*(int*)(dst + 12) = *(int*)(src + 12);
+		*(int*)(dst + 16) = *(int*)(src + 16);
+		*(dst + 20) = *(src + 20);
+		*(dst + 21) = *(src + 21);
+		*(short*)(dst + 22) = *(short*)(src + 22);
+		*(short*)(dst + 24) = *(short*)(src + 24);
+		// width, vz and vx
+		for (int offset = 26; offset < 82; offset += 8)
+		{
+			*(double*)(dst + offset) = *(double*)(src + offset);
+		}
+		return a;
+	}
+
+	/// <summary>
+	/// Solid (137 bytes): link at 0, id at 4, local flag at 8, type at 9, id arrays at 13 and 25,
+	/// int at 37, value at 41, origin and two vectors from 49 to 121, texts at 121 and 129.
+	/// </summary>
+	internal static CQmrSolid* dbq(CQmrSolid* a)
+	{
+		byte* p = (byte*)a;
+		*(CQmrSolid**)p = null;
+		*(int*)(p + 4) = 0;
+		*(p + 8) = 0;
+		*(int*)(p + 9) = 0;
+		for (int offset = 13; offset < 37; offset += 12)
+		{
+			*(int*)(p + offset) = 0;
+			*(int*)(p + offset + 4) = 0;
+			*(int**)(p + offset + 8) = null;
+		}
+		*(int*)(p + 37) = 0;
+		for (int offset = 41; offset < 121; offset += 8)
+		{
+			*(double*)(p + offset) = 0.0;
+		}
+		*(char**)(p + 125) = null;
+		*(char**)(p + 133) = null;
+		return a;
+	}
+
+	/// <summary>
+	/// Connection point (124 bytes): link at 0, point, direction and normal as nine doubles from 4
+	/// to 76, four shorts at 76-82, id at 84, texts at 88, 96 and 104, id array at 112.
+	/// </summary>
+	internal static CQmrConnectionPoint* dcv(CQmrConnectionPoint* a)
+	{
+		byte* p = (byte*)a;
+		*(CQmrConnectionPoint**)p = null;
+		for (int offset = 4; offset < 76; offset += 8)
+		{
+			*(double*)(p + offset) = 0.0;
+		}
+		for (int offset = 76; offset < 84; offset += 2)
+		{
+			*(short*)(p + offset) = 0;
+		}
+		*(int*)(p + 84) = 0;
+		for (int offset = 88; offset < 112; offset += 8)
+		{
+			*(char**)(p + offset + 4) = null;
+		}
+		*(int*)(p + 112) = 0;
+		*(int*)(p + 116) = 0;
+		*(int**)(p + 120) = null;
+		return a;
+	}
+
+	/// <summary>
+	/// Resets a product calculator: not set (flag 0), part class 0, the six strings at 5, 13, 21,
+	/// 31, 39 and 47 emptied through dzt, and the bytes at 55-58 cleared. The language id at 29,
+	/// which has its own setter, is left as it is.
+	/// </summary>
+	internal static void eme(CQpdProductCalculator* a)
+	{
+		*(sbyte*)a = 0;
+		*(int*)((byte*)a + 1) = 0;
+		dzt((CWsz*)((byte*)a + 5));
+		dzt((CWsz*)((byte*)a + 13));
+		dzt((CWsz*)((byte*)a + 21));
+		dzt((CWsz*)((byte*)a + 31));
+		dzt((CWsz*)((byte*)a + 39));
+		dzt((CWsz*)((byte*)a + 47));
+		*((byte*)a + 55) = 0;
+		*((byte*)a + 56) = 0;
+		*((byte*)a + 57) = 0;
+		*((byte*)a + 58) = 0;
+	}
+
+	/// <summary>
+	/// Copies one native search result into its managed form, creating it when the slot is null
+	/// (as it is in the array that dxg has just allocated or grown). The strings are copied, so the
+	/// result stays valid after the native list is freed.
+	/// </summary>
+	internal static void dxf(CQpdProductSearchItem* from, ref MagiQpdSrv.CProductSearchItem to)
+	{
+		if (to == null)
+		{
+			to = new MagiQpdSrv.CProductSearchItem();
+		}
+		to.typeId = dsu(from);
+		to.partClassId = (short)dsx(from);
+		to.sm = dsz(from);
+		to.code = new string(dtb(from));
+		to.desc = new string(dtd(from));
+	}
+}
