@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 
 // The writers behind the readers of Module1.cs (Int16ArrayGetData, ByteBufferGetData,
 // WszGetBuffer, WszArrayGetCount, ...) and Module1.3.cs (GwArrayCount): the typed arrays, the
@@ -247,11 +248,7 @@ internal unsafe partial class Module1
 		{
 			return null;
 		}
-		int length = 0;
-		while (text[length] != '\0')
-		{
-			length++;
-		}
+		int length = MemoryMarshal.CreateReadOnlySpanFromNullTerminated(text).Length;
 		char* copy = (char*)malloc((uint)((length + 1) * 2));
 		Buffer.MemoryCopy(text, copy, (length + 1) * 2, (length + 1) * 2);
 		return copy;
@@ -297,13 +294,7 @@ internal unsafe partial class Module1
 
 	internal static int dzw(CWsz* self)
 	{
-		char* text = dzu(self);
-		int length = 0;
-		while (text[length] != '\0')
-		{
-			length++;
-		}
-		return length;
+		return MemoryMarshal.CreateReadOnlySpanFromNullTerminated(dzu(self)).Length;
 	}
 
 	internal static char ele(CWsz* self, int index)
@@ -440,7 +431,7 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Frees every item, then the list, leaving the array empty.
+	/// Frees every item, then the list (as elq does), leaving the array empty.
 	/// </summary>
 	internal static void elv(CObjArray* self)
 	{
@@ -450,9 +441,7 @@ internal unsafe partial class Module1
 		{
 			delete(items[index]);
 		}
-		free(items);
-		ObjArraySetItems(self, null);
-		*(int*)((byte*)self + 4) = 0;
+		elq((CBinArray*)self);
 	}
 
 	/// <summary>
@@ -492,15 +481,10 @@ internal unsafe partial class Module1
 	{
 		int count = *(int*)((byte*)self + 4);
 		void** items = ObjArrayGetItems(self);
+		ReadOnlySpan<char> wanted = MemoryMarshal.CreateReadOnlySpanFromNullTerminated(key);
 		for (int index = 0; index < count; index++)
 		{
-			char* text = dzu((CWsz*)((byte*)items[index] + 4));
-			int k = 0;
-			while (text[k] == key[k] && text[k] != '\0')
-			{
-				k++;
-			}
-			if (text[k] == key[k])
+			if (MemoryMarshal.CreateReadOnlySpanFromNullTerminated(dzu((CWsz*)((byte*)items[index] + 4))).SequenceEqual(wanted))
 			{
 				return items[index];
 			}

@@ -154,29 +154,11 @@ internal unsafe partial class Module1
 	/// Vertex ring assignment (destination a, source b). The ring is a typed array of 29-byte
 	/// CGmPolyVertex items (count 0, capacity 4, data 8), then six doubles at 16-56 and three flag
 	/// bytes at 64-66. The 32-bit int at 12 lies inside the 8-byte data pointer here and is not
-	/// copied. Returns false, leaving a unchanged, when the vertices cannot be allocated.
+	/// copied.
 	/// </summary>
 	internal static bool ekx(CGmVertexRing* a, CGmVertexRing* b)
 	{
-		int count = *(int*)b;
-		byte* data = null;
-		if (count > 0)
-		{
-			data = (byte*)malloc((uint)(count * 29));
-			if (data == null)
-			{
-				return false;
-			}
-			byte* src = *(byte**)((byte*)b + 8);
-			for (int i = 0; i < count * 29; i++)
-			{
-				data[i] = src[i];
-			}
-		}
-		free(*(void**)((byte*)a + 8));
-		*(int*)a = count;
-		*(int*)((byte*)a + 4) = count;
-		*(byte**)((byte*)a + 8) = data;
+		TypedArrayAssign(a, b, 29);
 		for (int offset = 16; offset < 64; offset += 8)
 		{
 			*(double*)((byte*)a + offset) = *(double*)((byte*)b + offset);
@@ -188,38 +170,15 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Appends a copy of ring to the array, whose items are 67-byte rings stored in place. The
-	/// storage doubles when full (4 items first). Returns false, with the array unchanged, when
-	/// memory runs out.
+	/// Appends a copy of ring to the array, a typed array whose items are 67-byte rings stored in
+	/// place. The new slot is zeroed first: VertexRingInit sets only the lower half of the 8-byte
+	/// data pointer, which ekx then frees.
 	/// </summary>
 	internal static bool elc(CGmVertexRingArray* a, CGmVertexRing* ring)
 	{
-		int count = *(int*)a;
-		int capacity = *(int*)((byte*)a + 4);
-		if (count >= capacity)
-		{
-			int newCapacity = (capacity > 0) ? (capacity * 2) : 4;
-			byte* newData = (byte*)malloc((uint)(newCapacity * 67));
-			if (newData == null)
-			{
-				return false;
-			}
-			byte* oldData = *(byte**)((byte*)a + 8);
-			for (int i = 0; i < count * 67; i++)
-			{
-				newData[i] = oldData[i];
-			}
-			free(oldData);
-			*(byte**)((byte*)a + 8) = newData;
-			*(int*)((byte*)a + 4) = newCapacity;
-		}
-		CGmVertexRing* slot = (CGmVertexRing*)(*(byte**)((byte*)a + 8) + count * 67);
+		CGmVertexRing* slot = (CGmVertexRing*)TypedArrayAppendSlot(a, 67);
+		System.Runtime.InteropServices.NativeMemory.Clear(slot, 67);
 		VertexRingInit(slot);
-		if (!ekx(slot, ring))
-		{
-			return false;
-		}
-		*(int*)a = count + 1;
-		return true;
+		return ekx(slot, ring);
 	}
 }

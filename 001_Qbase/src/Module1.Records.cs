@@ -1,12 +1,12 @@
-using System;
+using System.Runtime.InteropServices;
 
 // The model's list items, constructed in the raw buffers that ddi, ddl, ddn, ddp, ddr, ddt and
 // ddv take from @new before they copy a record into them, and the product records.
-// A constructor leaves every field zero: a null link, zero ids and values, and empty strings and
-// id arrays, so that the copy which follows can assign to them. An empty CWsz is a null buffer
-// pointer at +4 (its int at 0 is not used); an empty typed array is count, capacity and a null
-// data pointer at 0, 4 and 8. Pointers are written with their full 8 bytes, as the readers in
-// Module1.4.cs read them, so a field that follows one at its 32-bit offset overlaps it.
+// A constructor zeroes the whole block, as long as @new made it, so every field is zero: a null
+// link, zero ids and values, and empty strings and id arrays (an empty CWsz is a null buffer
+// pointer at +4; an empty typed array is count, capacity and a null data pointer at 0, 4 and 8),
+// and the copy which follows can assign to them. Pointers take their full 8 bytes, as the
+// readers in Module1.4.cs read them, so a field that follows one at its 32-bit offset overlaps it.
 internal unsafe partial class Module1
 {
 	/// <summary>
@@ -15,17 +15,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static CQmrProfilePoint* czo(CQmrProfilePoint* a)
 	{
-		byte* p = (byte*)a;
-		*(double*)p = 0.0;
-		*(double*)(p + 8) = 0.0;
-		*(double*)(p + 16) = 0.0;
-		*(int*)(p + 24) = 0;
-		*(int*)(p + 28) = 0;
-		*(int**)(p + 32) = null;
-		*(CQmrProfilePoint**)(p + 36) = null;
-		*(int*)(p + 40) = 0;
-		*(double*)(p + 44) = 0.0;
-		*(char**)(p + 56) = null;
+		NativeMemory.Clear(a, 60);
 		return a;
 	}
 
@@ -34,12 +24,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static CQmrVariable* cxg(CQmrVariable* a)
 	{
-		byte* p = (byte*)a;
-		*(CQmrVariable**)p = null;
-		*(char**)(p + 8) = null;
-		*(p + 12) = 0;
-		*(p + 13) = 0;
-		*(double*)(p + 14) = 0.0;
+		NativeMemory.Clear(a, 22);
 		return a;
 	}
 
@@ -49,23 +34,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static CQmrCoordSystem* cye(CQmrCoordSystem* a)
 	{
-		byte* p = (byte*)a;
-		*(CQmrCoordSystem**)p = null;
-		*(int*)(p + 4) = 0;
-		for (int offset = 8; offset < 80; offset += 8)
-		{
-			*(double*)(p + offset) = 0.0;
-		}
-		*(int*)(p + 80) = 0;
-		*(int*)(p + 84) = 0;
-		*(int**)(p + 88) = null;
-		*(p + 92) = 0;
-		*(p + 93) = 0;
-		*(p + 94) = 0;
-		for (int offset = 95; offset < 119; offset += 8)
-		{
-			*(char**)(p + offset + 4) = null;
-		}
+		NativeMemory.Clear(a, 119);
 		return a;
 	}
 
@@ -75,17 +44,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static CQmrDsgPlane* cyx(CQmrDsgPlane* a)
 	{
-		byte* p = (byte*)a;
-		*(CQmrDsgPlane**)p = null;
-		*(int*)(p + 4) = 0;
-		*(int*)(p + 8) = 0;
-		*(int*)(p + 12) = 0;
-		*(int*)(p + 16) = 0;
-		for (int offset = 20; offset < 76; offset += 8)
-		{
-			*(double*)(p + offset) = 0.0;
-		}
-		*(char**)(p + 80) = null;
+		NativeMemory.Clear(a, 84);
 		return a;
 	}
 
@@ -95,20 +54,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static CQmrProfileCurve* elj(CQmrProfileCurve* a)
 	{
-		byte* p = (byte*)a;
-		*(CQmrProfileCurve**)p = null;
-		*(CQmrProfilePoint**)(p + 4) = null;
-		*(int*)(p + 8) = 0;
-		*(int*)(p + 12) = 0;
-		*(int*)(p + 16) = 0;
-		*(p + 20) = 0;
-		*(p + 21) = 0;
-		*(short*)(p + 22) = 0;
-		*(short*)(p + 24) = 0;
-		for (int offset = 26; offset < 82; offset += 8)
-		{
-			*(double*)(p + offset) = 0.0;
-		}
+		NativeMemory.Clear(a, 82);
 		return a;
 	}
 
@@ -144,24 +90,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static CQmrSolid* dbq(CQmrSolid* a)
 	{
-		byte* p = (byte*)a;
-		*(CQmrSolid**)p = null;
-		*(int*)(p + 4) = 0;
-		*(p + 8) = 0;
-		*(int*)(p + 9) = 0;
-		for (int offset = 13; offset < 37; offset += 12)
-		{
-			*(int*)(p + offset) = 0;
-			*(int*)(p + offset + 4) = 0;
-			*(int**)(p + offset + 8) = null;
-		}
-		*(int*)(p + 37) = 0;
-		for (int offset = 41; offset < 121; offset += 8)
-		{
-			*(double*)(p + offset) = 0.0;
-		}
-		*(char**)(p + 125) = null;
-		*(char**)(p + 133) = null;
+		NativeMemory.Clear(a, 137);
 		return a;
 	}
 
@@ -171,24 +100,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static CQmrConnectionPoint* dcv(CQmrConnectionPoint* a)
 	{
-		byte* p = (byte*)a;
-		*(CQmrConnectionPoint**)p = null;
-		for (int offset = 4; offset < 76; offset += 8)
-		{
-			*(double*)(p + offset) = 0.0;
-		}
-		for (int offset = 76; offset < 84; offset += 2)
-		{
-			*(short*)(p + offset) = 0;
-		}
-		*(int*)(p + 84) = 0;
-		for (int offset = 88; offset < 112; offset += 8)
-		{
-			*(char**)(p + offset + 4) = null;
-		}
-		*(int*)(p + 112) = 0;
-		*(int*)(p + 116) = 0;
-		*(int**)(p + 120) = null;
+		NativeMemory.Clear(a, 124);
 		return a;
 	}
 

@@ -542,17 +542,31 @@ internal unsafe partial class Module1
 		return true;
 	}
 
-	internal static bool edb(Qbase.CQbase* self, Qbase.CQbRec* rec)
+	/// <summary>
+	/// The record that rec holds, when the file is open and rec holds one; else null, with the
+	/// cause recorded.
+	/// </summary>
+	private static QbRecord QbSourceRecord(QbFile file, Qbase.CQbRec* rec)
 	{
-		QbFile file = QbFileOf(self);
 		if (!QbReady(file, 0))
 		{
-			return false;
+			return null;
 		}
 		QbRecord record = (QbRecord)QbGet(rec);
 		if (record == null)
 		{
-			return QbFail(file, QbErrEmptyRecord);
+			QbFail(file, QbErrEmptyRecord);
+		}
+		return record;
+	}
+
+	internal static bool edb(Qbase.CQbase* self, Qbase.CQbRec* rec)
+	{
+		QbFile file = QbFileOf(self);
+		QbRecord record = QbSourceRecord(file, rec);
+		if (record == null)
+		{
+			return false;
 		}
 		file.Buffer = record.Copy();
 		return true;
@@ -561,16 +575,8 @@ internal unsafe partial class Module1
 	internal static bool edc(Qbase.CQbase* self, Qbase.CQbRec* rec)
 	{
 		QbFile file = QbFileOf(self);
-		if (!QbReady(file, 0))
-		{
-			return false;
-		}
-		QbRecord record = (QbRecord)QbGet(rec);
-		if (record == null)
-		{
-			return QbFail(file, QbErrEmptyRecord);
-		}
-		return file.Buffer.SameAs(record);
+		QbRecord record = QbSourceRecord(file, rec);
+		return record != null && file.Buffer.SameAs(record);
 	}
 
 	internal static bool edd(Qbase.CQbase* self, Qbase.CQbAttributeInfo* info)
