@@ -109,11 +109,11 @@ using f;
 						catch (OutOfMemoryException)
 						{
 							// If the larger request fails, this retries with a block only 8 bytes
-							// bigger.
+							// (two entries) bigger.
 							IntPtr newBlock = Marshal.ReAllocHGlobal(new IntPtr((void*)_Pf), new IntPtr((int)(*__pexit_list_size * 4 + 8)));
 							_Pfe = (delegate*<void>*)((byte*)newBlock.ToPointer() + usedBytes);
 							_Pf = (delegate*<void>*)newBlock.ToPointer();
-							*__pexit_list_size += 4;
+							*__pexit_list_size += 2;
 						}
 					}
 					*_Pfe = func;

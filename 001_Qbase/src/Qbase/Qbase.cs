@@ -791,7 +791,9 @@ namespace Qbase
 						// release.
 						Marshal.StructureToPtr(obj, ptr, false);
 						bool flag = Module1.eek(this.m_qb, attId, buffer, num);
-						// Freed once eek returns, whatever it reports.
+						// Freed once eek returns, whatever it reports, with the memory that
+						// StructureToPtr allocated for the fields.
+						Marshal.DestroyStructure(ptr, obj.GetType());
 						Module1.free(buffer);
 						result = flag;
 					}
