@@ -8,7 +8,7 @@ static unsafe partial class Module1
     /// origin and the normal at 26/34/42 to (0,0,1). The radius at 50 is 1. The fields are packed:
     /// each double follows the 2-byte header with no gap, so the offsets step by 8 from 2.
     /// </summary>
-    internal static void cqh(CGmCircle* a)
+    internal static void CircleReset(CGmCircle* a)
     {
         CGmCircle* circleLocal = (CGmCircle*)a;
         *(ushort*)circleLocal = 1;
@@ -21,7 +21,7 @@ static unsafe partial class Module1
         *(double*)((long)circleLocal + 50L) = 1.0;
     }
 
-    internal static CGmPoint* cqi(CGmCircle* a, CGmPoint* b)
+    internal static CGmPoint* CircleGetCenter(CGmCircle* a, CGmPoint* b)
     {
         *(double*)b = *(double*)((long)a + 2L);
         *(double*)((long)b + 8L) = *(double*)((long)a + 10L);
@@ -29,14 +29,14 @@ static unsafe partial class Module1
         return b;
     }
 
-    internal static void cqj(CGmCircle* a, CGmPoint* pc)
+    internal static void CircleSetCenter(CGmCircle* a, CGmPoint* pc)
     {
         *(double*)((long)a + 2L) = *(double*)pc;
         *(double*)((long)a + 10L) = *(double*)((long)pc + 8L);
         *(double*)((long)a + 18L) = *(double*)((long)pc + 16L);
     }
 
-    internal static CGmVector* cqk(CGmCircle* a, CGmVector* b)
+    internal static CGmVector* CircleGetNormal(CGmCircle* a, CGmVector* b)
     {
         *(double*)b = *(double*)((long)a + 26L);
         *(double*)((long)b + 8L) = *(double*)((long)a + 34L);
@@ -44,19 +44,19 @@ static unsafe partial class Module1
         return b;
     }
 
-    internal static void cql(CGmCircle* a, CGmVector* vNormal)
+    internal static void CircleSetNormal(CGmCircle* a, CGmVector* vNormal)
     {
         *(double*)((long)a + 26L) = *(double*)vNormal;
         *(double*)((long)a + 34L) = *(double*)((long)vNormal + 8L);
         *(double*)((long)a + 42L) = *(double*)((long)vNormal + 16L);
     }
 
-    internal static double cqm(CGmCircle* a)
+    internal static double CircleGetRadius(CGmCircle* a)
     {
         return *(double*)((long)a + 50L);
     }
 
-    internal static void cqn(CGmCircle* a, double r)
+    internal static void CircleSetRadius(CGmCircle* a, double r)
     {
         *(double*)((long)a + 50L) = r;
     }
@@ -65,7 +65,7 @@ static unsafe partial class Module1
     /// Area = r·π·r, reading the radius at 50 twice. For example, r = 2 gives 4π ≈ 12.566. A
     /// negative radius still gives a positive area.
     /// </summary>
-    internal static double cqo(CGmCircle* a)
+    internal static double CircleGetArea(CGmCircle* a)
     {
         return *(double*)((long)a + 50L) * 3.1415926535897931 * *(double*)((long)a + 50L);
     }
@@ -74,7 +74,7 @@ static unsafe partial class Module1
     /// Circumference = 2π·r. For example, r = 1 gives ≈ 6.283. A negative radius gives a negative
     /// result.
     /// </summary>
-    internal static double cqp(CGmCircle* a)
+    internal static double CircleGetCircumference(CGmCircle* a)
     {
         return *(double*)((long)a + 50L) * 6.2831853071795862;
     }
@@ -86,7 +86,7 @@ static unsafe partial class Module1
     /// struct reaches byte 90, and CGmRingArc adds its width there. The defaults are centre at the
     /// origin, x axis (1,0,0), normal (0,0,1), radius 1 and angle π, which gives a half circle.
     /// </summary>
-    internal static CGmArc* cmz(CGmArc* a)
+    internal static CGmArc* ArcInit(CGmArc* a)
     {
         CGmArc* arcLocal = (CGmArc*)a;
         *(ushort*)arcLocal = 1;
@@ -114,10 +114,10 @@ static unsafe partial class Module1
     }
 
     /// <summary>
-    /// Writes the same defaults as cmz but returns nothing. The two must stay in step, because crf
-    /// relies on this one while cnd relies on cmz.
+    /// Writes the same defaults as ArcInit but returns nothing. The two must stay in step, because RingArcReset
+    /// relies on this one while RingArcInit relies on ArcInit.
     /// </summary>
-    internal static void cqq(CGmArc* a)
+    internal static void ArcReset(CGmArc* a)
     {
         CGmArc* arcLocal = (CGmArc*)a;
         *(ushort*)arcLocal = 1;
@@ -134,7 +134,7 @@ static unsafe partial class Module1
         *(double*)((long)arcLocal + 82L) = 3.1415926535897931;
     }
 
-    internal static CGmPoint* cqr(CGmArc* a, CGmPoint* b)
+    internal static CGmPoint* ArcGetCenter(CGmArc* a, CGmPoint* b)
     {
         *(double*)b = *(double*)((long)a + 2L);
         *(double*)((long)b + 8L) = *(double*)((long)a + 10L);
@@ -142,14 +142,14 @@ static unsafe partial class Module1
         return b;
     }
 
-    internal static void cqs(CGmArc* a, CGmPoint* pc)
+    internal static void ArcSetCenter(CGmArc* a, CGmPoint* pc)
     {
         *(double*)((long)a + 2L) = *(double*)pc;
         *(double*)((long)a + 10L) = *(double*)((long)pc + 8L);
         *(double*)((long)a + 18L) = *(double*)((long)pc + 16L);
     }
 
-    internal static CGmVector* cqt(CGmArc* a, CGmVector* b)
+    internal static CGmVector* ArcGetXAxis(CGmArc* a, CGmVector* b)
     {
         *(double*)b = *(double*)((long)a + 26L);
         *(double*)((long)b + 8L) = *(double*)((long)a + 34L);
@@ -157,7 +157,7 @@ static unsafe partial class Module1
         return b;
     }
 
-    internal static void cqu(CGmArc* a, CGmVector* vx)
+    internal static void ArcSetXAxis(CGmArc* a, CGmVector* vx)
     {
         *(double*)((long)a + 26L) = *(double*)vx;
         *(double*)((long)a + 34L) = *(double*)((long)vx + 8L);
@@ -165,16 +165,16 @@ static unsafe partial class Module1
     }
 
     /// <summary>
-    /// Builds the arc's y axis into b with ehn, from the normal at 50 and the x axis at 26, and
-    /// returns b. The result depends on the argument order given to ehn.
+    /// Builds the arc's y axis into b with VectorCrossProduct, from the normal at 50 and the x axis at 26, and
+    /// returns b. The result depends on the argument order given to VectorCrossProduct.
     /// </summary>
-    internal static CGmVector* cqv(CGmArc* a, CGmVector* b)
+    internal static CGmVector* ArcGetYAxis(CGmArc* a, CGmVector* b)
     {
-        ehn((CGmVector*)((long)a + 50L), b, (CGmVector*)((long)a + 26L));
+        VectorCrossProduct((CGmVector*)((long)a + 50L), b, (CGmVector*)((long)a + 26L));
         return b;
     }
 
-    internal static CGmVector* cqw(CGmArc* a, CGmVector* b)
+    internal static CGmVector* ArcGetNormal(CGmArc* a, CGmVector* b)
     {
         *(double*)b = *(double*)((long)a + 50L);
         *(double*)((long)b + 8L) = *(double*)((long)a + 58L);
@@ -182,39 +182,39 @@ static unsafe partial class Module1
         return b;
     }
 
-    internal static void cqx(CGmArc* a, CGmVector* vNormal)
+    internal static void ArcSetNormal(CGmArc* a, CGmVector* vNormal)
     {
         *(double*)((long)a + 50L) = *(double*)vNormal;
         *(double*)((long)a + 58L) = *(double*)((long)vNormal + 8L);
         *(double*)((long)a + 66L) = *(double*)((long)vNormal + 16L);
     }
 
-    internal static double cqy(CGmArc* a)
+    internal static double ArcGetRadius(CGmArc* a)
     {
         return *(double*)((long)a + 74L);
     }
 
-    internal static void cqz(CGmArc* a, double r)
+    internal static void ArcSetRadius(CGmArc* a, double r)
     {
         *(double*)((long)a + 74L) = r;
     }
 
-    internal static double cra(CGmArc* a)
+    internal static double ArcGetAngle(CGmArc* a)
     {
         return *(double*)((long)a + 82L);
     }
 
-    internal static void crb(CGmArc* a, double fii)
+    internal static void ArcSetAngle(CGmArc* a, double fii)
     {
         *(double*)((long)a + 82L) = fii;
     }
 
     /// <summary>
-    /// Sets up a CGmRing by running cmx over its leading CGmCircle part, then sets the width at 58
+    /// Sets up a CGmRing by running CircleInit over its leading CGmCircle part, then sets the width at 58
     /// to 1. Width sits right after the circle's radius (50 + 8), so a ring is a circle with one
     /// extra double.
     /// </summary>
-    internal static CGmRing* cnb(CGmRing* a)
+    internal static CGmRing* RingInit(CGmRing* a)
     {
         CGmRing* ringLocal = (CGmRing*)a;
         CircleInit((CGmCircle*)a);
@@ -223,10 +223,10 @@ static unsafe partial class Module1
     }
 
     /// <summary>
-    /// Writes the circle defaults inline, then the width at 58. This must match cnb, which reaches
-    /// the same fields through cmx.
+    /// Writes the circle defaults inline, then the width at 58. This must match RingInit, which reaches
+    /// the same fields through CircleInit.
     /// </summary>
-    internal static void crc(CGmRing* a)
+    internal static void RingReset(CGmRing* a)
     {
         CGmRing* ringLocal = (CGmRing*)a;
         *(ushort*)ringLocal = 1;
@@ -240,44 +240,44 @@ static unsafe partial class Module1
         *(double*)((long)ringLocal + 58L) = 1.0;
     }
 
-    internal static double crd(CGmRing* a)
+    internal static double RingGetWidth(CGmRing* a)
     {
         return *(double*)((long)a + 58L);
     }
 
-    internal static void cre(CGmRing* a, double w)
+    internal static void RingSetWidth(CGmRing* a, double w)
     {
         *(double*)((long)a + 58L) = w;
     }
 
     /// <summary>
-    /// The ring arc shares the arc layout, so cmz sets up everything below byte 90. The width at 90
-    /// has to be written after that call, because cmz does not touch it.
+    /// The ring arc shares the arc layout, so ArcInit sets up everything below byte 90. The width at 90
+    /// has to be written after that call, because ArcInit does not touch it.
     /// </summary>
-    internal static CGmRingArc* cnd(CGmRingArc* a)
+    internal static CGmRingArc* RingArcInit(CGmRingArc* a)
     {
         CGmRingArc* ringArcLocal = (CGmRingArc*)a;
-        cmz((CGmArc*)a);
+        ArcInit((CGmArc*)a);
         *(double*)((long)ringArcLocal + 90L) = 1.0;
         return ringArcLocal;
     }
 
     /// <summary>
-    /// Uses cqq for the arc part, then writes the width at 90, keeping the same order as cnd.
+    /// Uses ArcReset for the arc part, then writes the width at 90, keeping the same order as RingArcInit.
     /// </summary>
-    internal static void crf(CGmRingArc* a)
+    internal static void RingArcReset(CGmRingArc* a)
     {
         CGmRingArc* ringArcLocal = (CGmRingArc*)a;
-        cqq((CGmArc*)a);
+        ArcReset((CGmArc*)a);
         *(double*)((long)ringArcLocal + 90L) = 1.0;
     }
 
-    internal static double crg(CGmRingArc* a)
+    internal static double RingArcGetWidth(CGmRingArc* a)
     {
         return *(double*)((long)a + 90L);
     }
 
-    internal static void crh(CGmRingArc* a, double w)
+    internal static void RingArcSetWidth(CGmRingArc* a, double w)
     {
         *(double*)((long)a + 90L) = w;
     }
@@ -288,7 +288,7 @@ static unsafe partial class Module1
     /// angle at 98 (2π). With these defaults it is a full, closed ellipse twice as wide as it is
     /// high.
     /// </summary>
-    internal static CGmEllipse* cnf(CGmEllipse* a)
+    internal static CGmEllipse* EllipseInit(CGmEllipse* a)
     {
         CGmEllipse* ellipseLocal = (CGmEllipse*)a;
         *(ushort*)ellipseLocal = 1;
@@ -318,10 +318,10 @@ static unsafe partial class Module1
     }
 
     /// <summary>
-    /// Writes the same defaults as cnf but returns nothing. Keep the two in step when a default
+    /// Writes the same defaults as EllipseInit but returns nothing. Keep the two in step when a default
     /// changes.
     /// </summary>
-    internal static void cri(CGmEllipse* a)
+    internal static void EllipseReset(CGmEllipse* a)
     {
         CGmEllipse* ellipseLocal = (CGmEllipse*)a;
         *(ushort*)ellipseLocal = 1;
@@ -340,7 +340,7 @@ static unsafe partial class Module1
         *(double*)((long)ellipseLocal + 98L) = 6.2831853071795862;
     }
 
-    internal static CGmPoint* crj(CGmEllipse* a, CGmPoint* b)
+    internal static CGmPoint* EllipseGetCenter(CGmEllipse* a, CGmPoint* b)
     {
         *(double*)b = *(double*)((long)a + 2L);
         *(double*)((long)b + 8L) = *(double*)((long)a + 10L);
@@ -348,14 +348,14 @@ static unsafe partial class Module1
         return b;
     }
 
-    internal static void crk(CGmEllipse* a, CGmPoint* pc)
+    internal static void EllipseSetCenter(CGmEllipse* a, CGmPoint* pc)
     {
         *(double*)((long)a + 2L) = *(double*)pc;
         *(double*)((long)a + 10L) = *(double*)((long)pc + 8L);
         *(double*)((long)a + 18L) = *(double*)((long)pc + 16L);
     }
 
-    internal static CGmVector* crl(CGmEllipse* a, CGmVector* b)
+    internal static CGmVector* EllipseGetXAxis(CGmEllipse* a, CGmVector* b)
     {
         *(double*)b = *(double*)((long)a + 26L);
         *(double*)((long)b + 8L) = *(double*)((long)a + 34L);
@@ -363,7 +363,7 @@ static unsafe partial class Module1
         return b;
     }
 
-    internal static void crm(CGmEllipse* a, CGmVector* vx)
+    internal static void EllipseSetXAxis(CGmEllipse* a, CGmVector* vx)
     {
         *(double*)((long)a + 26L) = *(double*)vx;
         *(double*)((long)a + 34L) = *(double*)((long)vx + 8L);
@@ -371,16 +371,16 @@ static unsafe partial class Module1
     }
 
     /// <summary>
-    /// Builds the ellipse's y axis the same way as cqv: ehn over the normal at 50 and the x axis at
+    /// Builds the ellipse's y axis the same way as ArcGetYAxis: VectorCrossProduct over the normal at 50 and the x axis at
     /// 26.
     /// </summary>
-    internal static CGmVector* crn(CGmEllipse* a, CGmVector* b)
+    internal static CGmVector* EllipseGetYAxis(CGmEllipse* a, CGmVector* b)
     {
-        ehn((CGmVector*)((long)a + 50L), b, (CGmVector*)((long)a + 26L));
+        VectorCrossProduct((CGmVector*)((long)a + 50L), b, (CGmVector*)((long)a + 26L));
         return b;
     }
 
-    internal static CGmVector* cro(CGmEllipse* a, CGmVector* b)
+    internal static CGmVector* EllipseGetNormal(CGmEllipse* a, CGmVector* b)
     {
         *(double*)b = *(double*)((long)a + 50L);
         *(double*)((long)b + 8L) = *(double*)((long)a + 58L);
@@ -388,54 +388,54 @@ static unsafe partial class Module1
         return b;
     }
 
-    internal static void crp(CGmEllipse* a, CGmVector* vNormal)
+    internal static void EllipseSetNormal(CGmEllipse* a, CGmVector* vNormal)
     {
         *(double*)((long)a + 50L) = *(double*)vNormal;
         *(double*)((long)a + 58L) = *(double*)((long)vNormal + 8L);
         *(double*)((long)a + 66L) = *(double*)((long)vNormal + 16L);
     }
 
-    internal static double crq(CGmEllipse* a)
+    internal static double EllipseGetXRadius(CGmEllipse* a)
     {
         return *(double*)((long)a + 74L);
     }
 
-    internal static void crr(CGmEllipse* a, double r)
+    internal static void EllipseSetXRadius(CGmEllipse* a, double r)
     {
         *(double*)((long)a + 74L) = r;
     }
 
-    internal static double crs(CGmEllipse* a)
+    internal static double EllipseGetYRadius(CGmEllipse* a)
     {
         return *(double*)((long)a + 82L);
     }
 
-    internal static void crt(CGmEllipse* a, double r)
+    internal static void EllipseSetYRadius(CGmEllipse* a, double r)
     {
         *(double*)((long)a + 82L) = r;
     }
 
-    internal static double cru(CGmEllipse* a)
+    internal static double EllipseGetStartAngle(CGmEllipse* a)
     {
         return *(double*)((long)a + 90L);
     }
 
-    internal static void crv(CGmEllipse* a, double fii)
+    internal static void EllipseSetStartAngle(CGmEllipse* a, double fii)
     {
         *(double*)((long)a + 90L) = fii;
     }
 
-    internal static double crw(CGmEllipse* a)
+    internal static double EllipseGetEndAngle(CGmEllipse* a)
     {
         return *(double*)((long)a + 98L);
     }
 
-    internal static void crx(CGmEllipse* a, double fii)
+    internal static void EllipseSetEndAngle(CGmEllipse* a, double fii)
     {
         *(double*)((long)a + 98L) = fii;
     }
 
-    internal static CGmPoint* cry(CGmText* a, CGmPoint* b)
+    internal static CGmPoint* TextGetPosition(CGmText* a, CGmPoint* b)
     {
         *(double*)b = *(double*)((long)a + 2L);
         *(double*)((long)b + 8L) = *(double*)((long)a + 10L);
@@ -443,14 +443,14 @@ static unsafe partial class Module1
         return b;
     }
 
-    internal static void crz(CGmText* a, CGmPoint* pc)
+    internal static void TextSetPosition(CGmText* a, CGmPoint* pc)
     {
         *(double*)((long)a + 2L) = *(double*)pc;
         *(double*)((long)a + 10L) = *(double*)((long)pc + 8L);
         *(double*)((long)a + 18L) = *(double*)((long)pc + 16L);
     }
 
-    internal static CGmVector* csa(CGmText* a, CGmVector* b)
+    internal static CGmVector* TextGetXAxis(CGmText* a, CGmVector* b)
     {
         *(double*)b = *(double*)((long)a + 26L);
         *(double*)((long)b + 8L) = *(double*)((long)a + 34L);
@@ -458,14 +458,14 @@ static unsafe partial class Module1
         return b;
     }
 
-    internal static void csb(CGmText* a, CGmVector* vx)
+    internal static void TextSetXAxis(CGmText* a, CGmVector* vx)
     {
         *(double*)((long)a + 26L) = *(double*)vx;
         *(double*)((long)a + 34L) = *(double*)((long)vx + 8L);
         *(double*)((long)a + 42L) = *(double*)((long)vx + 16L);
     }
 
-    internal static CGmVector* csc(CGmText* a, CGmVector* b)
+    internal static CGmVector* TextGetYAxis(CGmText* a, CGmVector* b)
     {
         *(double*)b = *(double*)((long)a + 50L);
         *(double*)((long)b + 8L) = *(double*)((long)a + 58L);
@@ -473,7 +473,7 @@ static unsafe partial class Module1
         return b;
     }
 
-    internal static void csd(CGmText* a, CGmVector* vy)
+    internal static void TextSetYAxis(CGmText* a, CGmVector* vy)
     {
         *(double*)((long)a + 50L) = *(double*)vy;
         *(double*)((long)a + 58L) = *(double*)((long)vy + 8L);
@@ -481,25 +481,25 @@ static unsafe partial class Module1
     }
 
     /// <summary>
-    /// The text height sits at 77, not 74, because bytes 74–76 hold a 3-byte colour (see csi/csj).
+    /// The text height sits at 77, not 74, because bytes 74–76 hold a 3-byte colour (see TextGetColor/TextSetColor).
     /// Height is therefore an unaligned double, and the short at 85 follows it.
     /// </summary>
-    internal static double cse(CGmText* a)
+    internal static double TextGetHeight(CGmText* a)
     {
         return *(double*)((long)a + 77L);
     }
 
-    internal static void csf(CGmText* a, double h)
+    internal static void TextSetHeight(CGmText* a, double h)
     {
         *(double*)((long)a + 77L) = h;
     }
 
-    internal static short csg(CGmText* a)
+    internal static short TextGetAlignment(CGmText* a)
     {
         return *(short*)((long)a + 85L);
     }
 
-    internal static void csh(CGmText* a, short af)
+    internal static void TextSetAlignment(CGmText* a, short af)
     {
         *(short*)((long)a + 85L) = af;
     }
@@ -507,27 +507,27 @@ static unsafe partial class Module1
     /// <summary>
     /// Copies the 3-byte colour stored at offset 74 of the text item into b, then returns b.
     /// </summary>
-    internal static CGmColor* csi(CGmText* a, CGmColor* b)
+    internal static CGmColor* TextGetColor(CGmText* a, CGmColor* b)
     {
-        cpf(b, (CGmColor*)((long)a + 74L));
+        ColorInit(b, (CGmColor*)((long)a + 74L));
         return b;
     }
 
     /// <summary>
-    /// Writes c into the text item's colour at offset 74 through ehp. This touches bytes 74–76
+    /// Writes c into the text item's colour at offset 74 through ColorAssign. This touches bytes 74–76
     /// only, so the height at 77 is left alone.
     /// </summary>
-    internal static void csj(CGmText* a, CGmColor* c)
+    internal static void TextSetColor(CGmText* a, CGmColor* c)
     {
-        ehp((CGmColor*)((long)a + 74L), c);
+        ColorAssign((CGmColor*)((long)a + 74L), c);
     }
 
-    internal static int cso(CQmdTagArray* a)
+    internal static int TagArrayGetCount(CQmdTagArray* a)
     {
         return *(int*)a;
     }
 
-    internal static qmodel_datatype* csp(CQmodel* a)
+    internal static qmodel_datatype* QmodelGetData(CQmodel* a)
     {
         // Reads the first int of the model as a value and returns it cast to qmodel_datatype*. The
         // offset is not added to the address.
@@ -544,14 +544,14 @@ static unsafe partial class Module1
         return *(double*)((long)a + 79L);
     }
 
-    internal static CQbStreamBuffer* css(CQ3dGeometry* a)
+    internal static CQbStreamBuffer* Q3dGeometryGetStreamBuffer(CQ3dGeometry* a)
     {
         // Returns the address of the stream buffer stored inside the geometry at 105. It does not
         // read a pointer stored there, so the result lives only as long as the geometry does.
         return (CQbStreamBuffer*)((long)a + 105L);
     }
 
-    internal static char* cst(CQ3dGeometry* a)
+    internal static char* Q3dGeometryGetString(CQ3dGeometry* a)
     {
         return WszGetBuffer((CWsz*)((long)a + 113L));
     }
@@ -559,7 +559,7 @@ static unsafe partial class Module1
     /// <summary>
     /// The CQmodel part starts at offset 0, so the cast alone is enough. euq does the same.
     /// </summary>
-    internal static CQmodel* csu(CQ3dGeometry* a)
+    internal static CQmodel* Q3dGeometryAsQmodel(CQ3dGeometry* a)
     {
         return (CQmodel*)a;
     }
@@ -572,7 +572,7 @@ static unsafe partial class Module1
     /// <summary>
     /// The CGmModel part starts 4 bytes in. eur returns the same address.
     /// </summary>
-    internal static CGmModel* csv(CQ3dGeometry* a)
+    internal static CGmModel* Q3dGeometryAsGmModel(CQ3dGeometry* a)
     {
         return (CGmModel*)((long)a + 4L);
     }
@@ -714,10 +714,10 @@ static unsafe partial class Module1
     }
 
     /// <summary>
-    /// Zeroes the three colour bytes and returns a so the caller can chain it. ctl does the same
+    /// Zeroes the three colour bytes and returns a so the caller can chain it. QdColorReset does the same
     /// without returning.
     /// </summary>
-    internal static qd_colortype* ctk(qd_colortype* a)
+    internal static qd_colortype* QdColorInit(qd_colortype* a)
     {
         *(sbyte*)a = 0;
         *(sbyte*)((long)a + 1L) = 0;
@@ -725,7 +725,7 @@ static unsafe partial class Module1
         return a;
     }
 
-    internal static void ctl(qd_colortype* a)
+    internal static void QdColorReset(qd_colortype* a)
     {
         *(sbyte*)a = 0;
         *(sbyte*)((long)a + 1L) = 0;
@@ -735,7 +735,7 @@ static unsafe partial class Module1
     /// <summary>
     /// Stores red, green and blue at offsets 0, 1 and 2.
     /// </summary>
-    internal static void ctm(qd_colortype* a, byte cr, byte cg, byte cb)
+    internal static void QdColorSet(qd_colortype* a, byte cr, byte cg, byte cb)
     {
         *(byte*)a = cr;
         *(byte*)((long)a + 1L) = cg;
@@ -747,7 +747,7 @@ static unsafe partial class Module1
     /// last-error field, and a later success does not clear it. For a SolidBrush, the native handle
     /// is at 4 and the last error at 8.
     /// </summary>
-    internal static Gdiplus.Status ctn(Gdiplus.SolidBrush* a, Gdiplus.Color* color)
+    internal static Gdiplus.Status SolidBrushSetColor(Gdiplus.SolidBrush* a, Gdiplus.Color* color)
     {
         int valColor = (int)*(uint*)color;
         Gdiplus.Status status = Module1.GdipSetSolidFillColor(*(int*)((long)a + 4L), (uint)valColor);
@@ -763,7 +763,7 @@ static unsafe partial class Module1
     /// The handle slot is zeroed before the native create is called. If creation fails, the handle
     /// stays null and the returned status is kept at +4 as the last error. Width is in world units.
     /// </summary>
-    internal static Gdiplus.Pen* cto(Gdiplus.Pen* a, Gdiplus.Color* color, float width)
+    internal static Gdiplus.Pen* PenInit(Gdiplus.Pen* a, Gdiplus.Color* color, float width)
     {
         Gdiplus.Pen* penLocal = (Gdiplus.Pen*)a;
         *(int*)penLocal = 0;
@@ -776,12 +776,12 @@ static unsafe partial class Module1
     /// Frees the native pen. The handle slot is not cleared, so the pen must not be used again
     /// after this call.
     /// </summary>
-    internal static void ctp(Gdiplus.Pen* a)
+    internal static void PenDestroy(Gdiplus.Pen* a)
     {
         Module1.GdipDeletePen(*(int*)a);
     }
 
-    internal static Gdiplus.Status ctq(Gdiplus.Graphics* a, Gdiplus.TextRenderingHint newMode)
+    internal static Gdiplus.Status GraphicsSetTextRenderingHint(Gdiplus.Graphics* a, Gdiplus.TextRenderingHint newMode)
     {
         Gdiplus.Status status = Module1.GdipSetTextRenderingHint(*(int*)a, newMode);
         if (status != Gdiplus.Status.Ok)
@@ -792,7 +792,7 @@ static unsafe partial class Module1
         return Gdiplus.Status.Ok;
     }
 
-    internal static Gdiplus.Status ctr(Gdiplus.Graphics* a, Gdiplus.SmoothingMode smoothingMode)
+    internal static Gdiplus.Status GraphicsSetSmoothingMode(Gdiplus.Graphics* a, Gdiplus.SmoothingMode smoothingMode)
     {
         Gdiplus.Status status = Module1.GdipSetSmoothingMode(*(int*)a, smoothingMode);
         if (status != Gdiplus.Status.Ok)
@@ -803,7 +803,7 @@ static unsafe partial class Module1
         return Gdiplus.Status.Ok;
     }
 
-    internal static Gdiplus.Status cts(Gdiplus.Graphics* a, Gdiplus.Pen* pen, int x1, int y1, int x2, int y2)
+    internal static Gdiplus.Status GraphicsDrawLine(Gdiplus.Graphics* a, Gdiplus.Pen* pen, int x1, int y1, int x2, int y2)
     {
         Gdiplus.Status status = Module1.GdipDrawLineI(*(int*)a, *(int*)pen, x1, y1, x2, y2);
         if (status != Gdiplus.Status.Ok)
@@ -819,7 +819,7 @@ static unsafe partial class Module1
     /// polygon crosses itself are filled by even/odd crossings. count is the number of points in
     /// the array.
     /// </summary>
-    internal static Gdiplus.Status ctt(Gdiplus.Graphics* a, Gdiplus.Brush* brush, Gdiplus.Point* points, int count)
+    internal static Gdiplus.Status GraphicsFillPolygon(Gdiplus.Graphics* a, Gdiplus.Brush* brush, Gdiplus.Point* points, int count)
     {
         Gdiplus.Status status = Module1.GdipFillPolygonI(*(int*)a, *(int*)((long)brush + 4L), points, count, Gdiplus.FillMode.FillModeAlternate);
         if (status != Gdiplus.Status.Ok)
@@ -833,7 +833,7 @@ static unsafe partial class Module1
     /// <summary>
     /// Fills the ellipse that fits inside the integer rectangle x, y, width, height.
     /// </summary>
-    internal static Gdiplus.Status ctu(Gdiplus.Graphics* a, Gdiplus.Brush* brush, int x, int y, int width, int height)
+    internal static Gdiplus.Status GraphicsFillEllipse(Gdiplus.Graphics* a, Gdiplus.Brush* brush, int x, int y, int width, int height)
     {
         Gdiplus.Status status = Module1.GdipFillEllipseI(*(int*)a, *(int*)((long)brush + 4L), x, y, width, height);
         if (status != Gdiplus.Status.Ok)
@@ -844,7 +844,7 @@ static unsafe partial class Module1
         return Gdiplus.Status.Ok;
     }
 
-    internal static Gdiplus.Status ctv(Gdiplus.Pen* a, float width)
+    internal static Gdiplus.Status PenSetWidth(Gdiplus.Pen* a, float width)
     {
         Gdiplus.Status status = Module1.GdipSetPenWidth(*(int*)a, width);
         if (status != Gdiplus.Status.Ok)
@@ -855,7 +855,7 @@ static unsafe partial class Module1
         return Gdiplus.Status.Ok;
     }
 
-    internal static Gdiplus.Status ctw(Gdiplus.Pen* a, Gdiplus.Color* color)
+    internal static Gdiplus.Status PenSetColor(Gdiplus.Pen* a, Gdiplus.Color* color)
     {
         int valColor = (int)*(uint*)color;
         Gdiplus.Status status = Module1.GdipSetPenColor(*(int*)a, (uint)valColor);
@@ -867,7 +867,7 @@ static unsafe partial class Module1
         return Gdiplus.Status.Ok;
     }
 
-    internal static Gdiplus.Status ctx(Gdiplus.Pen* a, Gdiplus.DashStyle dashStyle)
+    internal static Gdiplus.Status PenSetDashStyle(Gdiplus.Pen* a, Gdiplus.DashStyle dashStyle)
     {
         Gdiplus.Status status = Module1.GdipSetPenDashStyle(*(int*)a, dashStyle);
         if (status != Gdiplus.Status.Ok)
@@ -882,7 +882,7 @@ static unsafe partial class Module1
     /// Passes count floats from dashArray to the pen. GDI+ uses these values as the dash and gap
     /// lengths.
     /// </summary>
-    internal static Gdiplus.Status cty(Gdiplus.Pen* a, float* dashArray, int count)
+    internal static Gdiplus.Status PenSetDashPattern(Gdiplus.Pen* a, float* dashArray, int count)
     {
         Gdiplus.Status status = Module1.GdipSetPenDashArray(*(int*)a, dashArray, count);
         if (status != Gdiplus.Status.Ok)
@@ -897,7 +897,7 @@ static unsafe partial class Module1
     /// Gives back an HDC obtained from this Graphics. A failure is recorded, but nothing is
     /// returned to the caller.
     /// </summary>
-    internal static void cua(Gdiplus.Graphics* a, HDC__* hdc)
+    internal static void GraphicsReleaseHDC(Gdiplus.Graphics* a, HDC__* hdc)
     {
         Gdiplus.Status status = Module1.GdipReleaseDC(*(int*)a, hdc);
         if (status != Gdiplus.Status.Ok)
@@ -911,7 +911,7 @@ static unsafe partial class Module1
     /// read at +4. The family handle is zeroed first, so a failed lookup leaves it null, and the
     /// status is stored at +4.
     /// </summary>
-    internal static Gdiplus.FontFamily* cub(Gdiplus.FontFamily* a, char* name, Gdiplus.FontCollection* fontCollection)
+    internal static Gdiplus.FontFamily* FontFamilyInit(Gdiplus.FontFamily* a, char* name, Gdiplus.FontCollection* fontCollection)
     {
         Gdiplus.FontFamily* familyLocal = (Gdiplus.FontFamily*)a;
         *(int*)familyLocal = 0;
@@ -924,12 +924,12 @@ static unsafe partial class Module1
     /// Like the other delete calls here, this frees the native object but leaves the stale handle
     /// in place.
     /// </summary>
-    internal static void cuc(Gdiplus.FontFamily* a)
+    internal static void FontFamilyDestroy(Gdiplus.FontFamily* a)
     {
         Module1.GdipDeleteFontFamily(*(int*)a);
     }
 
-    internal static void cue(Gdiplus.Font* a)
+    internal static void FontDestroy(Gdiplus.Font* a)
     {
         Module1.GdipDeleteFont(*(int*)a);
     }
@@ -937,7 +937,7 @@ static unsafe partial class Module1
     /// <summary>
     /// Clears both ints so an unused bitmap holder reads as empty.
     /// </summary>
-    internal static gdiPlusMemoryBitmap* cuh(gdiPlusMemoryBitmap* a)
+    internal static gdiPlusMemoryBitmap* GdiPlusMemoryBitmapInit(gdiPlusMemoryBitmap* a)
     {
         gdiPlusMemoryBitmap* bitmapLocal = (gdiPlusMemoryBitmap*)a;
         *(int*)bitmapLocal = 0;
@@ -945,7 +945,7 @@ static unsafe partial class Module1
         return bitmapLocal;
     }
 
-    internal static Gdiplus.Bitmap* cui(gdiPlusMemoryBitmap* a)
+    internal static Gdiplus.Bitmap* GdiPlusMemoryBitmapGetBitmap(gdiPlusMemoryBitmap* a)
     {
         return (Gdiplus.Bitmap*)*(int*)a;
     }
@@ -953,7 +953,7 @@ static unsafe partial class Module1
     /// <summary>
     /// Sets the packed ARGB value 0xFF000000, which is opaque black.
     /// </summary>
-    internal static Gdiplus.Color* clw(Gdiplus.Color* a)
+    internal static Gdiplus.Color* ColorInitBlack(Gdiplus.Color* a)
     {
         Gdiplus.Color* colorLocal = (Gdiplus.Color*)a;
         *(int*)colorLocal = -16777216;
@@ -964,7 +964,7 @@ static unsafe partial class Module1
     /// Color is packed ARGB in one uint. On little-endian memory, alpha is byte 3, red byte 2,
     /// green byte 1 and blue byte 0. This reads alpha.
     /// </summary>
-    internal static byte cuk(Gdiplus.Color* a)
+    internal static byte ColorGetA(Gdiplus.Color* a)
     {
         return *(byte*)((long)a + 3L);
     }
@@ -972,7 +972,7 @@ static unsafe partial class Module1
     /// <summary>
     /// Takes the low byte of the upper half, which is red.
     /// </summary>
-    internal static byte cul(Gdiplus.Color* a)
+    internal static byte ColorGetR(Gdiplus.Color* a)
     {
         return (byte)(*(ushort*)((long)a + 2L));
     }
@@ -980,7 +980,7 @@ static unsafe partial class Module1
     /// <summary>
     /// Shifts right by 8 and keeps the low byte, which is green.
     /// </summary>
-    internal static byte cum(Gdiplus.Color* a)
+    internal static byte ColorGetG(Gdiplus.Color* a)
     {
         return (byte)(*(int*)a >> 8);
     }
@@ -988,7 +988,7 @@ static unsafe partial class Module1
     /// <summary>
     /// The low byte is blue.
     /// </summary>
-    internal static byte cun(Gdiplus.Color* a)
+    internal static byte ColorGetB(Gdiplus.Color* a)
     {
         return (byte)*(int*)a;
     }
@@ -1001,7 +1001,7 @@ static unsafe partial class Module1
         return pointLocal;
     }
 
-    internal static void cur(Gdiplus.Matrix* a)
+    internal static void MatrixDestroy(Gdiplus.Matrix* a)
     {
         Module1.GdipDeleteMatrix(*(int*)a);
     }
@@ -1010,7 +1010,7 @@ static unsafe partial class Module1
     /// MatrixOrder decides whether the translation is applied before or after the matrix's current
     /// transform.
     /// </summary>
-    internal static Gdiplus.Status cus(Gdiplus.Matrix* a, float offsetX, float offsetY, Gdiplus.MatrixOrder order)
+    internal static Gdiplus.Status MatrixTranslate(Gdiplus.Matrix* a, float offsetX, float offsetY, Gdiplus.MatrixOrder order)
     {
         Gdiplus.Status status = Module1.GdipTranslateMatrix(*(int*)a, offsetX, offsetY, order);
         if (status != Gdiplus.Status.Ok)
@@ -1022,9 +1022,9 @@ static unsafe partial class Module1
     }
 
     /// <summary>
-    /// The angle is in degrees. MatrixOrder matters here the same way it does for cus.
+    /// The angle is in degrees. MatrixOrder matters here the same way it does for MatrixTranslate.
     /// </summary>
-    internal static Gdiplus.Status cut(Gdiplus.Matrix* a, float angle, Gdiplus.MatrixOrder order)
+    internal static Gdiplus.Status MatrixRotate(Gdiplus.Matrix* a, float angle, Gdiplus.MatrixOrder order)
     {
         Gdiplus.Status status = Module1.GdipRotateMatrix(*(int*)a, angle, order);
         if (status != Gdiplus.Status.Ok)
@@ -1036,9 +1036,9 @@ static unsafe partial class Module1
     }
 
     /// <summary>
-    /// Same pattern as cto: the handle is zeroed first, then created, with the status kept at +4.
+    /// Same pattern as PenInit: the handle is zeroed first, then created, with the status kept at +4.
     /// </summary>
-    internal static Gdiplus.StringFormat* cuu(Gdiplus.StringFormat* a, int formatFlags, ushort language)
+    internal static Gdiplus.StringFormat* StringFormatInit(Gdiplus.StringFormat* a, int formatFlags, ushort language)
     {
         Gdiplus.StringFormat* sfLocal = (Gdiplus.StringFormat*)a;
         *(int*)sfLocal = 0;
@@ -1046,15 +1046,15 @@ static unsafe partial class Module1
         return sfLocal;
     }
 
-    internal static void cuv(Gdiplus.StringFormat* a)
+    internal static void StringFormatDestroy(Gdiplus.StringFormat* a)
     {
         Module1.GdipDeleteStringFormat(*(int*)a);
     }
 
     /// <summary>
-    /// Sets horizontal alignment. cux sets vertical (line) alignment, with the same error handling.
+    /// Sets horizontal alignment. StringFormatSetLineAlignment sets vertical (line) alignment, with the same error handling.
     /// </summary>
-    internal static Gdiplus.Status cuw(Gdiplus.StringFormat* a, Gdiplus.StringAlignment align)
+    internal static Gdiplus.Status StringFormatSetAlignment(Gdiplus.StringFormat* a, Gdiplus.StringAlignment align)
     {
         Gdiplus.Status statusAlign = Module1.GdipSetStringFormatAlign(*(int*)a, align);
         if (statusAlign == Gdiplus.Status.Ok)
@@ -1063,7 +1063,7 @@ static unsafe partial class Module1
         return statusAlign;
     }
 
-    internal static Gdiplus.Status cux(Gdiplus.StringFormat* a, Gdiplus.StringAlignment align)
+    internal static Gdiplus.Status StringFormatSetLineAlignment(Gdiplus.StringFormat* a, Gdiplus.StringAlignment align)
     {
         Gdiplus.Status statusLine = Module1.GdipSetStringFormatLineAlign(*(int*)a, align);
         if (statusLine == Gdiplus.Status.Ok)

@@ -178,7 +178,7 @@ internal unsafe partial class Module1
     {
         // The area's border ring lies at offset 0, so the area pointer doubles as the ring
         // pointer.
-        return ekx((CGmVertexRing*)a, borderVr);
+        return VertexRingAssign((CGmVertexRing*)a, borderVr);
     }
 
     internal unsafe static CGmVertexRingArray* VertexRingAreaHoles(CGmVertexRingArea* a)
@@ -226,8 +226,8 @@ internal unsafe partial class Module1
 
     internal unsafe static void EdgeFragmentArrayRemoveLast(CGmEdgeFragmentArray* a)
     {
-        // Passes count - 1, the index of the last fragment, to ekv.
-        ekv(a, *(int*)((uint*)a + 1 / 4) - 1);
+        // Passes count - 1, the index of the last fragment, to EdgeFragmentArrayRemoveAt.
+        EdgeFragmentArrayRemoveAt(a, *(int*)((uint*)a + 1 / 4) - 1);
     }
 
     /// <summary>
@@ -320,7 +320,7 @@ internal unsafe partial class Module1
     internal unsafe static bool VertexRingAreaAddHole(CGmVertexRingArea* a, CGmVertexRing* holeVr)
     {
         // Holes go into the same array at offset 67 that VertexRingAreaHoles returns.
-        return elc((CGmVertexRingArray*)((ulong)((byte*)a) + (ulong)67), holeVr);
+        return VertexRingArrayAdd((CGmVertexRingArray*)((ulong)((byte*)a) + (ulong)67), holeVr);
     }
 
     internal unsafe static void gm_sysnode_get_objIds(gm_node* nod, short* id1, short* id2)
@@ -563,7 +563,7 @@ internal unsafe partial class Module1
 
     internal unsafe static char* VariableName(CQmrVariable* a)
     {
-        return dzu((CWsz*)((byte*)a + 4));
+        return WszGetText((CWsz*)((byte*)a + 4));
     }
 
     internal unsafe static CQmrVariable.valueTypeId VariableValueType(CQmrVariable* a)
@@ -605,17 +605,17 @@ internal unsafe partial class Module1
 
     internal unsafe static void VariableClearName(CQmrVariable* a)
     {
-        dzt((CWsz*)((byte*)a + 4));
+        WszClear((CWsz*)((byte*)a + 4));
     }
 
     /// <summary>
-    /// Copies the next pointer as well, so afterwards a points to b's successor. The name uses eld
+    /// Copies the next pointer as well, so afterwards a points to b's successor. The name uses WszAssign
     /// (assignment), which expects a to hold a live string already.
     /// </summary>
     internal unsafe static CQmrVariable* VariableAssign(CQmrVariable* a, CQmrVariable* b)
     {
         *(int*)a = *(int*)b;
-        eld((CWsz*)((byte*)a + 4), (CWsz*)((byte*)b + 4));
+        WszAssign((CWsz*)((byte*)a + 4), (CWsz*)((byte*)b + 4));
         *(byte*)((ulong)((byte*)a) + (ulong)12) = *(byte*)((ulong)((byte*)b) + (ulong)12);
         *((bool*)((byte*)a) + 13) = *((bool*)((byte*)b) + 13);
         *(double*)((byte*)a + 14) = *(double*)((byte*)b + 14);
@@ -654,17 +654,17 @@ internal unsafe partial class Module1
 
     internal unsafe static char* CoordSystemText1(CQmrCoordSystem* a)
     {
-        return dzu((CWsz*)((byte*)a + 95));
+        return WszGetText((CWsz*)((byte*)a + 95));
     }
 
     internal unsafe static char* CoordSystemText2(CQmrCoordSystem* a)
     {
-        return dzu((CWsz*)((byte*)a + 103));
+        return WszGetText((CWsz*)((byte*)a + 103));
     }
 
     internal unsafe static char* CoordSystemText3(CQmrCoordSystem* a)
     {
-        return dzu((CWsz*)((byte*)a + 111));
+        return WszGetText((CWsz*)((byte*)a + 111));
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -763,15 +763,15 @@ internal unsafe partial class Module1
         *(double*)((byte*)a + 56) = *(double*)((byte*)b + 56);
         *(double*)((byte*)a + 64) = *(double*)((byte*)b + 64);
         *(double*)((byte*)a + 72) = *(double*)((byte*)b + 72);
-        // The id array is assigned with elh rather than copied bytewise, so element storage is
-        // handled by elh.
-        elh((CInt32Array*)((byte*)a + 80), (CInt32Array*)((byte*)b + 80));
+        // The id array is assigned with Int32ArrayAssign rather than copied bytewise, so element storage is
+        // handled by Int32ArrayAssign.
+        Int32ArrayAssign((CInt32Array*)((byte*)a + 80), (CInt32Array*)((byte*)b + 80));
         *(byte*)((ulong)((byte*)a) + (ulong)92) = *(byte*)((ulong)((byte*)b) + (ulong)92);
         *((bool*)((byte*)a) + 93) = *((bool*)((byte*)b) + 93);
         *((bool*)((byte*)a) + 94) = *((bool*)((byte*)b) + 94);
-        eld((CWsz*)((byte*)a + 95), (CWsz*)((byte*)b + 95));
-        eld((CWsz*)((byte*)a + 103), (CWsz*)((byte*)b + 103));
-        eld((CWsz*)((byte*)a + 111), (CWsz*)((byte*)b + 111));
+        WszAssign((CWsz*)((byte*)a + 95), (CWsz*)((byte*)b + 95));
+        WszAssign((CWsz*)((byte*)a + 103), (CWsz*)((byte*)b + 103));
+        WszAssign((CWsz*)((byte*)a + 111), (CWsz*)((byte*)b + 111));
         return a;
     }
 
@@ -813,8 +813,8 @@ internal unsafe partial class Module1
     internal unsafe static bool DsgPlaneHasName(CQmrDsgPlane* a)
     {
         int num;
-        // True when ele returns nonzero for index 0 of the name.
-        if (ele((CWsz*)((byte*)a + 76), 0) == 0)
+        // True when WszGetAt returns nonzero for index 0 of the name.
+        if (WszGetAt((CWsz*)((byte*)a + 76), 0) == 0)
         {
             num = 0;
         }
@@ -828,7 +828,7 @@ internal unsafe partial class Module1
 
     internal unsafe static char* DsgPlaneName(CQmrDsgPlane* a)
     {
-        return dzu((CWsz*)((byte*)a + 76));
+        return WszGetText((CWsz*)((byte*)a + 76));
     }
 
     /// <summary>
@@ -883,7 +883,7 @@ internal unsafe partial class Module1
 
     internal unsafe static void DsgPlaneClearName(CQmrDsgPlane* a)
     {
-        dzt((CWsz*)((byte*)a + 76));
+        WszClear((CWsz*)((byte*)a + 76));
     }
 
     [SpecialName]
@@ -904,7 +904,7 @@ internal unsafe partial class Module1
         *(double*)((ulong*)ptr + 1) = *(double*)((byte*)b + 52);
         *(double*)((ulong*)ptr + 2) = *(double*)((byte*)b + 60);
         *(double*)((byte*)a + 68) = *(double*)((byte*)b + 68);
-        dzs((CWsz*)((byte*)a + 76), (CWsz*)((byte*)b + 76));
+        WszInit((CWsz*)((byte*)a + 76), (CWsz*)((byte*)b + 76));
         return a;
     }
 
@@ -922,7 +922,7 @@ internal unsafe partial class Module1
         *(double*)((byte*)a + 52) = *(double*)((byte*)b + 52);
         *(double*)((byte*)a + 60) = *(double*)((byte*)b + 60);
         *(double*)((byte*)a + 68) = *(double*)((byte*)b + 68);
-        eld((CWsz*)((byte*)a + 76), (CWsz*)((byte*)b + 76));
+        WszAssign((CWsz*)((byte*)a + 76), (CWsz*)((byte*)b + 76));
         return a;
     }
 
@@ -963,11 +963,11 @@ internal unsafe partial class Module1
 
     internal unsafe static void QmrPointClearIds(CQmrPoint* a)
     {
-        eae((CInt32Array*)((byte*)a + 24));
+        Int32ArrayClear((CInt32Array*)((byte*)a + 24));
     }
 
     /// <summary>
-    /// Construction path: the id array is built with ebe, whereas QmrPointAssign uses elh on an
+    /// Construction path: the id array is built with Int32ArrayInit, whereas QmrPointAssign uses Int32ArrayAssign on an
     /// existing array.
     /// </summary>
     [SpecialName]
@@ -976,7 +976,7 @@ internal unsafe partial class Module1
         *(double*)a = *(double*)b;
         *(double*)((ulong*)a + 1) = *(double*)((ulong*)b + 1);
         *(double*)((ulong*)a + 2) = *(double*)((ulong*)b + 2);
-        ebe((CInt32Array*)((byte*)a + 24), (CInt32Array*)((byte*)b + 24));
+        Int32ArrayInit((CInt32Array*)((byte*)a + 24), (CInt32Array*)((byte*)b + 24));
         return a;
     }
 
@@ -985,7 +985,7 @@ internal unsafe partial class Module1
         *(double*)a = *(double*)b;
         *(double*)((ulong*)a + 1) = *(double*)((ulong*)b + 1);
         *(double*)((ulong*)a + 2) = *(double*)((ulong*)b + 2);
-        elh((CInt32Array*)((byte*)a + 24), (CInt32Array*)((byte*)b + 24));
+        Int32ArrayAssign((CInt32Array*)((byte*)a + 24), (CInt32Array*)((byte*)b + 24));
         return a;
     }
 
@@ -1010,7 +1010,7 @@ internal unsafe partial class Module1
 
     internal unsafe static char* ProfilePointName(CQmrProfilePoint* a)
     {
-        return dzu((CWsz*)((byte*)a + 52));
+        return WszGetText((CWsz*)((byte*)a + 52));
     }
 
     internal unsafe static void ProfilePointSetNext(CQmrProfilePoint* a, CQmrProfilePoint* next)

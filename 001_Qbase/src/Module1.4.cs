@@ -4,7 +4,7 @@ internal partial class Module1 {
     /// layout: three doubles at 0–23, an int array at 24, ints at 36 and 40, a double at 44 and a
     /// string at 52.
     /// </summary>
-    internal static unsafe CQmrProfilePoint *czp(CQmrProfilePoint *target, CQmrProfilePoint *source) {
+    internal static unsafe CQmrProfilePoint *ProfilePointAssign(CQmrProfilePoint *target, CQmrProfilePoint *source) {
         byte* dst = (byte*)target;
         byte* src = (byte*)source;
         *(double*)dst = *(double*)src;
@@ -12,23 +12,23 @@ internal partial class Module1 {
         *(double*)(dst + 16) = *(double*)(src + 16);
         // The int array and the string (line 16) are copied through helpers rather than bitwise,
         // so the target does not share their storage with the source.
-        elh((CInt32Array*)(dst + 24), (CInt32Array*)(src + 24));
+        Int32ArrayAssign((CInt32Array*)(dst + 24), (CInt32Array*)(src + 24));
         *(int*)(dst + 36) = *(int*)(src + 36);
         *(int*)(dst + 40) = *(int*)(src + 40);
         *(double*)(dst + 44) = *(double*)(src + 44);
-        eld((CWsz*)(dst + 52), (CWsz*)(src + 52));
+        WszAssign((CWsz*)(dst + 52), (CWsz*)(src + 52));
         return target;
     }
 
-    internal static unsafe CQmrProfileCurve *czq(CQmrProfileCurve *curve) {
+    internal static unsafe CQmrProfileCurve *ProfileCurveNext(CQmrProfileCurve *curve) {
         return *(CQmrProfileCurve**)curve;
     }
 
-    internal static unsafe int czr(CQmrProfileCurve *curve) {
+    internal static unsafe int ProfileCurveId(CQmrProfileCurve *curve) {
         return *(int*)((byte*)curve + 8);
     }
 
-    internal static unsafe CQmrProfileCurve.profileTypeId czs(CQmrProfileCurve *curve) {
+    internal static unsafe CQmrProfileCurve.profileTypeId ProfileCurveType(CQmrProfileCurve *curve) {
         return (CQmrProfileCurve.profileTypeId)(*(int*)((byte*)curve + 16));
     }
 
@@ -40,7 +40,7 @@ internal partial class Module1 {
     /// Copies the three doubles at offset 34 into result and returns result so the call can be used
     /// as an expression.
     /// </summary>
-    internal static unsafe CGmVector *czu(CQmrProfileCurve *curve, CGmVector *result) {
+    internal static unsafe CGmVector *ProfileCurveAxisZ(CQmrProfileCurve *curve, CGmVector *result) {
         double* src = (double*)((byte*)curve + 34);
         double* dst = (double*)result;
         dst[0] = src[0];
@@ -50,9 +50,9 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Same as czu for the vector at offset 58.
+    /// Same as ProfileCurveAxisZ for the vector at offset 58.
     /// </summary>
-    internal static unsafe CGmVector *czv(CQmrProfileCurve *curve, CGmVector *result) {
+    internal static unsafe CGmVector *ProfileCurveAxisX(CQmrProfileCurve *curve, CGmVector *result) {
         double* src = (double*)((byte*)curve + 58);
         double* dst = (double*)result;
         dst[0] = src[0];
@@ -65,54 +65,54 @@ internal partial class Module1 {
     /// The type at offset 16 is compared as an int cast to the enum, so values outside the enum
     /// simply fail every such test.
     /// </summary>
-    internal static unsafe bool czw(CQmrProfileCurve *curve) {
+    internal static unsafe bool ProfileCurveIsLine1(CQmrProfileCurve *curve) {
         return (CQmrProfileCurve.profileTypeId)(*(int*)((byte*)curve + 16)) == CQmrProfileCurve.profileTypeId.Line1;
     }
 
-    internal static unsafe bool czx(CQmrProfileCurve *curve) {
+    internal static unsafe bool ProfileCurveIsLine2(CQmrProfileCurve *curve) {
         return (CQmrProfileCurve.profileTypeId)(*(int*)((byte*)curve + 16)) == CQmrProfileCurve.profileTypeId.Line2;
     }
 
-    internal static unsafe bool czy(CQmrProfileCurve *curve) {
+    internal static unsafe bool ProfileCurveIsArc2(CQmrProfileCurve *curve) {
         return (CQmrProfileCurve.profileTypeId)(*(int*)((byte*)curve + 16)) == CQmrProfileCurve.profileTypeId.Arc2;
     }
 
-    internal static unsafe bool czz(CQmrProfileCurve *curve) {
+    internal static unsafe bool ProfileCurveIsConstructionLine(CQmrProfileCurve *curve) {
         return *((byte*)curve + 21) != 0;
     }
 
     /// <summary>
-    /// daa and euw read the same pointer at offset 4 and are interchangeable.
+    /// ProfileCurveStartPoint and ProfileCurveStartPointConst read the same pointer at offset 4 and are interchangeable.
     /// </summary>
-    internal static unsafe CQmrProfilePoint *daa(CQmrProfileCurve *curve) {
+    internal static unsafe CQmrProfilePoint *ProfileCurveStartPoint(CQmrProfileCurve *curve) {
         return *(CQmrProfilePoint**)((byte*)curve + 4);
     }
 
-    internal static unsafe CQmrProfilePoint *euw(CQmrProfileCurve *curve) {
+    internal static unsafe CQmrProfilePoint *ProfileCurveStartPointConst(CQmrProfileCurve *curve) {
         return *(CQmrProfilePoint**)((byte*)curve + 4);
     }
 
-    internal static unsafe bool dab(CQmrProfileCurve *curve) {
+    internal static unsafe bool ProfileCurveCcwAlign(CQmrProfileCurve *curve) {
         return *((byte*)curve + 20) != 0;
     }
 
-    internal static unsafe double dac(CQmrProfileCurve *curve) {
+    internal static unsafe double ProfileCurveWidth(CQmrProfileCurve *curve) {
         return *(double*)((byte*)curve + 26);
     }
 
-    internal static unsafe short dad(CQmrProfileCurve *curve) {
+    internal static unsafe short ProfileCurveNumber(CQmrProfileCurve *curve) {
         return *(short*)((byte*)curve + 24);
     }
 
-    internal static unsafe void dae(CQmrProfileCurve *curve, CQmrProfileCurve *next) {
+    internal static unsafe void ProfileCurveSetNext(CQmrProfileCurve *curve, CQmrProfileCurve *next) {
         *(CQmrProfileCurve**)curve = next;
     }
 
-    internal static unsafe void daf(CQmrProfileCurve *curve, int id) {
+    internal static unsafe void ProfileCurveSetId(CQmrProfileCurve *curve, int id) {
         *(int*)((byte*)curve + 8) = id;
     }
 
-    internal static unsafe void dag(CQmrProfileCurve *curve, CQmrProfileCurve.profileTypeId tyId) {
+    internal static unsafe void ProfileCurveSetType(CQmrProfileCurve *curve, CQmrProfileCurve.profileTypeId tyId) {
         *(int*)((byte*)curve + 16) = (int)tyId;
     }
 
@@ -120,19 +120,19 @@ internal partial class Module1 {
         *(int*)((byte*)curve + 12) = id;
     }
 
-    internal static unsafe void dai(CQmrProfileCurve *curve, bool bCCWAlign) {
+    internal static unsafe void ProfileCurveSetCcwAlign(CQmrProfileCurve *curve, bool bCCWAlign) {
         *(bool*)((byte*)curve + 20) = bCCWAlign;
     }
 
-    internal static unsafe void daj(CQmrProfileCurve *curve, double w) {
+    internal static unsafe void ProfileCurveSetWidth(CQmrProfileCurve *curve, double w) {
         *(double*)((byte*)curve + 26) = w;
     }
 
-    internal static unsafe void dak(CQmrProfileCurve *curve, short nr) {
+    internal static unsafe void ProfileCurveSetNumber(CQmrProfileCurve *curve, short nr) {
         *(short*)((byte*)curve + 24) = nr;
     }
 
-    internal static unsafe void dal(CQmrProfileCurve *curve, CGmVector *vz) {
+    internal static unsafe void ProfileCurveSetAxisZ(CQmrProfileCurve *curve, CGmVector *vz) {
         double* dst = (double*)((byte*)curve + 34);
         double* src = (double*)vz;
         dst[0] = src[0];
@@ -140,7 +140,7 @@ internal partial class Module1 {
         dst[2] = src[2];
     }
 
-    internal static unsafe void dam(CQmrProfileCurve *curve, CGmVector *vx) {
+    internal static unsafe void ProfileCurveSetAxisX(CQmrProfileCurve *curve, CGmVector *vx) {
         double* dst = (double*)((byte*)curve + 58);
         double* src = (double*)vx;
         dst[0] = src[0];
@@ -152,38 +152,38 @@ internal partial class Module1 {
         *(short*)((byte*)curve + 22) = n;
     }
 
-    internal static unsafe void dao(CQmrProfileCurve *curve, bool bIsConstructionLine) {
+    internal static unsafe void ProfileCurveSetConstructionLine(CQmrProfileCurve *curve, bool bIsConstructionLine) {
         *(bool*)((byte*)curve + 21) = bIsConstructionLine;
     }
 
     /// <summary>
-    /// Calls eli on the vector at offset 34, the same vector read by czu and written by dal.
+    /// Calls VectorNormalize on the vector at offset 34, the same vector read by ProfileCurveAxisZ and written by ProfileCurveSetAxisZ.
     /// </summary>
-    internal static unsafe void dap(CQmrProfileCurve *curve) {
-        eli((CGmVector*)((byte*)curve + 34));
+    internal static unsafe void ProfileCurveNormalizeAxisZ(CQmrProfileCurve *curve) {
+        VectorNormalize((CGmVector*)((byte*)curve + 34));
     }
 
-    internal static unsafe CQmrSolid *daq(CQmrSolid *solid) {
+    internal static unsafe CQmrSolid *SolidNext(CQmrSolid *solid) {
         return *(CQmrSolid**)solid;
     }
 
-    internal static unsafe int dar(CQmrSolid *solid) {
+    internal static unsafe int SolidId(CQmrSolid *solid) {
         return *(int*)((byte*)solid + 4);
     }
 
-    internal static unsafe CQmrSolid.solidTypeId das(CQmrSolid *solid) {
+    internal static unsafe CQmrSolid.solidTypeId SolidType(CQmrSolid *solid) {
         return (CQmrSolid.solidTypeId)(*(int*)((byte*)solid + 9));
     }
 
-    internal static unsafe bool dat(CQmrSolid *solid) {
+    internal static unsafe bool SolidIsLocal(CQmrSolid *solid) {
         return *((byte*)solid + 8) != 0;
     }
 
-    internal static unsafe CInt32Array *dau(CQmrSolid *solid) {
+    internal static unsafe CInt32Array *SolidIds1(CQmrSolid *solid) {
         return (CInt32Array*)((byte*)solid + 13);
     }
 
-    internal static unsafe CInt32Array *dav(CQmrSolid *solid) {
+    internal static unsafe CInt32Array *SolidIds2(CQmrSolid *solid) {
         return (CInt32Array*)((byte*)solid + 25);
     }
 
@@ -198,12 +198,12 @@ internal partial class Module1 {
         return *(int*)((byte*)solid + 37);
     }
 
-    internal static unsafe double day(CQmrSolid *solid) {
+    internal static unsafe double SolidValue(CQmrSolid *solid) {
         return *(double*)((byte*)solid + 41);
     }
 
     /// <summary>
-    /// daz and day read the same double at offset 41.
+    /// daz and SolidValue read the same double at offset 41.
     /// </summary>
     internal static unsafe double daz(CQmrSolid *solid) {
         return *(double*)((byte*)solid + 41);
@@ -213,64 +213,64 @@ internal partial class Module1 {
     /// True only for a string of positive length, so an empty string reads the same as an unset
     /// one.
     /// </summary>
-    internal static unsafe bool dba(CQmrSolid *solid) {
-        return dzw((CWsz*)((byte*)solid + 121)) > 0;
+    internal static unsafe bool SolidHasText1(CQmrSolid *solid) {
+        return WszGetLength((CWsz*)((byte*)solid + 121)) > 0;
     }
 
-    internal static unsafe char *dbb(CQmrSolid *solid) {
-        return dzu((CWsz*)((byte*)solid + 121));
+    internal static unsafe char *SolidText1(CQmrSolid *solid) {
+        return WszGetText((CWsz*)((byte*)solid + 121));
     }
 
     /// <summary>
-    /// Same length test as dba, for the string at offset 129.
+    /// Same length test as SolidHasText1, for the string at offset 129.
     /// </summary>
-    internal static unsafe bool dbc(CQmrSolid *solid) {
-        return dzw((CWsz*)((byte*)solid + 129)) > 0;
+    internal static unsafe bool SolidHasText2(CQmrSolid *solid) {
+        return WszGetLength((CWsz*)((byte*)solid + 129)) > 0;
     }
 
-    internal static unsafe char *dbd(CQmrSolid *solid) {
-        return dzu((CWsz*)((byte*)solid + 129));
+    internal static unsafe char *SolidText2(CQmrSolid *solid) {
+        return WszGetText((CWsz*)((byte*)solid + 129));
     }
 
-    internal static unsafe void dbe(CQmrSolid *solid, CQmrSolid *next) {
+    internal static unsafe void SolidSetNext(CQmrSolid *solid, CQmrSolid *next) {
         *(CQmrSolid**)solid = next;
     }
 
-    internal static unsafe void dbf(CQmrSolid *solid, int nId) {
+    internal static unsafe void SolidSetId(CQmrSolid *solid, int nId) {
         *(int*)((byte*)solid + 4) = nId;
     }
 
-    internal static unsafe void dbg(CQmrSolid *solid, CQmrSolid.solidTypeId tyId) {
+    internal static unsafe void SolidSetType(CQmrSolid *solid, CQmrSolid.solidTypeId tyId) {
         *(int*)((byte*)solid + 9) = (int)tyId;
     }
 
-    internal static unsafe void dbh(CQmrSolid *solid, bool bLocal) {
+    internal static unsafe void SolidSetLocal(CQmrSolid *solid, bool bLocal) {
         *(bool*)((byte*)solid + 8) = bLocal;
     }
 
     /// <summary>
     /// Adds one id to the array at offset 13; nothing here checks for duplicate ids.
     /// </summary>
-    internal static unsafe void dbi(CQmrSolid *solid, int nId) {
-        eag((CInt32Array*)((byte*)solid + 13), nId);
+    internal static unsafe void SolidAddToIds1(CQmrSolid *solid, int nId) {
+        Int32ArrayAdd((CInt32Array*)((byte*)solid + 13), nId);
     }
 
     /// <summary>
     /// Adds one id to the array at offset 25, with no duplicate check.
     /// </summary>
-    internal static unsafe void dbj(CQmrSolid *solid, int nId) {
-        eag((CInt32Array*)((byte*)solid + 25), nId);
+    internal static unsafe void SolidAddToIds2(CQmrSolid *solid, int nId) {
+        Int32ArrayAdd((CInt32Array*)((byte*)solid + 25), nId);
     }
 
     internal static unsafe void dbk(CQmrSolid *solid, int bId) {
         *(int*)((byte*)solid + 37) = bId;
     }
 
-    internal static unsafe void dbl(CQmrSolid *solid, double v) {
+    internal static unsafe void SolidSetValue(CQmrSolid *solid, double v) {
         *(double*)((byte*)solid + 41) = v;
     }
 
-    internal static unsafe void dbm(CQmrSolid *solid, CGmPoint *pt) {
+    internal static unsafe void SolidSetOrigin(CQmrSolid *solid, CGmPoint *pt) {
         double* dst = (double*)((byte*)solid + 49);
         double* src = (double*)pt;
         dst[0] = src[0];
@@ -278,7 +278,7 @@ internal partial class Module1 {
         dst[2] = src[2];
     }
 
-    internal static unsafe void dbn(CQmrSolid *solid, CGmVector *u) {
+    internal static unsafe void SolidSetVector1(CQmrSolid *solid, CGmVector *u) {
         double* dst = (double*)((byte*)solid + 73);
         double* src = (double*)u;
         dst[0] = src[0];
@@ -286,7 +286,7 @@ internal partial class Module1 {
         dst[2] = src[2];
     }
 
-    internal static unsafe void dbo(CQmrSolid *solid, CGmVector *u) {
+    internal static unsafe void SolidSetVector2(CQmrSolid *solid, CGmVector *u) {
         double* dst = (double*)((byte*)solid + 97);
         double* src = (double*)u;
         dst[0] = src[0];
@@ -298,16 +298,16 @@ internal partial class Module1 {
     /// Field-by-field copy of a solid. The layout is packed: the flag byte at 8 pushes the type to
     /// offset 9 and the double to 41, so offsets cannot be rounded to aligned values.
     /// </summary>
-    internal static unsafe CQmrSolid *dbr(CQmrSolid *target, CQmrSolid *source) {
+    internal static unsafe CQmrSolid *SolidAssign(CQmrSolid *target, CQmrSolid *source) {
         byte* dst = (byte*)target;
         byte* src = (byte*)source;
         *(int*)dst = *(int*)src;
         *(int*)(dst + 4) = *(int*)(src + 4);
         *(dst + 8) = *(src + 8);
         *(int*)(dst + 9) = *(int*)(src + 9);
-        // Both id arrays are copied through elh, so the target owns its own copies.
-        elh((CInt32Array*)(dst + 13), (CInt32Array*)(src + 13));
-        elh((CInt32Array*)(dst + 25), (CInt32Array*)(src + 25));
+        // Both id arrays are copied through Int32ArrayAssign, so the target owns its own copies.
+        Int32ArrayAssign((CInt32Array*)(dst + 13), (CInt32Array*)(src + 13));
+        Int32ArrayAssign((CInt32Array*)(dst + 25), (CInt32Array*)(src + 25));
         *(int*)(dst + 37) = *(int*)(src + 37);
         *(double*)(dst + 41) = *(double*)(src + 41);
         // origin point and the two orientation vectors
@@ -315,21 +315,21 @@ internal partial class Module1 {
         {
             *(double*)(dst + offset) = *(double*)(src + offset);
         }
-        // The two strings at 121 and 129 are copied through eld, ending the 137-byte record
-        // allocated in ddt.
-        eld((CWsz*)(dst + 121), (CWsz*)(src + 121));
-        eld((CWsz*)(dst + 129), (CWsz*)(src + 129));
+        // The two strings at 121 and 129 are copied through WszAssign, ending the 137-byte record
+        // allocated in SolidListAppend.
+        WszAssign((CWsz*)(dst + 121), (CWsz*)(src + 121));
+        WszAssign((CWsz*)(dst + 129), (CWsz*)(src + 129));
         return target;
     }
 
-    internal static unsafe CQmrConnectionPoint *dbs(CQmrConnectionPoint *connPoint) {
+    internal static unsafe CQmrConnectionPoint *QmrConnectionPointNext(CQmrConnectionPoint *connPoint) {
         return *(CQmrConnectionPoint**)connPoint;
     }
 
     /// <summary>
-    /// dbt and dbu copy the same point at offset 4; dbu also returns the destination.
+    /// QmrConnectionPointGetPoint and QmrConnectionPointPoint copy the same point at offset 4; QmrConnectionPointPoint also returns the destination.
     /// </summary>
-    internal static unsafe void dbt(CQmrConnectionPoint *connPoint, CGmPoint *p) {
+    internal static unsafe void QmrConnectionPointGetPoint(CQmrConnectionPoint *connPoint, CGmPoint *p) {
         double* src = (double*)((byte*)connPoint + 4);
         double* dst = (double*)p;
         dst[0] = src[0];
@@ -337,7 +337,7 @@ internal partial class Module1 {
         dst[2] = src[2];
     }
 
-    internal static unsafe CGmPoint *dbu(CQmrConnectionPoint *connPoint, CGmPoint *result) {
+    internal static unsafe CGmPoint *QmrConnectionPointPoint(CQmrConnectionPoint *connPoint, CGmPoint *result) {
         double* src = (double*)((byte*)connPoint + 4);
         double* dst = (double*)result;
         dst[0] = src[0];
@@ -346,7 +346,7 @@ internal partial class Module1 {
         return result;
     }
 
-    internal static unsafe void dbv(CQmrConnectionPoint *connPoint, CGmVector *dir) {
+    internal static unsafe void QmrConnectionPointGetDirection(CQmrConnectionPoint *connPoint, CGmVector *dir) {
         double* src = (double*)((byte*)connPoint + 28);
         double* dst = (double*)dir;
         dst[0] = src[0];
@@ -354,7 +354,7 @@ internal partial class Module1 {
         dst[2] = src[2];
     }
 
-    internal static unsafe CGmVector *dbw(CQmrConnectionPoint *connPoint, CGmVector *result) {
+    internal static unsafe CGmVector *QmrConnectionPointDirection(CQmrConnectionPoint *connPoint, CGmVector *result) {
         double* src = (double*)((byte*)connPoint + 28);
         double* dst = (double*)result;
         dst[0] = src[0];
@@ -363,7 +363,7 @@ internal partial class Module1 {
         return result;
     }
 
-    internal static unsafe void dbx(CQmrConnectionPoint *connPoint, CGmVector *nor) {
+    internal static unsafe void QmrConnectionPointGetNormal(CQmrConnectionPoint *connPoint, CGmVector *nor) {
         double* src = (double*)((byte*)connPoint + 52);
         double* dst = (double*)nor;
         dst[0] = src[0];
@@ -371,7 +371,7 @@ internal partial class Module1 {
         dst[2] = src[2];
     }
 
-    internal static unsafe CGmVector *dby(CQmrConnectionPoint *connPoint, CGmVector *result) {
+    internal static unsafe CGmVector *QmrConnectionPointNormal(CQmrConnectionPoint *connPoint, CGmVector *result) {
         double* src = (double*)((byte*)connPoint + 52);
         double* dst = (double*)result;
         dst[0] = src[0];
@@ -380,7 +380,7 @@ internal partial class Module1 {
         return result;
     }
 
-    internal static unsafe short dbz(CQmrConnectionPoint *connPoint) {
+    internal static unsafe short QmrConnectionPointConnectionId(CQmrConnectionPoint *connPoint) {
         return *(short*)((byte*)connPoint + 76);
     }
 
@@ -396,65 +396,65 @@ internal partial class Module1 {
         return *(short*)((byte*)connPoint + 78) == 1;
     }
 
-    internal static unsafe short dcc(CQmrConnectionPoint *connPoint) {
+    internal static unsafe short QmrConnectionPointFixLength(CQmrConnectionPoint *connPoint) {
         return *(short*)((byte*)connPoint + 80);
     }
 
-    internal static unsafe char *dcd(CQmrConnectionPoint *connPoint) {
-        return dzu((CWsz*)((byte*)connPoint + 88));
+    internal static unsafe char *QmrConnectionPointText1(CQmrConnectionPoint *connPoint) {
+        return WszGetText((CWsz*)((byte*)connPoint + 88));
     }
 
     /// <summary>
-    /// dce returns the same short as dcc, and dcf the same string as dcd.
+    /// dce returns the same short as QmrConnectionPointFixLength, and dcf the same string as QmrConnectionPointText1.
     /// </summary>
     internal static unsafe short dce(CQmrConnectionPoint *connPoint) {
         return *(short*)((byte*)connPoint + 80);
     }
 
     internal static unsafe char *dcf(CQmrConnectionPoint *connPoint) {
-        return dzu((CWsz*)((byte*)connPoint + 88));
+        return WszGetText((CWsz*)((byte*)connPoint + 88));
     }
 
-    internal static unsafe short dcg(CQmrConnectionPoint *connPoint) {
+    internal static unsafe short QmrConnectionPointFixWidth(CQmrConnectionPoint *connPoint) {
         return *(short*)((byte*)connPoint + 82);
     }
 
-    internal static unsafe char *dch(CQmrConnectionPoint *connPoint) {
-        return dzu((CWsz*)((byte*)connPoint + 96));
+    internal static unsafe char *QmrConnectionPointText2(CQmrConnectionPoint *connPoint) {
+        return WszGetText((CWsz*)((byte*)connPoint + 96));
     }
 
     /// <summary>
     /// Same length test for the string at offset 104.
     /// </summary>
-    internal static unsafe bool dci(CQmrConnectionPoint *connPoint) {
-        return dzw((CWsz*)((byte*)connPoint + 104)) > 0;
+    internal static unsafe bool QmrConnectionPointHasText3(CQmrConnectionPoint *connPoint) {
+        return WszGetLength((CWsz*)((byte*)connPoint + 104)) > 0;
     }
 
-    internal static unsafe char *dcj(CQmrConnectionPoint *connPoint) {
-        return dzu((CWsz*)((byte*)connPoint + 104));
+    internal static unsafe char *QmrConnectionPointText3(CQmrConnectionPoint *connPoint) {
+        return WszGetText((CWsz*)((byte*)connPoint + 104));
     }
 
-    internal static unsafe int dck(CQmrConnectionPoint *connPoint) {
+    internal static unsafe int QmrConnectionPointId(CQmrConnectionPoint *connPoint) {
         return *(int*)((byte*)connPoint + 84);
     }
 
-    internal static unsafe CInt32Array *dcl(CQmrConnectionPoint *connPoint) {
+    internal static unsafe CInt32Array *QmrConnectionPointIds(CQmrConnectionPoint *connPoint) {
         return (CInt32Array*)((byte*)connPoint + 112);
     }
 
     /// <summary>
-    /// eux and dcl return the address of the same array, not a copy, so changes through it alter
+    /// QmrConnectionPointIdsConst and QmrConnectionPointIds return the address of the same array, not a copy, so changes through it alter
     /// the record.
     /// </summary>
-    internal static unsafe CInt32Array *eux(CQmrConnectionPoint *connPoint) {
+    internal static unsafe CInt32Array *QmrConnectionPointIdsConst(CQmrConnectionPoint *connPoint) {
         return (CInt32Array*)((byte*)connPoint + 112);
     }
 
-    internal static unsafe void dcm(CQmrConnectionPoint *connPoint, CQmrConnectionPoint *next) {
+    internal static unsafe void QmrConnectionPointSetNext(CQmrConnectionPoint *connPoint, CQmrConnectionPoint *next) {
         *(CQmrConnectionPoint**)connPoint = next;
     }
 
-    internal static unsafe void dcn(CQmrConnectionPoint *connPoint, CGmPoint *p) {
+    internal static unsafe void QmrConnectionPointSetPoint(CQmrConnectionPoint *connPoint, CGmPoint *p) {
         double* dst = (double*)((byte*)connPoint + 4);
         double* src = (double*)p;
         dst[0] = src[0];
@@ -462,7 +462,7 @@ internal partial class Module1 {
         dst[2] = src[2];
     }
 
-    internal static unsafe void dco(CQmrConnectionPoint *connPoint, CGmVector *dir) {
+    internal static unsafe void QmrConnectionPointSetDirection(CQmrConnectionPoint *connPoint, CGmVector *dir) {
         double* dst = (double*)((byte*)connPoint + 28);
         double* src = (double*)dir;
         dst[0] = src[0];
@@ -470,7 +470,7 @@ internal partial class Module1 {
         dst[2] = src[2];
     }
 
-    internal static unsafe void dcp(CQmrConnectionPoint *connPoint, CGmVector *nor) {
+    internal static unsafe void QmrConnectionPointSetNormal(CQmrConnectionPoint *connPoint, CGmVector *nor) {
         double* dst = (double*)((byte*)connPoint + 52);
         double* src = (double*)nor;
         dst[0] = src[0];
@@ -478,22 +478,22 @@ internal partial class Module1 {
         dst[2] = src[2];
     }
 
-    internal static unsafe void dcq(CQmrConnectionPoint *connPoint, short connId) {
+    internal static unsafe void QmrConnectionPointSetConnectionId(CQmrConnectionPoint *connPoint, short connId) {
         *(short*)((byte*)connPoint + 76) = connId;
     }
 
-    internal static unsafe void dcr(CQmrConnectionPoint *connPoint, int id) {
+    internal static unsafe void QmrConnectionPointSetId(CQmrConnectionPoint *connPoint, int id) {
         *(int*)((byte*)connPoint + 84) = id;
     }
 
-    internal static unsafe void dcs(CQmrConnectionPoint *connPoint, short shId) {
+    internal static unsafe void QmrConnectionPointSetPointType(CQmrConnectionPoint *connPoint, short shId) {
         *(short*)((byte*)connPoint + 78) = shId;
     }
 
     /// <summary>
-    /// Writes both shorts together; dcc and dce read the first, dcg the second.
+    /// Writes both shorts together; QmrConnectionPointFixLength and dce read the first, QmrConnectionPointFixWidth the second.
     /// </summary>
-    internal static unsafe void dct(CQmrConnectionPoint *connPoint, short d1, short d2) {
+    internal static unsafe void QmrConnectionPointSetFixLengthAndWidth(CQmrConnectionPoint *connPoint, short d1, short d2) {
         *(short*)((byte*)connPoint + 80) = d1;
         *(short*)((byte*)connPoint + 82) = d2;
     }
@@ -502,7 +502,7 @@ internal partial class Module1 {
     /// Copy of a connection point. The loop from 4 to 76 covers 9 doubles (72 bytes), that is the
     /// point at 4, direction at 28 and normal at 52; the next loop covers 4 shorts from 76 to 83.
     /// </summary>
-    internal static unsafe CQmrConnectionPoint *dcw(CQmrConnectionPoint *target, CQmrConnectionPoint *source) {
+    internal static unsafe CQmrConnectionPoint *QmrConnectionPointAssign(CQmrConnectionPoint *target, CQmrConnectionPoint *source) {
         byte* dst = (byte*)target;
         byte* src = (byte*)source;
         *(int*)dst = *(int*)src;
@@ -519,10 +519,10 @@ internal partial class Module1 {
         *(int*)(dst + 84) = *(int*)(src + 84);
         // The three strings and the int array are copied through helpers so the 124-byte target
         // owns its own storage.
-        eld((CWsz*)(dst + 88), (CWsz*)(src + 88));
-        eld((CWsz*)(dst + 96), (CWsz*)(src + 96));
-        eld((CWsz*)(dst + 104), (CWsz*)(src + 104));
-        elh((CInt32Array*)(dst + 112), (CInt32Array*)(src + 112));
+        WszAssign((CWsz*)(dst + 88), (CWsz*)(src + 88));
+        WszAssign((CWsz*)(dst + 96), (CWsz*)(src + 96));
+        WszAssign((CWsz*)(dst + 104), (CWsz*)(src + 104));
+        Int32ArrayAssign((CInt32Array*)(dst + 112), (CInt32Array*)(src + 112));
         return target;
     }
 
@@ -530,51 +530,51 @@ internal partial class Module1 {
     /// Each model list head has two equivalent getters; the heads sit at offsets 12 to 32, four
     /// bytes apart.
     /// </summary>
-    internal static unsafe CQmrVariable *dcx(CQmodelRfa *model) {
+    internal static unsafe CQmrVariable *ModelRfaFirstVariable(CQmodelRfa *model) {
         return *(CQmrVariable**)((byte*)model + 12);
     }
 
-    internal static unsafe CQmrVariable *euy(CQmodelRfa *model) {
+    internal static unsafe CQmrVariable *ModelRfaFirstVariableConst(CQmodelRfa *model) {
         return *(CQmrVariable**)((byte*)model + 12);
     }
 
-    internal static unsafe CQmrCoordSystem *dcy(CQmodelRfa *model) {
+    internal static unsafe CQmrCoordSystem *ModelRfaFirstCoordSystem(CQmodelRfa *model) {
         return *(CQmrCoordSystem**)((byte*)model + 16);
     }
 
-    internal static unsafe CQmrCoordSystem *euz(CQmodelRfa *model) {
+    internal static unsafe CQmrCoordSystem *ModelRfaFirstCoordSystemConst(CQmodelRfa *model) {
         return *(CQmrCoordSystem**)((byte*)model + 16);
     }
 
-    internal static unsafe CQmrDsgPlane *dcz(CQmodelRfa *model) {
+    internal static unsafe CQmrDsgPlane *ModelRfaFirstDsgPlane(CQmodelRfa *model) {
         return *(CQmrDsgPlane**)((byte*)model + 20);
     }
 
-    internal static unsafe CQmrDsgPlane *eva(CQmodelRfa *model) {
+    internal static unsafe CQmrDsgPlane *ModelRfaFirstDsgPlaneConst(CQmodelRfa *model) {
         return *(CQmrDsgPlane**)((byte*)model + 20);
     }
 
-    internal static unsafe CQmrProfileCurve *dda(CQmodelRfa *model) {
+    internal static unsafe CQmrProfileCurve *ModelRfaFirstProfileCurve(CQmodelRfa *model) {
         return *(CQmrProfileCurve**)((byte*)model + 24);
     }
 
-    internal static unsafe CQmrProfileCurve *evb(CQmodelRfa *model) {
+    internal static unsafe CQmrProfileCurve *ModelRfaFirstProfileCurveConst(CQmodelRfa *model) {
         return *(CQmrProfileCurve**)((byte*)model + 24);
     }
 
-    internal static unsafe CQmrSolid *ddb(CQmodelRfa *model) {
+    internal static unsafe CQmrSolid *ModelRfaFirstSolid(CQmodelRfa *model) {
         return *(CQmrSolid**)((byte*)model + 28);
     }
 
-    internal static unsafe CQmrSolid *evc(CQmodelRfa *model) {
+    internal static unsafe CQmrSolid *ModelRfaFirstSolidConst(CQmodelRfa *model) {
         return *(CQmrSolid**)((byte*)model + 28);
     }
 
-    internal static unsafe CQmrConnectionPoint *ddc(CQmodelRfa *model) {
+    internal static unsafe CQmrConnectionPoint *ModelRfaFirstConnectionPoint(CQmodelRfa *model) {
         return *(CQmrConnectionPoint**)((byte*)model + 32);
     }
 
-    internal static unsafe CQmrConnectionPoint *evd(CQmodelRfa *model) {
+    internal static unsafe CQmrConnectionPoint *ModelRfaFirstConnectionPointConst(CQmodelRfa *model) {
         return *(CQmrConnectionPoint**)((byte*)model + 32);
     }
 
@@ -590,18 +590,18 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Initializes the array through elf and returns the same pointer for chaining.
+    /// Initializes the array through GwArrayInit and returns the same pointer for chaining.
     /// </summary>
-    internal static unsafe gd *ddf(gd *data) {
-        elf((CGwArray*)data, 110);
+    internal static unsafe CGwCurvePicPointArray *CurvePicPointArrayInit(CGwCurvePicPointArray *data) {
+        GwArrayInit((CGwArray*)data, 110);
         return data;
     }
 
     /// <summary>
-    /// Passes the item pointer through untouched; the result is whatever elg returns.
+    /// Passes the item pointer through untouched; the result is whatever GwArraySetAt returns.
     /// </summary>
-    internal static unsafe int ddg(gd *data, int i, qm_curve_picpoint *pItem) {
-        return elg((CGwArray*)data, i, (void*)pItem);
+    internal static unsafe int CurvePicPointArraySetAt(CGwCurvePicPointArray *data, int i, qm_curve_picpoint *pItem) {
+        return GwArraySetAt((CGwArray*)data, i, (void*)pItem);
     }
 
     /// <summary>
@@ -609,21 +609,21 @@ internal partial class Module1 {
     /// itself is never linked. Returns false only when the 60-byte buffer could not be allocated;
     /// the caller keeps ownership of addItem.
     /// </summary>
-    internal static unsafe bool ddi(CQmrProfilePoint **firstItem, CQmrProfilePoint *addItem) {
+    internal static unsafe bool ProfilePointListAppend(CQmrProfilePoint **firstItem, CQmrProfilePoint *addItem) {
         CQmrProfilePoint* newItem;
         CQmrProfilePoint* buffer = (CQmrProfilePoint*)@new(60u);
         bool constructed = false;
         try
         {
             if (buffer != null)
-                newItem = czo(buffer);
+                newItem = ProfilePointInit(buffer);
             else
                 newItem = null;
             constructed = true;
         }
         finally
         {
-            // Only reached when czo threw, so the raw buffer is freed here and the exception still
+            // Only reached when ProfilePointInit threw, so the raw buffer is freed here and the exception still
             // propagates; after a normal return the node belongs to the list.
             if (!constructed)
             {
@@ -632,15 +632,15 @@ internal partial class Module1 {
         }
         if (newItem != null)
         {
-            // czp also copies the source's link field at offset 36, so the copy would point into
+            // ProfilePointAssign also copies the source's link field at offset 36, so the copy would point into
             // the source's chain until the next line clears it.
-            czp(newItem, addItem);
+            ProfilePointAssign(newItem, addItem);
             *(CQmrProfilePoint**)((byte*)newItem + 36) = null;
-            // An empty chain takes the copy as its head; otherwise dea walks to the tail, so each
+            // An empty chain takes the copy as its head; otherwise ProfilePointListLast walks to the tail, so each
             // append costs one full pass over the chain.
             if (*firstItem != null)
             {
-                CQmrProfilePoint* last = dea(*firstItem);
+                CQmrProfilePoint* last = ProfilePointListLast(*firstItem);
                 if (last != null)
                 {
                     *(CQmrProfilePoint**)((byte*)last + 36) = newItem;
@@ -659,14 +659,14 @@ internal partial class Module1 {
     /// Appends a copy of addItem to the variable list, linked through offset 0. Returns false only
     /// when allocation fails; a constructor exception frees the buffer and propagates.
     /// </summary>
-    internal static unsafe bool ddl(CQmrVariable** firstItem, CQmrVariable* addItem) {
+    internal static unsafe bool VariableListAppend(CQmrVariable** firstItem, CQmrVariable* addItem) {
         CQmrVariable* newItem;
         CQmrVariable* buffer = (CQmrVariable*)@new(22u);
         bool constructed = false;
         try
         {
             if (buffer != null)
-                newItem = cxg(buffer);
+                newItem = VariableInit(buffer);
             else
                 newItem = null;
             constructed = true;
@@ -683,9 +683,9 @@ internal partial class Module1 {
             byte* dst = (byte*)newItem;
             byte* src = (byte*)addItem;
             *(int*)dst = *(int*)src;
-            // The string at offset 4 is copied through eld rather than bitwise, so the new node
+            // The string at offset 4 is copied through WszAssign rather than bitwise, so the new node
             // does not share the source's string storage.
-            eld((CWsz*)(dst + 4), (CWsz*)(src + 4));
+            WszAssign((CWsz*)(dst + 4), (CWsz*)(src + 4));
             *(sbyte*)(dst + 12) = *(sbyte*)(src + 12);
             *(dst + 13) = *(src + 13);
             *(double*)(dst + 14) = *(double*)(src + 14);
@@ -714,14 +714,14 @@ internal partial class Module1 {
     /// Appends a copy of addItem to the coordinate-system list. cyf copies the fields, including
     /// the link at offset 0, which is then reset so the new node ends the list.
     /// </summary>
-    internal static unsafe bool ddn(CQmrCoordSystem **firstItem, CQmrCoordSystem *addItem) {
+    internal static unsafe bool CoordSystemListAppend(CQmrCoordSystem **firstItem, CQmrCoordSystem *addItem) {
         CQmrCoordSystem* newItem;
         CQmrCoordSystem* buffer = (CQmrCoordSystem*)@new(119u);
         bool constructed = false;
         try
         {
             if (buffer != null)
-                newItem = cye(buffer);
+                newItem = CoordSystemInit(buffer);
             else
                 newItem = null;
             constructed = true;
@@ -759,14 +759,14 @@ internal partial class Module1 {
     /// Appends a copy of addItem to the design-plane list, in the same way as the coordinate-system
     /// list.
     /// </summary>
-    internal static unsafe bool ddp(CQmrDsgPlane **firstItem, CQmrDsgPlane *addItem) {
+    internal static unsafe bool DsgPlaneListAppend(CQmrDsgPlane **firstItem, CQmrDsgPlane *addItem) {
         CQmrDsgPlane* newItem;
         CQmrDsgPlane* buffer = (CQmrDsgPlane*)@new(84u);
         bool constructed = false;
         try
         {
             if (buffer != null)
-                newItem = cyx(buffer);
+                newItem = DsgPlaneInit(buffer);
             else
                 newItem = null;
             constructed = true;
@@ -801,17 +801,17 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Appends a copy of addItem to the profile-curve list; ell copies the fields and the link at
+    /// Appends a copy of addItem to the profile-curve list; ProfileCurveAssign copies the fields and the link at
     /// offset 0 is then cleared.
     /// </summary>
-    internal static unsafe bool ddr(CQmrProfileCurve **firstItem, CQmrProfileCurve *addItem) {
+    internal static unsafe bool ProfileCurveListAppend(CQmrProfileCurve **firstItem, CQmrProfileCurve *addItem) {
         CQmrProfileCurve* newItem;
         CQmrProfileCurve* buffer = (CQmrProfileCurve*)@new(82u);
         bool constructed = false;
         try
         {
             if (buffer != null)
-                newItem = elj(buffer);
+                newItem = ProfileCurveInit(buffer);
             else
                 newItem = null;
             constructed = true;
@@ -825,7 +825,7 @@ internal partial class Module1 {
         }
         if (newItem != null)
         {
-            ell(newItem, addItem);
+            ProfileCurveAssign(newItem, addItem);
             *(CQmrProfileCurve**)newItem = null;
             if (*firstItem != null)
             {
@@ -846,17 +846,17 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Appends a copy of addItem to the solid list; dbr copies every field, the link included, so
+    /// Appends a copy of addItem to the solid list; SolidAssign copies every field, the link included, so
     /// the link is cleared after it.
     /// </summary>
-    internal static unsafe bool ddt(CQmrSolid **firstItem, CQmrSolid *addItem) {
+    internal static unsafe bool SolidListAppend(CQmrSolid **firstItem, CQmrSolid *addItem) {
         CQmrSolid* newItem;
         CQmrSolid* buffer = (CQmrSolid*)@new(137u);
         bool constructed = false;
         try
         {
             if (buffer != null)
-                newItem = dbq(buffer);
+                newItem = SolidInit(buffer);
             else
                 newItem = null;
             constructed = true;
@@ -870,7 +870,7 @@ internal partial class Module1 {
         }
         if (newItem != null)
         {
-            dbr(newItem, addItem);
+            SolidAssign(newItem, addItem);
             *(CQmrSolid**)newItem = null;
             if (*firstItem != null)
             {
@@ -891,17 +891,17 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Appends a copy of addItem to the connection-point list; dcw copies the link too, so it is
+    /// Appends a copy of addItem to the connection-point list; QmrConnectionPointAssign copies the link too, so it is
     /// cleared afterwards.
     /// </summary>
-    internal static unsafe bool ddv(CQmrConnectionPoint **firstItem, CQmrConnectionPoint *addItem) {
+    internal static unsafe bool QmrConnectionPointListAppend(CQmrConnectionPoint **firstItem, CQmrConnectionPoint *addItem) {
         CQmrConnectionPoint* newItem;
         CQmrConnectionPoint* buffer = (CQmrConnectionPoint*)@new(124u);
         bool constructed = false;
         try
         {
             if (buffer != null)
-                newItem = dcv(buffer);
+                newItem = QmrConnectionPointInit(buffer);
             else
                 newItem = null;
             constructed = true;
@@ -915,7 +915,7 @@ internal partial class Module1 {
         }
         if (newItem != null)
         {
-            dcw(newItem, addItem);
+            QmrConnectionPointAssign(newItem, addItem);
             *(CQmrConnectionPoint**)newItem = null;
             if (*firstItem != null)
             {
@@ -939,7 +939,7 @@ internal partial class Module1 {
     /// Linear search by the int id at offset 4. Returns the first match, so with duplicate ids
     /// later records are never found; returns null for an empty list or no match.
     /// </summary>
-    internal static unsafe CQmrCoordSystem *ddw(CQmrCoordSystem *firstItem, int id) {
+    internal static unsafe CQmrCoordSystem *CoordSystemListFindById(CQmrCoordSystem *firstItem, int id) {
         if (firstItem == null)
         {
             return null;
@@ -957,7 +957,7 @@ internal partial class Module1 {
         return null;
     }
 
-    internal static unsafe CQmrDsgPlane *ddx(CQmrDsgPlane *firstItem, int id) {
+    internal static unsafe CQmrDsgPlane *DsgPlaneListFindById(CQmrDsgPlane *firstItem, int id) {
         if (firstItem == null)
         {
             return null;
@@ -979,7 +979,7 @@ internal partial class Module1 {
     /// Profile curves keep their id at offset 8, after the link and the point pointer, not at
     /// offset 4 as the other records do.
     /// </summary>
-    internal static unsafe CQmrProfileCurve *ddy(CQmrProfileCurve *firstItem, int id) {
+    internal static unsafe CQmrProfileCurve *ProfileCurveListFindById(CQmrProfileCurve *firstItem, int id) {
         if (firstItem == null)
         {
             return null;
@@ -998,9 +998,9 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Same first-match search as ddw, over solids by the id at offset 4.
+    /// Same first-match search as CoordSystemListFindById, over solids by the id at offset 4.
     /// </summary>
-    internal static unsafe CQmrSolid *ddz(CQmrSolid *firstItem, int id) {
+    internal static unsafe CQmrSolid *SolidListFindById(CQmrSolid *firstItem, int id) {
         if (firstItem == null)
         {
             return null;
@@ -1023,7 +1023,7 @@ internal partial class Module1 {
     /// offset 0 as the other record lists do. Returns null for an empty chain and the head itself
     /// for a one-item chain.
     /// </summary>
-    internal static unsafe CQmrProfilePoint *dea(CQmrProfilePoint *firstItem) {
+    internal static unsafe CQmrProfilePoint *ProfilePointListLast(CQmrProfilePoint *firstItem) {
         if (firstItem == null)
         {
             return null;

@@ -101,14 +101,14 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe int deb(gd* a, qm_curve_picpoint* pItem)
+	internal static unsafe int CurvePicPointArrayAdd(CGwCurvePicPointArray* a, qm_curve_picpoint* pItem)
 	{
-		return (int)Module1.elm((CGwArray*)a, (void*)pItem);
+		return (int)Module1.GwArrayAdd((CGwArray*)a, (void*)pItem);
 	}
 
-	internal static unsafe int dec(gd* a, int i, qm_curve_picpoint* pItem)
+	internal static unsafe int CurvePicPointArrayInsertAt(CGwCurvePicPointArray* a, int i, qm_curve_picpoint* pItem)
 	{
-		return (int)Module1.eln((CGwArray*)a, i, (void*)pItem);
+		return (int)Module1.GwArrayInsertAt((CGwArray*)a, i, (void*)pItem);
 	}
 
 	internal static unsafe void qm_ptset(double* p, double x, double y, double z)
@@ -125,9 +125,9 @@ internal partial class Module1
 		return (qm_profilereftype*)((i * 8) + *(int*)((nint)sd + 53L));
 	}
 
-	internal static unsafe qm_curve_picpoint* dee(gd* a, int i)
+	internal static unsafe qm_curve_picpoint* CurvePicPointArrayGetAt(CGwCurvePicPointArray* a, int i)
 	{
-		return (qm_curve_picpoint*)Module1.elo((CGwArray*)a, i);
+		return (qm_curve_picpoint*)Module1.GwArrayGetAt((CGwArray*)a, i);
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -162,20 +162,20 @@ internal partial class Module1
 		return (qm_variablerowtype*)((i * 12) + *(int*)((nint)v + 61L));
 	}
 
-	internal static unsafe gu* deg(gu* a)
+	internal static unsafe CGwPlaneAdjustmentArray* PlaneAdjustmentArrayInit(CGwPlaneAdjustmentArray* a)
 	{
-		Module1.elf((CGwArray*)a, 10);
+		Module1.GwArrayInit((CGwArray*)a, 10);
 		return a;
 	}
 
-	internal static unsafe int deh(gu* a, qm_plane_adjustment* pItem)
+	internal static unsafe int PlaneAdjustmentArrayAdd(CGwPlaneAdjustmentArray* a, qm_plane_adjustment* pItem)
 	{
-		return (int)Module1.elm((CGwArray*)a, (void*)pItem);
+		return (int)Module1.GwArrayAdd((CGwArray*)a, (void*)pItem);
 	}
 
-	internal static unsafe qm_plane_adjustment* dei(gu* a, int i)
+	internal static unsafe qm_plane_adjustment* PlaneAdjustmentArrayGetAt(CGwPlaneAdjustmentArray* a, int i)
 	{
-		return (qm_plane_adjustment*)Module1.elo((CGwArray*)a, i);
+		return (qm_plane_adjustment*)Module1.GwArrayGetAt((CGwArray*)a, i);
 	}
 
 	internal static unsafe short dej(CQpd* a)
@@ -204,196 +204,196 @@ internal partial class Module1
 		return *(short*)((nint)a + 8L);
 	}
 
-	internal static unsafe CQpd.connectionTypeId dep(CQpdConnectionTypeArray* a, int i)
+	internal static unsafe CQpd.connectionTypeId ConnectionTypeArrayGetAt(CQpdConnectionTypeArray* a, int i)
 	{
-		return (CQpd.connectionTypeId)Module1.eai((CInt16Array*)a, i);
+		return (CQpd.connectionTypeId)Module1.Int16ArrayGetAt((CInt16Array*)a, i);
 	}
 
-	internal static unsafe void deq(CQpdConnectionTypeArray* a, CQpd.connectionTypeId ctId)
+	internal static unsafe void ConnectionTypeArrayAdd(CQpdConnectionTypeArray* a, CQpd.connectionTypeId ctId)
 	{
-		Module1.eaj((CInt16Array*)a, (short)ctId);
+		Module1.Int16ArrayAdd((CInt16Array*)a, (short)ctId);
 	}
 
-	internal static unsafe CQpdConnectionTypeArray* der(CQpdConnectionTypeArray* a)
+	internal static unsafe CQpdConnectionTypeArray* ConnectionTypeArrayInit(CQpdConnectionTypeArray* a)
 	{
 		// Returns the array passed in, so the call can be chained.
-		Module1.ebg((CInt16Array*)a);
+		Module1.Int16ArrayInit((CInt16Array*)a);
 		return a;
 	}
 
-	internal static unsafe void des(CQpdConnectionTypeArray* a)
+	internal static unsafe void ConnectionTypeArrayClear(CQpdConnectionTypeArray* a)
 	{
-		Module1.eah((CInt16Array*)a);
+		Module1.Int16ArrayClear((CInt16Array*)a);
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	internal static unsafe CQpdConnectionTypeArray* der(CQpdConnectionTypeArray* a, CQpdConnectionTypeArray* b)
+	internal static unsafe CQpdConnectionTypeArray* ConnectionTypeArrayInit(CQpdConnectionTypeArray* a, CQpdConnectionTypeArray* b)
 	{
-		// Returns a after ebg has been given both arrays, so assignments can be chained.
-		Module1.ebg((CInt16Array*)a, (CInt16Array*)b);
+		// Returns a after Int16ArrayInit has been given both arrays, so assignments can be chained.
+		Module1.Int16ArrayInit((CInt16Array*)a, (CInt16Array*)b);
 		return a;
 	}
 
-	internal static unsafe CQpdConnectionTypeArray* det(CQpdConnectionTypeArray* a, CQpdConnectionTypeArray* b)
+	internal static unsafe CQpdConnectionTypeArray* ConnectionTypeArrayAssign(CQpdConnectionTypeArray* a, CQpdConnectionTypeArray* b)
 	{
-		Module1.emg((CInt16Array*)a, (CInt16Array*)b);
+		Module1.Int16ArrayAssign((CInt16Array*)a, (CInt16Array*)b);
 		return a;
 	}
 
-	internal static unsafe int deu(CObjArray* a)
+	internal static unsafe int ObjArrayGetCount(CObjArray* a)
 	{
 		return *(int*)((nint)a + 4L);
 	}
 
-	internal static unsafe int dev(CObjArray* a)
+	internal static unsafe int ObjArrayGetId(CObjArray* a)
 	{
 		return *(int*)((nint)a + 8L);
 	}
 
-	internal static unsafe void dew(CObjArray* a, int id)
+	internal static unsafe void ObjArraySetId(CObjArray* a, int id)
 	{
 		*(int*)((nint)a + 8L) = id;
 	}
 
-	internal static unsafe int dex(CObjArray* a, int i)
+	internal static unsafe int ObjArrayGetItemId(CObjArray* a, int i)
 	{
 		return 0;
 	}
 
-	internal static unsafe char* dey(CObjArray* a, int i)
+	internal static unsafe char* ObjArrayGetItemCode(CObjArray* a, int i)
 	{
-		return Module1.emc();
+		return Module1.WszGetEmptyString();
 	}
 
-	internal static unsafe char* dez(CObjArray* a, int i)
+	internal static unsafe char* ObjArrayGetItemDesc(CObjArray* a, int i)
 	{
-		return Module1.emc();
+		return Module1.WszGetEmptyString();
 	}
 
-	internal static unsafe CBinArray* dfb(CBinArray* a, CBinArray* b)
+	internal static unsafe CBinArray* BinArrayAssign(CBinArray* a, CBinArray* b)
 	{
-		// After elu, the int at offset 16 is copied explicitly, so a also takes b's value there.
+		// After ObjArrayAssign, the int at offset 16 is copied explicitly, so a also takes b's value there.
 		// The product family, size ref, fitting and fitting size assignments do not copy offset
 		// 16.
-		Module1.elu((CObjArray*)a, (CObjArray*)b);
+		Module1.ObjArrayAssign((CObjArray*)a, (CObjArray*)b);
 		*(int*)((nint)a + 16L) = *(int*)((nint)b + 16L);
 		return a;
 	}
 
-	internal static unsafe int dfc(CPropertyValue* a)
+	internal static unsafe int PropertyValueGetId(CPropertyValue* a)
 	{
 		// Property value layout: int at 0, int at 4, double at 8, text string at 16, description
 		// string at 24.
 		return *(int*)a;
 	}
 
-	internal static unsafe void dfd(CPropertyValue* a, int id)
+	internal static unsafe void PropertyValueSetId(CPropertyValue* a, int id)
 	{
 		*(int*)a = id;
 	}
 
-	internal static unsafe char* dfe(CPropertyValue* a)
+	internal static unsafe char* PropertyValueGetDesc(CPropertyValue* a)
 	{
-		// The property value strings are read through dzu, while the other string getters here use
+		// The property value strings are read through WszGetText, while the other string getters here use
 		// WszGetBuffer.
-		return Module1.dzu((CWsz*)((nint)a + 24L));
+		return Module1.WszGetText((CWsz*)((nint)a + 24L));
 	}
 
-	internal static unsafe void dff(CPropertyValue* a, char* desc)
+	internal static unsafe void PropertyValueSetDesc(CPropertyValue* a, char* desc)
 	{
-		Module1.elr((CWsz*)((nint)a + 24L), desc);
+		Module1.WszAssign((CWsz*)((nint)a + 24L), desc);
 	}
 
-	internal static unsafe int dfg(CPropertyValue* a)
+	internal static unsafe int PropertyValueGetInt(CPropertyValue* a)
 	{
 		return *(int*)((nint)a + 4L);
 	}
 
-	internal static unsafe void dfh(CPropertyValue* a, int i)
+	internal static unsafe void PropertyValueSetInt(CPropertyValue* a, int i)
 	{
 		*(int*)((nint)a + 4L) = i;
 	}
 
-	internal static unsafe double dfi(CPropertyValue* a)
+	internal static unsafe double PropertyValueGetDouble(CPropertyValue* a)
 	{
 		return *(double*)((nint)a + 8L);
 	}
 
-	internal static unsafe void dfj(CPropertyValue* a, double v)
+	internal static unsafe void PropertyValueSetDouble(CPropertyValue* a, double v)
 	{
 		*(double*)((nint)a + 8L) = v;
 	}
 
-	internal static unsafe char* dfk(CPropertyValue* a)
+	internal static unsafe char* PropertyValueGetText(CPropertyValue* a)
 	{
-		return Module1.dzu((CWsz*)((nint)a + 16L));
+		return Module1.WszGetText((CWsz*)((nint)a + 16L));
 	}
 
-	internal static unsafe void dfl(CPropertyValue* a, char* txt)
+	internal static unsafe void PropertyValueSetText(CPropertyValue* a, char* txt)
 	{
-		Module1.elr((CWsz*)((nint)a + 16L), txt);
+		Module1.WszAssign((CWsz*)((nint)a + 16L), txt);
 	}
 
-	internal static unsafe CPropertyValue* dfo(CPropertyValueArray* a, int i)
+	internal static unsafe CPropertyValue* PropertyValueArrayGetAt(CPropertyValueArray* a, int i)
 	{
-		return (CPropertyValue*)Module1.elw((CObjArray*)a, i);
+		return (CPropertyValue*)Module1.ObjArrayGetAt((CObjArray*)a, i);
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool dfp(CPropertyValueArray* a, CPropertyValue* pv)
+	internal static unsafe bool PropertyValueArrayAdd(CPropertyValueArray* a, CPropertyValue* pv)
 	{
-		return Module1.elx((CObjArray*)a, (void*)pv);
+		return Module1.ObjArrayAdd((CObjArray*)a, (void*)pv);
 	}
 
-	internal static unsafe void dfp(CPropertyValueArray* a, CPropertyValueArray* pva)
+	internal static unsafe void PropertyValueArrayAdd(CPropertyValueArray* a, CPropertyValueArray* pva)
 	{
-		Module1.elx((CObjArray*)a, (CObjArray*)pva);
+		Module1.ObjArrayAdd((CObjArray*)a, (CObjArray*)pva);
 	}
 
-	internal static unsafe CPropertyValueArray* dfq(CPropertyValueArray* a, CPropertyValueArray* b)
+	internal static unsafe CPropertyValueArray* PropertyValueArrayAssign(CPropertyValueArray* a, CPropertyValueArray* b)
 	{
-		Module1.elu((CObjArray*)a, (CObjArray*)b);
+		Module1.ObjArrayAssign((CObjArray*)a, (CObjArray*)b);
 		return a;
 	}
 
 	/// <summary>
-	/// The status is a single signed byte. 0 is the reset value that both dfr and dfs write.
+	/// The status is a single signed byte. 0 is the reset value that both ModifyStatusInit and ModifyStatusReset write.
 	/// </summary>
-	internal static unsafe CModifyStatus* dfr(CModifyStatus* a)
+	internal static unsafe CModifyStatus* ModifyStatusInit(CModifyStatus* a)
 	{
 		*(sbyte*)a = 0;
 		return a;
 	}
 
-	internal static unsafe void dfs(CModifyStatus* a)
+	internal static unsafe void ModifyStatusReset(CModifyStatus* a)
 	{
 		*(sbyte*)a = 0;
 	}
 
-	internal static unsafe CModifyStatus.valueType dft(CModifyStatus* a)
+	internal static unsafe CModifyStatus.valueType ModifyStatusGetValue(CModifyStatus* a)
 	{
 		return (CModifyStatus.valueType)(*(sbyte*)a);
 	}
 
-	internal static unsafe void dfu(CModifyStatus* a, CModifyStatus.valueType sts)
+	internal static unsafe void ModifyStatusSetValue(CModifyStatus* a, CModifyStatus.valueType sts)
 	{
 		*(sbyte*)a = (sbyte)sts;
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool dfv(CModifyStatus* a, CModifyStatus.valueType sts)
+	internal static unsafe bool ModifyStatusIs(CModifyStatus* a, CModifyStatus.valueType sts)
 	{
 		// Storage truncates the status to one signed byte. Only values from -128 to 127 compare
-		// equal after dfu stores them.
+		// equal after ModifyStatusSetValue stores them.
 		bool result = *(sbyte*)a == (int)sts;
 		return result;
 	}
 
 	/// <summary>
-	/// Setting every field to zero gives shape 0 with zero dimensions, so dgb reports true for a
+	/// Setting every field to zero gives shape 0 with zero dimensions, so DuctSizeIsRound reports true for a
 	/// freshly initialized size.
 	/// </summary>
-	internal static unsafe CQpdDuctSize* dfx(CQpdDuctSize* a)
+	internal static unsafe CQpdDuctSize* DuctSizeInit(CQpdDuctSize* a)
 	{
 		*(short*)a = 0;
 		*(short*)((nint)a + 2L) = 0;
@@ -405,7 +405,7 @@ internal partial class Module1
 	/// Shape 0 stores its single dimension in both the width and the height slot, so d = 200 gives
 	/// {0, 200, 200}.
 	/// </summary>
-	internal static unsafe CQpdDuctSize* dfx(CQpdDuctSize* a, short d)
+	internal static unsafe CQpdDuctSize* DuctSizeInit(CQpdDuctSize* a, short d)
 	{
 		*(short*)a = 0;
 		*(short*)((nint)a + 4L) = d;
@@ -416,7 +416,7 @@ internal partial class Module1
 	/// <summary>
 	/// Shape 1 keeps width and height separate, so w = 300, h = 150 gives {1, 300, 150}.
 	/// </summary>
-	internal static unsafe CQpdDuctSize* dfx(CQpdDuctSize* a, short w, short h)
+	internal static unsafe CQpdDuctSize* DuctSizeInit(CQpdDuctSize* a, short w, short h)
 	{
 		*(short*)a = 1;
 		*(short*)((nint)a + 2L) = w;
@@ -424,65 +424,65 @@ internal partial class Module1
 		return a;
 	}
 
-	internal static unsafe void dfy(CQpdDuctSize* a)
+	internal static unsafe void DuctSizeReset(CQpdDuctSize* a)
 	{
 		*(short*)a = 0;
 		*(short*)((nint)a + 2L) = 0;
 		*(short*)((nint)a + 4L) = 0;
 	}
 
-	internal static unsafe short dfz(CQpdDuctSize* a)
+	internal static unsafe short DuctSizeGetShape(CQpdDuctSize* a)
 	{
 		return *(short*)a;
 	}
 
 	/// <summary>
 	/// Only the shape code changes. Width and height keep their values, so switching to 0 does not
-	/// make them equal the way dfx(a, d) does.
+	/// make them equal the way DuctSizeInit(a, d) does.
 	/// </summary>
-	internal static unsafe void dga(CQpdDuctSize* a, short newShape)
+	internal static unsafe void DuctSizeSetShape(CQpdDuctSize* a, short newShape)
 	{
 		*(short*)a = newShape;
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool dgb(CQpdDuctSize* a)
+	internal static unsafe bool DuctSizeIsRound(CQpdDuctSize* a)
 	{
 		bool result = *(short*)a == 0;
 		return result;
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool dgc(CQpdDuctSize* a)
+	internal static unsafe bool DuctSizeIsRectangular(CQpdDuctSize* a)
 	{
 		bool result = *(short*)a == 1;
 		return result;
 	}
 
-	internal static unsafe short dgd(CQpdDuctSize* a)
+	internal static unsafe short DuctSizeGetWidth(CQpdDuctSize* a)
 	{
 		return *(short*)((nint)a + 2L);
 	}
 
-	internal static unsafe void dge(CQpdDuctSize* a, short newWidth)
+	internal static unsafe void DuctSizeSetWidth(CQpdDuctSize* a, short newWidth)
 	{
 		*(short*)((nint)a + 2L) = newWidth;
 	}
 
-	internal static unsafe short dgf(CQpdDuctSize* a)
+	internal static unsafe short DuctSizeGetHeight(CQpdDuctSize* a)
 	{
 		return *(short*)((nint)a + 4L);
 	}
 
-	internal static unsafe void dgg(CQpdDuctSize* a, short newHeight)
+	internal static unsafe void DuctSizeSetHeight(CQpdDuctSize* a, short newHeight)
 	{
 		*(short*)((nint)a + 4L) = newHeight;
 	}
 
 	/// <summary>
-	/// In-place form of dfx(a, d), with the same field values.
+	/// In-place form of DuctSizeInit(a, d), with the same field values.
 	/// </summary>
-	internal static unsafe void dgh(CQpdDuctSize* a, short d)
+	internal static unsafe void DuctSizeSet(CQpdDuctSize* a, short d)
 	{
 		*(short*)a = 0;
 		*(short*)((nint)a + 4L) = d;
@@ -490,40 +490,40 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// In-place form of dfx(a, w, h).
+	/// In-place form of DuctSizeInit(a, w, h).
 	/// </summary>
-	internal static unsafe void dgi(CQpdDuctSize* a, short w, short h)
+	internal static unsafe void DuctSizeSet(CQpdDuctSize* a, short w, short h)
 	{
 		*(short*)a = 1;
 		*(short*)((nint)a + 2L) = w;
 		*(short*)((nint)a + 4L) = h;
 	}
 
-	internal static unsafe CQpdDuctSize* dgl(CQpdDuctSizeArray* a, int i)
+	internal static unsafe CQpdDuctSize* DuctSizeArrayGetAt(CQpdDuctSizeArray* a, int i)
 	{
-		return (CQpdDuctSize*)Module1.elw((CObjArray*)a, i);
+		return (CQpdDuctSize*)Module1.ObjArrayGetAt((CObjArray*)a, i);
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool dgm(CQpdDuctSizeArray* a, CQpdDuctSize* ds)
+	internal static unsafe bool DuctSizeArrayAdd(CQpdDuctSizeArray* a, CQpdDuctSize* ds)
 	{
-		return Module1.elx((CObjArray*)a, (void*)ds);
+		return Module1.ObjArrayAdd((CObjArray*)a, (void*)ds);
 	}
 
-	internal static unsafe void dgm(CQpdDuctSizeArray* a, CQpdDuctSizeArray* dsa)
+	internal static unsafe void DuctSizeArrayAdd(CQpdDuctSizeArray* a, CQpdDuctSizeArray* dsa)
 	{
-		Module1.elx((CObjArray*)a, (CObjArray*)dsa);
+		Module1.ObjArrayAdd((CObjArray*)a, (CObjArray*)dsa);
 	}
 
-	internal static unsafe void dgn(CQpdDuctSizeArray* a)
+	internal static unsafe void DuctSizeArrayClear(CQpdDuctSizeArray* a)
 	{
-		Module1.elq((CBinArray*)a);
+		Module1.BinArrayClear((CBinArray*)a);
 	}
 
-	internal static unsafe CQpdDuctSizeArray* dgo(CQpdDuctSizeArray* a, CQpdDuctSizeArray* b)
+	internal static unsafe CQpdDuctSizeArray* DuctSizeArrayAssign(CQpdDuctSizeArray* a, CQpdDuctSizeArray* b)
 	{
-		// Same explicit copy of offset 16 after elu as in dfb.
-		Module1.elu((CObjArray*)a, (CObjArray*)b);
+		// Same explicit copy of offset 16 after ObjArrayAssign as in BinArrayAssign.
+		Module1.ObjArrayAssign((CObjArray*)a, (CObjArray*)b);
 		*(int*)((nint)a + 16L) = *(int*)((nint)b + 16L);
 		return a;
 	}
@@ -534,36 +534,36 @@ internal partial class Module1
 		return *(short*)((nint)a + 36L);
 	}
 
-	internal static unsafe CQpdConnectionPort* dgu(CQpdConnectionPortArray* a, int i)
+	internal static unsafe CQpdConnectionPort* ConnectionPortArrayGetAt(CQpdConnectionPortArray* a, int i)
 	{
-		return (CQpdConnectionPort*)Module1.elw((CObjArray*)a, i);
+		return (CQpdConnectionPort*)Module1.ObjArrayGetAt((CObjArray*)a, i);
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool dgv(CQpdConnectionPortArray* a, CQpdConnectionPort* cp)
+	internal static unsafe bool ConnectionPortArrayAdd(CQpdConnectionPortArray* a, CQpdConnectionPort* cp)
 	{
-		return Module1.elx((CObjArray*)a, (void*)cp);
+		return Module1.ObjArrayAdd((CObjArray*)a, (void*)cp);
 	}
 
-	internal static unsafe void dgv(CQpdConnectionPortArray* a, CQpdConnectionPortArray* cpa)
+	internal static unsafe void ConnectionPortArrayAdd(CQpdConnectionPortArray* a, CQpdConnectionPortArray* cpa)
 	{
-		Module1.elx((CObjArray*)a, (CObjArray*)cpa);
+		Module1.ObjArrayAdd((CObjArray*)a, (CObjArray*)cpa);
 	}
 
-	internal static unsafe void dgw(CQpdConnectionPortArray* a)
+	internal static unsafe void ConnectionPortArrayClear(CQpdConnectionPortArray* a)
 	{
-		Module1.elq((CBinArray*)a);
+		Module1.BinArrayClear((CBinArray*)a);
 	}
 
-	internal static unsafe CQpdConnectionPortArray* dgx(CQpdConnectionPortArray* a, CQpdConnectionPortArray* b)
+	internal static unsafe CQpdConnectionPortArray* ConnectionPortArrayAssign(CQpdConnectionPortArray* a, CQpdConnectionPortArray* b)
 	{
-		// Same explicit copy of offset 16 after elu as in dfb.
-		Module1.elu((CObjArray*)a, (CObjArray*)b);
+		// Same explicit copy of offset 16 after ObjArrayAssign as in BinArrayAssign.
+		Module1.ObjArrayAssign((CObjArray*)a, (CObjArray*)b);
 		*(int*)((nint)a + 16L) = *(int*)((nint)b + 16L);
 		return a;
 	}
 
-	internal static unsafe CQpdPipeSize* dgy(CQpdPipeSize* a)
+	internal static unsafe CQpdPipeSize* PipeSizeInit(CQpdPipeSize* a)
 	{
 		*(float*)a = 0.000000f;
 		*(float*)((nint)a + 4L) = 0.000000f;
@@ -571,96 +571,96 @@ internal partial class Module1
 		return a;
 	}
 
-	internal static unsafe void dgz(CQpdPipeSize* a)
+	internal static unsafe void PipeSizeReset(CQpdPipeSize* a)
 	{
 		*(float*)a = 0.000000f;
 		*(float*)((nint)a + 4L) = 0.000000f;
 		*(float*)((nint)a + 8L) = 0.000000f;
 	}
 
-	internal static unsafe float dha(CQpdPipeSize* a)
+	internal static unsafe float PipeSizeGetDim1(CQpdPipeSize* a)
 	{
 		return *(float*)a;
 	}
 
-	internal static unsafe void dhb(CQpdPipeSize* a, float d)
+	internal static unsafe void PipeSizeSetDim1(CQpdPipeSize* a, float d)
 	{
 		*(float*)a = d;
 	}
 
-	internal static unsafe float dhc(CQpdPipeSize* a)
+	internal static unsafe float PipeSizeGetDim2(CQpdPipeSize* a)
 	{
 		return *(float*)((nint)a + 4L);
 	}
 
-	internal static unsafe void dhd(CQpdPipeSize* a, float d)
+	internal static unsafe void PipeSizeSetDim2(CQpdPipeSize* a, float d)
 	{
 		*(float*)((nint)a + 4L) = d;
 	}
 
-	internal static unsafe float dhe(CQpdPipeSize* a)
+	internal static unsafe float PipeSizeGetDim3(CQpdPipeSize* a)
 	{
 		return *(float*)((nint)a + 8L);
 	}
 
-	internal static unsafe void dhf(CQpdPipeSize* a, float d)
+	internal static unsafe void PipeSizeSetDim3(CQpdPipeSize* a, float d)
 	{
 		*(float*)((nint)a + 8L) = d;
 	}
 
-	internal static unsafe CQpdPipeSize* dhi(CQpdPipeSizeArray* a, int i)
+	internal static unsafe CQpdPipeSize* PipeSizeArrayGetAt(CQpdPipeSizeArray* a, int i)
 	{
-		return (CQpdPipeSize*)Module1.elw((CObjArray*)a, i);
+		return (CQpdPipeSize*)Module1.ObjArrayGetAt((CObjArray*)a, i);
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool dhj(CQpdPipeSizeArray* a, CQpdPipeSize* ds)
+	internal static unsafe bool PipeSizeArrayAdd(CQpdPipeSizeArray* a, CQpdPipeSize* ds)
 	{
-		return Module1.elx((CObjArray*)a, (void*)ds);
+		return Module1.ObjArrayAdd((CObjArray*)a, (void*)ds);
 	}
 
-	internal static unsafe void dhj(CQpdPipeSizeArray* a, CQpdPipeSizeArray* dsa)
+	internal static unsafe void PipeSizeArrayAdd(CQpdPipeSizeArray* a, CQpdPipeSizeArray* dsa)
 	{
-		Module1.elx((CObjArray*)a, (CObjArray*)dsa);
+		Module1.ObjArrayAdd((CObjArray*)a, (CObjArray*)dsa);
 	}
 
-	internal static unsafe void dhk(CQpdPipeSizeArray* a)
+	internal static unsafe void PipeSizeArrayClear(CQpdPipeSizeArray* a)
 	{
-		Module1.elq((CBinArray*)a);
+		Module1.BinArrayClear((CBinArray*)a);
 	}
 
-	internal static unsafe CQpdPipeSizeArray* dhl(CQpdPipeSizeArray* a, CQpdPipeSizeArray* b)
+	internal static unsafe CQpdPipeSizeArray* PipeSizeArrayAssign(CQpdPipeSizeArray* a, CQpdPipeSizeArray* b)
 	{
-		// Same explicit copy of offset 16 after elu as in dfb.
-		Module1.elu((CObjArray*)a, (CObjArray*)b);
+		// Same explicit copy of offset 16 after ObjArrayAssign as in BinArrayAssign.
+		Module1.ObjArrayAssign((CObjArray*)a, (CObjArray*)b);
 		*(int*)((nint)a + 16L) = *(int*)((nint)b + 16L);
 		return a;
 	}
 
-	internal static unsafe sbyte* dhn(CQpdObjIdArray* a, int i)
+	internal static unsafe sbyte* ObjIdArrayGetAt(CQpdObjIdArray* a, int i)
 	{
-		return (sbyte*)Module1.elw((CObjArray*)a, i);
+		return (sbyte*)Module1.ObjArrayGetAt((CObjArray*)a, i);
 	}
 
-	internal static unsafe void dho(CQpdObjIdArray* a, CQpdObjIdArray* ida)
+	internal static unsafe void ObjIdArrayAdd(CQpdObjIdArray* a, CQpdObjIdArray* ida)
 	{
-		Module1.elx((CObjArray*)a, (CObjArray*)ida);
+		Module1.ObjArrayAdd((CObjArray*)a, (CObjArray*)ida);
 	}
 
-	internal static unsafe void dhp(CQpdObjIdArray* a)
+	internal static unsafe void ObjIdArrayClear(CQpdObjIdArray* a)
 	{
-		Module1.elq((CBinArray*)a);
+		Module1.BinArrayClear((CBinArray*)a);
 	}
 
-	internal static unsafe CQpdObjIdArray* dhq(CQpdObjIdArray* a, CQpdObjIdArray* b)
+	internal static unsafe CQpdObjIdArray* ObjIdArrayAssign(CQpdObjIdArray* a, CQpdObjIdArray* b)
 	{
-		// Same explicit copy of offset 16 after elu as in dfb.
-		Module1.elu((CObjArray*)a, (CObjArray*)b);
+		// Same explicit copy of offset 16 after ObjArrayAssign as in BinArrayAssign.
+		Module1.ObjArrayAssign((CObjArray*)a, (CObjArray*)b);
 		*(int*)((nint)a + 16L) = *(int*)((nint)b + 16L);
 		return a;
 	}
 
-	internal static unsafe CQpdSize* dhr(CQpdSize* a)
+	internal static unsafe CQpdSize* SizeInit(CQpdSize* a)
 	{
 		*(float*)a = 0.000000f;
 		*(float*)((nint)a + 4L) = 0.000000f;
@@ -668,21 +668,21 @@ internal partial class Module1
 		return a;
 	}
 
-	internal static unsafe void dhs(CQpdSize* a)
+	internal static unsafe void SizeReset(CQpdSize* a)
 	{
 		*(float*)a = 0.000000f;
 		*(float*)((nint)a + 4L) = 0.000000f;
 		*(float*)((nint)a + 8L) = 0.000000f;
 	}
 
-	internal static unsafe void dht(CQpdSize* a, float len, float wid, float hei)
+	internal static unsafe void SizeSet(CQpdSize* a, float len, float wid, float hei)
 	{
 		*(float*)a = len;
 		*(float*)((nint)a + 4L) = wid;
 		*(float*)((nint)a + 8L) = hei;
 	}
 
-	internal static unsafe void dht(CQpdSize* a, double len, double wid, double hei)
+	internal static unsafe void SizeSet(CQpdSize* a, double len, double wid, double hei)
 	{
 		// Each value narrows from double to float and keeps about 7 significant digits, so
 		// 1234.56789012 becomes about 1234.568. Magnitudes beyond the float range become infinity.
@@ -715,25 +715,25 @@ internal partial class Module1
 		return *(short*)((nint)a + 24L);
 	}
 
-	internal static unsafe CQpdProductFamilyRef* dib(CQpdProductFamilyRefArray* a, int i)
+	internal static unsafe CQpdProductFamilyRef* ProductFamilyRefArrayGetAt(CQpdProductFamilyRefArray* a, int i)
 	{
-		return (CQpdProductFamilyRef*)Module1.elw((CObjArray*)a, i);
+		return (CQpdProductFamilyRef*)Module1.ObjArrayGetAt((CObjArray*)a, i);
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool dic(CQpdProductFamilyRefArray* a, CQpdProductFamilyRef* fr)
+	internal static unsafe bool ProductFamilyRefArrayAdd(CQpdProductFamilyRefArray* a, CQpdProductFamilyRef* fr)
 	{
-		return Module1.elx((CObjArray*)a, (void*)fr);
+		return Module1.ObjArrayAdd((CObjArray*)a, (void*)fr);
 	}
 
-	internal static unsafe void dic(CQpdProductFamilyRefArray* a, CQpdProductFamilyRefArray* ra)
+	internal static unsafe void ProductFamilyRefArrayAdd(CQpdProductFamilyRefArray* a, CQpdProductFamilyRefArray* ra)
 	{
-		Module1.elx((CObjArray*)a, (CObjArray*)ra);
+		Module1.ObjArrayAdd((CObjArray*)a, (CObjArray*)ra);
 	}
 
-	internal static unsafe CQpdProductFamilyRefArray* did(CQpdProductFamilyRefArray* a, CQpdProductFamilyRefArray* b)
+	internal static unsafe CQpdProductFamilyRefArray* ProductFamilyRefArrayAssign(CQpdProductFamilyRefArray* a, CQpdProductFamilyRefArray* b)
 	{
-		Module1.elu((CObjArray*)a, (CObjArray*)b);
+		Module1.ObjArrayAssign((CObjArray*)a, (CObjArray*)b);
 		return a;
 	}
 
@@ -752,7 +752,7 @@ internal partial class Module1
 		return Module1.WszGetBuffer((CWsz*)((nint)a + 16L));
 	}
 
-	internal static unsafe CQpdDuctSize* dih(CQpdProductSizeRef* a)
+	internal static unsafe CQpdDuctSize* ProductSizeRefGetDuctSize(CQpdProductSizeRef* a)
 	{
 		// Returns a pointer into the size ref itself, not a copy. Writes through it change the
 		// size ref, and the pointer is valid only while the size ref is.
@@ -770,96 +770,96 @@ internal partial class Module1
 		return (CInt16Array*)((nint)a + 32L);
 	}
 
-	internal static unsafe CQpdProductSizeRef* dim(CQpdProductSizeRefArray* a, int i)
+	internal static unsafe CQpdProductSizeRef* ProductSizeRefArrayGetAt(CQpdProductSizeRefArray* a, int i)
 	{
-		return (CQpdProductSizeRef*)Module1.elw((CObjArray*)a, i);
+		return (CQpdProductSizeRef*)Module1.ObjArrayGetAt((CObjArray*)a, i);
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool din(CQpdProductSizeRefArray* a, CQpdProductSizeRef* sr)
+	internal static unsafe bool ProductSizeRefArrayAdd(CQpdProductSizeRefArray* a, CQpdProductSizeRef* sr)
 	{
-		return Module1.elx((CObjArray*)a, (void*)sr);
+		return Module1.ObjArrayAdd((CObjArray*)a, (void*)sr);
 	}
 
-	internal static unsafe void din(CQpdProductSizeRefArray* a, CQpdProductSizeRefArray* sa)
+	internal static unsafe void ProductSizeRefArrayAdd(CQpdProductSizeRefArray* a, CQpdProductSizeRefArray* sa)
 	{
-		Module1.elx((CObjArray*)a, (CObjArray*)sa);
+		Module1.ObjArrayAdd((CObjArray*)a, (CObjArray*)sa);
 	}
 
-	internal static unsafe CQpdProductSizeRefArray* dio(CQpdProductSizeRefArray* a, CQpdProductSizeRefArray* b)
+	internal static unsafe CQpdProductSizeRefArray* ProductSizeRefArrayAssign(CQpdProductSizeRefArray* a, CQpdProductSizeRefArray* b)
 	{
-		Module1.elu((CObjArray*)a, (CObjArray*)b);
+		Module1.ObjArrayAssign((CObjArray*)a, (CObjArray*)b);
 		return a;
 	}
 
-	internal static unsafe CQpd.partClassId dip(CQpdFitting* a)
+	internal static unsafe CQpd.partClassId FittingGetPartClassId(CQpdFitting* a)
 	{
 		return (CQpd.partClassId)(*(int*)a);
 	}
 
-	internal static unsafe void diq(CQpdFitting* a, CQpd.partClassId pcId)
+	internal static unsafe void FittingSetPartClassId(CQpdFitting* a, CQpd.partClassId pcId)
 	{
 		*(int*)a = (int)pcId;
 	}
 
-	internal static unsafe char* dis(CQpdFitting* a)
+	internal static unsafe char* FittingGetId(CQpdFitting* a)
 	{
 		// The fitting's string fields are CWsz values 8 bytes apart, at offsets 4, 12, 20, 28 and
 		// 36, followed by shorts at offsets 44 to 52.
 		return Module1.WszGetBuffer((CWsz*)((nint)a + 4L));
 	}
 
-	internal static unsafe void dit(CQpdFitting* a, char* id)
+	internal static unsafe void FittingSetId(CQpdFitting* a, char* id)
 	{
-		Module1.elr((CWsz*)((nint)a + 4L), id);
+		Module1.WszAssign((CWsz*)((nint)a + 4L), id);
 	}
 
-	internal static unsafe char* diu(CQpdFitting* a)
+	internal static unsafe char* FittingGetCode(CQpdFitting* a)
 	{
 		return Module1.WszGetBuffer((CWsz*)((nint)a + 12L));
 	}
 
-	internal static unsafe void div(CQpdFitting* a, char* code)
+	internal static unsafe void FittingSetCode(CQpdFitting* a, char* code)
 	{
-		Module1.elr((CWsz*)((nint)a + 12L), code);
+		Module1.WszAssign((CWsz*)((nint)a + 12L), code);
 	}
 
-	internal static unsafe char* diw(CQpdFitting* a)
+	internal static unsafe char* FittingGetDesc(CQpdFitting* a)
 	{
 		return Module1.WszGetBuffer((CWsz*)((nint)a + 20L));
 	}
 
-	internal static unsafe void dix(CQpdFitting* a, char* desc)
+	internal static unsafe void FittingSetDesc(CQpdFitting* a, char* desc)
 	{
-		Module1.elr((CWsz*)((nint)a + 20L), desc);
+		Module1.WszAssign((CWsz*)((nint)a + 20L), desc);
 	}
 
-	internal static unsafe char* diy(CQpdFitting* a)
+	internal static unsafe char* FittingGetRfa(CQpdFitting* a)
 	{
 		return Module1.WszGetBuffer((CWsz*)((nint)a + 28L));
 	}
 
-	internal static unsafe void diz(CQpdFitting* a, char* rfa)
+	internal static unsafe void FittingSetRfa(CQpdFitting* a, char* rfa)
 	{
-		Module1.elr((CWsz*)((nint)a + 28L), rfa);
+		Module1.WszAssign((CWsz*)((nint)a + 28L), rfa);
 	}
 
-	internal static unsafe char* dja(CQpdFitting* a)
+	internal static unsafe char* FittingGetManufacturerName(CQpdFitting* a)
 	{
 		return Module1.WszGetBuffer((CWsz*)((nint)a + 36L));
 	}
 
-	internal static unsafe void djb(CQpdFitting* a, char* manufName)
+	internal static unsafe void FittingSetManufacturerName(CQpdFitting* a, char* manufName)
 	{
-		Module1.elr((CWsz*)((nint)a + 36L), manufName);
+		Module1.WszAssign((CWsz*)((nint)a + 36L), manufName);
 	}
 
-	internal static unsafe short djc(CQpdFitting* a)
+	internal static unsafe short FittingGetShNmb(CQpdFitting* a)
 	{
 		return *(short*)((nint)a + 44L);
 	}
 
-	internal static unsafe void djd(CQpdFitting* a, short shNmb)
+	internal static unsafe void FittingSetShNmb(CQpdFitting* a, short shNmb)
 	{
 		*(short*)((nint)a + 44L) = shNmb;
 	}
@@ -884,34 +884,34 @@ internal partial class Module1
 		return *(short*)((nint)a + 52L);
 	}
 
-	internal static unsafe CQpdFitting* djj(CQpdFittingArray* a, int i)
+	internal static unsafe CQpdFitting* FittingArrayGetAt(CQpdFittingArray* a, int i)
 	{
-		return (CQpdFitting*)Module1.elw((CObjArray*)a, i);
+		return (CQpdFitting*)Module1.ObjArrayGetAt((CObjArray*)a, i);
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool djk(CQpdFittingArray* a, CQpdFitting* ft)
+	internal static unsafe bool FittingArrayAdd(CQpdFittingArray* a, CQpdFitting* ft)
 	{
-		return Module1.elx((CObjArray*)a, (void*)ft);
+		return Module1.ObjArrayAdd((CObjArray*)a, (void*)ft);
 	}
 
-	internal static unsafe void djk(CQpdFittingArray* a, CQpdFittingArray* fa)
+	internal static unsafe void FittingArrayAdd(CQpdFittingArray* a, CQpdFittingArray* fa)
 	{
-		Module1.elx((CObjArray*)a, (CObjArray*)fa);
+		Module1.ObjArrayAdd((CObjArray*)a, (CObjArray*)fa);
 	}
 
-	internal static unsafe CQpdFittingArray* djl(CQpdFittingArray* a, CQpdFittingArray* b)
+	internal static unsafe CQpdFittingArray* FittingArrayAssign(CQpdFittingArray* a, CQpdFittingArray* b)
 	{
-		Module1.elu((CObjArray*)a, (CObjArray*)b);
+		Module1.ObjArrayAssign((CObjArray*)a, (CObjArray*)b);
 		return a;
 	}
 
-	internal static unsafe CQpd.partClassId djm(CQpdFittingSize* a)
+	internal static unsafe CQpd.partClassId FittingSizeGetPartClassId(CQpdFittingSize* a)
 	{
 		return (CQpd.partClassId)(*(int*)a);
 	}
 
-	internal static unsafe void djn(CQpdFittingSize* a, CQpd.partClassId pcId)
+	internal static unsafe void FittingSizeSetPartClassId(CQpdFittingSize* a, CQpd.partClassId pcId)
 	{
 		*(int*)a = (int)pcId;
 	}
@@ -923,14 +923,14 @@ internal partial class Module1
 		return (sbyte*)((nint)a + 4L);
 	}
 
-	internal static unsafe char* djp(CQpdFittingSize* a)
+	internal static unsafe char* FittingSizeGetCode(CQpdFittingSize* a)
 	{
 		return Module1.WszGetBuffer((CWsz*)((nint)a + 66L));
 	}
 
-	internal static unsafe void djq(CQpdFittingSize* a, char* code)
+	internal static unsafe void FittingSizeSetCode(CQpdFittingSize* a, char* code)
 	{
-		Module1.elr((CWsz*)((nint)a + 66L), code);
+		Module1.WszAssign((CWsz*)((nint)a + 66L), code);
 	}
 
 	internal static unsafe sbyte* djr(CQpdFittingSize* a)
@@ -938,223 +938,223 @@ internal partial class Module1
 		return (sbyte*)((nint)a + 35L);
 	}
 
-	internal static unsafe char* djs(CQpdFittingSize* a)
+	internal static unsafe char* FittingSizeGetDesc(CQpdFittingSize* a)
 	{
 		return Module1.WszGetBuffer((CWsz*)((nint)a + 74L));
 	}
 
-	internal static unsafe void djt(CQpdFittingSize* a, char* desc)
+	internal static unsafe void FittingSizeSetDesc(CQpdFittingSize* a, char* desc)
 	{
-		Module1.elr((CWsz*)((nint)a + 74L), desc);
+		Module1.WszAssign((CWsz*)((nint)a + 74L), desc);
 	}
 
-	internal static unsafe CQpd.fittingLengthClassId dju(CQpdFittingSize* a)
+	internal static unsafe CQpd.fittingLengthClassId FittingSizeGetLengthClassId(CQpdFittingSize* a)
 	{
 		return (CQpd.fittingLengthClassId)(*(int*)((nint)a + 82L));
 	}
 
-	internal static unsafe void djv(CQpdFittingSize* a, CQpd.fittingLengthClassId id)
+	internal static unsafe void FittingSizeSetLengthClassId(CQpdFittingSize* a, CQpd.fittingLengthClassId id)
 	{
 		*(int*)((nint)a + 82L) = (int)id;
 	}
 
-	internal static unsafe CQpd.fittingShapeClassId djw(CQpdFittingSize* a)
+	internal static unsafe CQpd.fittingShapeClassId FittingSizeGetShapeClassId(CQpdFittingSize* a)
 	{
 		return (CQpd.fittingShapeClassId)(*(int*)((nint)a + 86L));
 	}
 
-	internal static unsafe void djx(CQpdFittingSize* a, CQpd.fittingShapeClassId id)
+	internal static unsafe void FittingSizeSetShapeClassId(CQpdFittingSize* a, CQpd.fittingShapeClassId id)
 	{
 		*(int*)((nint)a + 86L) = (int)id;
 	}
 
-	internal static unsafe CQpd.fittingAlignmentClassId djy(CQpdFittingSize* a)
+	internal static unsafe CQpd.fittingAlignmentClassId FittingSizeGetFirstAlignmentClassId(CQpdFittingSize* a)
 	{
-		// Offsets 90 and 94 hold two separate values of the same alignment enum; dka reads the
+		// Offsets 90 and 94 hold two separate values of the same alignment enum; FittingSizeGetSecondAlignmentClassId reads the
 		// second one.
 		return (CQpd.fittingAlignmentClassId)(*(int*)((nint)a + 90L));
 	}
 
-	internal static unsafe void djz(CQpdFittingSize* a, CQpd.fittingAlignmentClassId id)
+	internal static unsafe void FittingSizeSetFirstAlignmentClassId(CQpdFittingSize* a, CQpd.fittingAlignmentClassId id)
 	{
 		*(int*)((nint)a + 90L) = (int)id;
 	}
 
-	internal static unsafe CQpd.fittingAlignmentClassId dka(CQpdFittingSize* a)
+	internal static unsafe CQpd.fittingAlignmentClassId FittingSizeGetSecondAlignmentClassId(CQpdFittingSize* a)
 	{
 		return (CQpd.fittingAlignmentClassId)(*(int*)((nint)a + 94L));
 	}
 
-	internal static unsafe void dkb(CQpdFittingSize* a, CQpd.fittingAlignmentClassId id)
+	internal static unsafe void FittingSizeSetSecondAlignmentClassId(CQpdFittingSize* a, CQpd.fittingAlignmentClassId id)
 	{
 		*(int*)((nint)a + 94L) = (int)id;
 	}
 
-	internal static unsafe float dkc(CQpdFittingSize* a)
+	internal static unsafe float FittingSizeGetLength(CQpdFittingSize* a)
 	{
 		return *(float*)((nint)a + 98L);
 	}
 
-	internal static unsafe void dkd(CQpdFittingSize* a, float L_mm)
+	internal static unsafe void FittingSizeSetLength(CQpdFittingSize* a, float L_mm)
 	{
 		*(float*)((nint)a + 98L) = L_mm;
 	}
 
-	internal static unsafe CQpdConnectionPortArray* dke(CQpdFittingSize* a)
+	internal static unsafe CQpdConnectionPortArray* FittingSizeGetConnectionPorts(CQpdFittingSize* a)
 	{
 		// Returns a pointer into the fitting size itself, so it is valid only while the fitting
 		// size is.
 		return (CQpdConnectionPortArray*)((nint)a + 110L);
 	}
 
-	internal static unsafe CQbVariableSet* dkf(CQpdFittingSize* a)
+	internal static unsafe CQbVariableSet* FittingSizeGetVariableSet(CQpdFittingSize* a)
 	{
 		// Also a pointer into the fitting size, here to the variable set at offset 130.
 		return (CQbVariableSet*)((nint)a + 130L);
 	}
 
-	internal static unsafe CQpdFittingSize* dkh(CQpdFittingSizeArray* a, int i)
+	internal static unsafe CQpdFittingSize* FittingSizeArrayGetAt(CQpdFittingSizeArray* a, int i)
 	{
-		return (CQpdFittingSize*)Module1.elw((CObjArray*)a, i);
+		return (CQpdFittingSize*)Module1.ObjArrayGetAt((CObjArray*)a, i);
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool dki(CQpdFittingSizeArray* a, CQpdFittingSize* fs)
+	internal static unsafe bool FittingSizeArrayAdd(CQpdFittingSizeArray* a, CQpdFittingSize* fs)
 	{
-		return Module1.elx((CObjArray*)a, (void*)fs);
+		return Module1.ObjArrayAdd((CObjArray*)a, (void*)fs);
 	}
 
-	internal static unsafe void dki(CQpdFittingSizeArray* a, CQpdFittingSizeArray* fsa)
+	internal static unsafe void FittingSizeArrayAdd(CQpdFittingSizeArray* a, CQpdFittingSizeArray* fsa)
 	{
-		Module1.elx((CObjArray*)a, (CObjArray*)fsa);
+		Module1.ObjArrayAdd((CObjArray*)a, (CObjArray*)fsa);
 	}
 
-	internal static unsafe CQpdFittingSizeArray* dkj(CQpdFittingSizeArray* a, CQpdFittingSizeArray* b)
+	internal static unsafe CQpdFittingSizeArray* FittingSizeArrayAssign(CQpdFittingSizeArray* a, CQpdFittingSizeArray* b)
 	{
-		Module1.elu((CObjArray*)a, (CObjArray*)b);
+		Module1.ObjArrayAssign((CObjArray*)a, (CObjArray*)b);
 		return a;
 	}
 
-	internal static unsafe int dkk(CQpdDuctSeries* a)
+	internal static unsafe int DuctSeriesGetId(CQpdDuctSeries* a)
 	{
 		return *(int*)a;
 	}
 
-	internal static unsafe void dkl(CQpdDuctSeries* a, int id)
+	internal static unsafe void DuctSeriesSetId(CQpdDuctSeries* a, int id)
 	{
 		*(int*)a = id;
 	}
 
-	internal static unsafe char* dkm(CQpdDuctSeries* a)
+	internal static unsafe char* DuctSeriesGetSeriesId(CQpdDuctSeries* a)
 	{
 		return Module1.WszGetBuffer((CWsz*)((nint)a + 4L));
 	}
 
-	internal static unsafe void dkn(CQpdDuctSeries* a, char* id)
+	internal static unsafe void DuctSeriesSetSeriesId(CQpdDuctSeries* a, char* id)
 	{
-		Module1.elr((CWsz*)((nint)a + 4L), id);
+		Module1.WszAssign((CWsz*)((nint)a + 4L), id);
 	}
 
-	internal static unsafe char* dko(CQpdDuctSeries* a)
+	internal static unsafe char* DuctSeriesGetCode(CQpdDuctSeries* a)
 	{
 		return Module1.WszGetBuffer((CWsz*)((nint)a + 12L));
 	}
 
-	internal static unsafe void dkp(CQpdDuctSeries* a, char* code)
+	internal static unsafe void DuctSeriesSetCode(CQpdDuctSeries* a, char* code)
 	{
-		Module1.elr((CWsz*)((nint)a + 12L), code);
+		Module1.WszAssign((CWsz*)((nint)a + 12L), code);
 	}
 
-	internal static unsafe char* dkq(CQpdDuctSeries* a)
+	internal static unsafe char* DuctSeriesGetDesc(CQpdDuctSeries* a)
 	{
 		return Module1.WszGetBuffer((CWsz*)((nint)a + 20L));
 	}
 
-	internal static unsafe void dkr(CQpdDuctSeries* a, char* desc)
+	internal static unsafe void DuctSeriesSetDesc(CQpdDuctSeries* a, char* desc)
 	{
-		Module1.elr((CWsz*)((nint)a + 20L), desc);
+		Module1.WszAssign((CWsz*)((nint)a + 20L), desc);
 	}
 
-	internal static unsafe char* dks(CQpdDuctSeries* a)
+	internal static unsafe char* DuctSeriesGetMaterial(CQpdDuctSeries* a)
 	{
 		return Module1.WszGetBuffer((CWsz*)((nint)a + 28L));
 	}
 
-	internal static unsafe void dkt(CQpdDuctSeries* a, char* mate)
+	internal static unsafe void DuctSeriesSetMaterial(CQpdDuctSeries* a, char* mate)
 	{
-		Module1.elr((CWsz*)((nint)a + 28L), mate);
+		Module1.WszAssign((CWsz*)((nint)a + 28L), mate);
 	}
 
-	internal static unsafe float dku(CQpdDuctSeries* a)
+	internal static unsafe float DuctSeriesGetK(CQpdDuctSeries* a)
 	{
 		return *(float*)((nint)a + 36L);
 	}
 
-	internal static unsafe void dkv(CQpdDuctSeries* a, float k)
+	internal static unsafe void DuctSeriesSetK(CQpdDuctSeries* a, float k)
 	{
 		*(float*)((nint)a + 36L) = k;
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool dkw(CQpdDuctSeries* a)
+	internal static unsafe bool DuctSeriesGetIsFlex(CQpdDuctSeries* a)
 	{
-		// Any nonzero byte reads as true, while dkx only ever writes 0 or 1.
+		// Any nonzero byte reads as true, while DuctSeriesSetIsFlex only ever writes 0 or 1.
 		return *(sbyte*)((nint)a + 40L) != 0;
 	}
 
-	internal static unsafe void dkx(CQpdDuctSeries* a, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool isFlex)
+	internal static unsafe void DuctSeriesSetIsFlex(CQpdDuctSeries* a, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool isFlex)
 	{
 		*(sbyte*)((nint)a + 40L) = (sbyte)((byte)(isFlex ? 1 : 0));
 	}
 
-	internal static unsafe CModifyStatus.valueType dky(CQpdDuctSeries* a)
+	internal static unsafe CModifyStatus.valueType DuctSeriesGetModifyStatus(CQpdDuctSeries* a)
 	{
 		// The modify status is the signed byte at offset 79, with the same one-byte range as
 		// CModifyStatus.
 		return (CModifyStatus.valueType)(*(sbyte*)((nint)a + 79L));
 	}
 
-	internal static unsafe void dkz(CQpdDuctSeries* a, CModifyStatus.valueType v)
+	internal static unsafe void DuctSeriesSetModifyStatus(CQpdDuctSeries* a, CModifyStatus.valueType v)
 	{
 		*(sbyte*)((nint)a + 79L) = (sbyte)v;
 	}
 
-	internal static unsafe int dla(CQpdDuctSeries* a)
+	internal static unsafe int DuctSeriesGetSizeCount(CQpdDuctSeries* a)
 	{
-		// Reads the same field that deu reads from the duct size array embedded at offset 43,
+		// Reads the same field that ObjArrayGetCount reads from the duct size array embedded at offset 43,
 		// since 43 + 4 = 47.
 		return *(int*)((nint)a + 47L);
 	}
 
-	internal static unsafe CQpdDuctSize* dlb(CQpdDuctSeries* a, int i)
+	internal static unsafe CQpdDuctSize* DuctSeriesGetSize(CQpdDuctSeries* a, int i)
 	{
 		// The duct sizes live in a CObjArray embedded at offset 43 of the series. This method and
 		// the ones after it all act on that single array.
-		return (CQpdDuctSize*)Module1.elw((CObjArray*)((nint)a + 43L), i);
+		return (CQpdDuctSize*)Module1.ObjArrayGetAt((CObjArray*)((nint)a + 43L), i);
 	}
 
-	internal static unsafe void dlc(CQpdDuctSeries* a)
+	internal static unsafe void DuctSeriesTruncateSizes(CQpdDuctSeries* a)
 	{
-		Module1.ema((CObjArray*)((nint)a + 43L), 0);
+		Module1.ObjArrayTruncate((CObjArray*)((nint)a + 43L), 0);
 	}
 
-	internal static unsafe void dld(CQpdDuctSeries* a)
+	internal static unsafe void DuctSeriesDeleteSizes(CQpdDuctSeries* a)
 	{
-		Module1.elv((CObjArray*)((nint)a + 43L));
+		Module1.ObjArrayDeleteAll((CObjArray*)((nint)a + 43L));
 	}
 
-	internal static unsafe void dle(CQpdDuctSeries* a, CQpdDuctSize* ds)
+	internal static unsafe void DuctSeriesAddSize(CQpdDuctSeries* a, CQpdDuctSize* ds)
 	{
-		Module1.elx((CObjArray*)((nint)a + 43L), (void*)ds);
+		Module1.ObjArrayAdd((CObjArray*)((nint)a + 43L), (void*)ds);
 	}
 
-	internal static unsafe void dlf(CQpdDuctSeries* a, int i, CQpdDuctSize* ds)
+	internal static unsafe void DuctSeriesInsertSize(CQpdDuctSeries* a, int i, CQpdDuctSize* ds)
 	{
-		Module1.ely((CObjArray*)((nint)a + 43L), i, (void*)ds);
+		Module1.ObjArrayInsertAt((CObjArray*)((nint)a + 43L), i, (void*)ds);
 	}
 
-	internal static unsafe void dlg(CQpdDuctSeries* a, int i)
+	internal static unsafe void DuctSeriesRemoveSize(CQpdDuctSeries* a, int i)
 	{
-		Module1.elz((CObjArray*)((nint)a + 43L), i);
+		Module1.ObjArrayRemoveAt((CObjArray*)((nint)a + 43L), i);
 	}
 }

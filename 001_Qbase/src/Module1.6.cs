@@ -12,17 +12,17 @@ internal unsafe partial class Module1
 
     internal unsafe static CQpdFitting* DuctSeriesGetFitting(CQpdDuctSeries* a, int i)
     {
-        return (CQpdFitting*)elw((CObjArray*)((ulong)a + 63), i);
+        return (CQpdFitting*)ObjArrayGetAt((CObjArray*)((ulong)a + 63), i);
     }
 
     internal unsafe static void DuctSeriesAddFitting(CQpdDuctSeries* a, CQpdFitting* prod)
     {
-        elx((CObjArray*)((ulong)a + 63), (void*)prod);
+        ObjArrayAdd((CObjArray*)((ulong)a + 63), (void*)prod);
     }
 
     internal unsafe static void DuctSeriesRemoveFitting(CQpdDuctSeries* a, int i)
     {
-        elz((CObjArray*)((ulong)a + 63), i);
+        ObjArrayRemoveAt((CObjArray*)((ulong)a + 63), i);
     }
 
     internal unsafe static short DuctSeriesGetDefShape(CQpdDuctSeries* a)
@@ -49,18 +49,18 @@ internal unsafe partial class Module1
 
     internal unsafe static CQpdDuctSeries* DuctSeriesArrayGetAt(CQpdDuctSeriesArray* a, int i)
     {
-        return (CQpdDuctSeries*)elw((CObjArray*)a, i);
+        return (CQpdDuctSeries*)ObjArrayGetAt((CObjArray*)a, i);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool DuctSeriesArrayAdd(CQpdDuctSeriesArray* a, CQpdDuctSeries* ds)
     {
-        return elx((CObjArray*)a, (void*)ds);
+        return ObjArrayAdd((CObjArray*)a, (void*)ds);
     }
 
     internal unsafe static void DuctSeriesArrayAdd(CQpdDuctSeriesArray* a, CQpdDuctSeriesArray* sa)
     {
-        elx((CObjArray*)a, (CObjArray*)sa);
+        ObjArrayAdd((CObjArray*)a, (CObjArray*)sa);
     }
 
     internal unsafe static int DuctSeriesArrayGetId(CQpdDuctSeriesArray* a, int i)
@@ -70,7 +70,7 @@ internal unsafe partial class Module1
         // an id of 0 cannot be told apart from a bad index.
         if (i >= 0 && i < *(int*)((ulong)a + 4))
         {
-            result = *(int*)elw((CObjArray*)a, i);
+            result = *(int*)ObjArrayGetAt((CObjArray*)a, i);
         }
         else
         {
@@ -85,12 +85,12 @@ internal unsafe partial class Module1
         if (i >= 0 && i < *(int*)((ulong)a + 4))
         {
             // The series-id string is at +4 inside each element, and the description is at +20.
-            result = WszGetBuffer((CWsz*)((ulong)elw((CObjArray*)a, i) + 4));
+            result = WszGetBuffer((CWsz*)((ulong)ObjArrayGetAt((CObjArray*)a, i) + 4));
         }
         else
         {
-            // An out-of-range index yields the emc() string instead of touching the array.
-            result = emc();
+            // An out-of-range index yields the WszGetEmptyString() string instead of touching the array.
+            result = WszGetEmptyString();
         }
         return result;
     }
@@ -100,23 +100,23 @@ internal unsafe partial class Module1
         char* result;
         if (i >= 0 && i < *(int*)((ulong)a + 4))
         {
-            result = WszGetBuffer((CWsz*)((ulong)elw((CObjArray*)a, i) + 20));
+            result = WszGetBuffer((CWsz*)((ulong)ObjArrayGetAt((CObjArray*)a, i) + 20));
         }
         else
         {
-            result = emc();
+            result = WszGetEmptyString();
         }
         return result;
     }
 
     internal unsafe static CQpdDuctSeries* DuctSeriesArrayFind(CQpdDuctSeriesArray* a, char* seriesId)
     {
-        return (CQpdDuctSeries*)emd((CObjArray*)a, seriesId);
+        return (CQpdDuctSeries*)ObjArrayFindByKey((CObjArray*)a, seriesId);
     }
 
     internal unsafe static CQpdDuctSeriesArray* DuctSeriesArrayAssign(CQpdDuctSeriesArray* a, CQpdDuctSeriesArray* b)
     {
-        elu((CObjArray*)a, (CObjArray*)b);
+        ObjArrayAssign((CObjArray*)a, (CObjArray*)b);
         return a;
     }
 
@@ -160,23 +160,23 @@ internal unsafe partial class Module1
 
     internal unsafe static CQpdInsuMaxSize* InsuMaxSizeArrayGetAt(CQpdInsuMaxSizeArray* a, int i)
     {
-        return (CQpdInsuMaxSize*)elw((CObjArray*)a, i);
+        return (CQpdInsuMaxSize*)ObjArrayGetAt((CObjArray*)a, i);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool InsuMaxSizeArrayAdd(CQpdInsuMaxSizeArray* a, CQpdInsuMaxSize* ms)
     {
-        return elx((CObjArray*)a, (void*)ms);
+        return ObjArrayAdd((CObjArray*)a, (void*)ms);
     }
 
     internal unsafe static void InsuMaxSizeArrayAdd(CQpdInsuMaxSizeArray* a, CQpdInsuMaxSizeArray* ma)
     {
-        elx((CObjArray*)a, (CObjArray*)ma);
+        ObjArrayAdd((CObjArray*)a, (CObjArray*)ma);
     }
 
     internal unsafe static void InsuMaxSizeArrayClear(CQpdInsuMaxSizeArray* a)
     {
-        elq((CBinArray*)a);
+        BinArrayClear((CBinArray*)a);
     }
 
     internal unsafe static CQpdInsuMaxSizeArray* InsuMaxSizeArrayAssign(CQpdInsuMaxSizeArray* a, CQpdInsuMaxSizeArray* b)
@@ -184,7 +184,7 @@ internal unsafe partial class Module1
         // Besides the element copy, the int at +16 of the array is copied by hand. Without it, the
         // target keeps its own value there. The plain series-array Assign methods do not copy this
         // field.
-        elu((CObjArray*)a, (CObjArray*)b);
+        ObjArrayAssign((CObjArray*)a, (CObjArray*)b);
         *(int*)((ulong)a + 16) = *(int*)((ulong)b + 16);
         return a;
     }
@@ -206,7 +206,7 @@ internal unsafe partial class Module1
 
     internal unsafe static void InsuSeriesSetCode(CQpdInsuSeries* a, char* code)
     {
-        elr((CWsz*)((ulong)a + 4), code);
+        WszAssign((CWsz*)((ulong)a + 4), code);
     }
 
     internal unsafe static char* InsuSeriesGetDesc(CQpdInsuSeries* a)
@@ -216,7 +216,7 @@ internal unsafe partial class Module1
 
     internal unsafe static void InsuSeriesSetDesc(CQpdInsuSeries* a, char* desc)
     {
-        elr((CWsz*)((ulong)a + 12), desc);
+        WszAssign((CWsz*)((ulong)a + 12), desc);
     }
 
     internal unsafe static CModifyStatus.valueType InsuSeriesGetModifyStatus(CQpdInsuSeries* a)
@@ -247,18 +247,18 @@ internal unsafe partial class Module1
 
     internal unsafe static CQpdInsuSeries* InsuSeriesArrayGetAt(CQpdInsuSeriesArray* a, int i)
     {
-        return (CQpdInsuSeries*)elw((CObjArray*)a, i);
+        return (CQpdInsuSeries*)ObjArrayGetAt((CObjArray*)a, i);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool InsuSeriesArrayAdd(CQpdInsuSeriesArray* a, CQpdInsuSeries* @is)
     {
-        return elx((CObjArray*)a, (void*)@is);
+        return ObjArrayAdd((CObjArray*)a, (void*)@is);
     }
 
     internal unsafe static void InsuSeriesArrayAdd(CQpdInsuSeriesArray* a, CQpdInsuSeriesArray* ia)
     {
-        elx((CObjArray*)a, (CObjArray*)ia);
+        ObjArrayAdd((CObjArray*)a, (CObjArray*)ia);
     }
 
     internal unsafe static int InsuSeriesArrayGetId(CQpdInsuSeriesArray* a, int i)
@@ -266,7 +266,7 @@ internal unsafe partial class Module1
         int result;
         if (i >= 0 && i < *(int*)((ulong)a + 4))
         {
-            result = *(int*)elw((CObjArray*)a, i);
+            result = *(int*)ObjArrayGetAt((CObjArray*)a, i);
         }
         else
         {
@@ -280,11 +280,11 @@ internal unsafe partial class Module1
         char* result;
         if (i >= 0 && i < *(int*)((ulong)a + 4))
         {
-            result = WszGetBuffer((CWsz*)((ulong)elw((CObjArray*)a, i) + 4));
+            result = WszGetBuffer((CWsz*)((ulong)ObjArrayGetAt((CObjArray*)a, i) + 4));
         }
         else
         {
-            result = emc();
+            result = WszGetEmptyString();
         }
         return result;
     }
@@ -295,23 +295,23 @@ internal unsafe partial class Module1
         if (i >= 0 && i < *(int*)((ulong)a + 4))
         {
             // The insulation series description is at +12, not +20 as in the duct and pipe series.
-            result = WszGetBuffer((CWsz*)((ulong)elw((CObjArray*)a, i) + 12));
+            result = WszGetBuffer((CWsz*)((ulong)ObjArrayGetAt((CObjArray*)a, i) + 12));
         }
         else
         {
-            result = emc();
+            result = WszGetEmptyString();
         }
         return result;
     }
 
     internal unsafe static CQpdInsuSeries* InsuSeriesArrayFind(CQpdInsuSeriesArray* a, char* userCode)
     {
-        return (CQpdInsuSeries*)emd((CObjArray*)a, userCode);
+        return (CQpdInsuSeries*)ObjArrayFindByKey((CObjArray*)a, userCode);
     }
 
     internal unsafe static CQpdInsuSeriesArray* InsuSeriesArrayAssign(CQpdInsuSeriesArray* a, CQpdInsuSeriesArray* b)
     {
-        elu((CObjArray*)a, (CObjArray*)b);
+        ObjArrayAssign((CObjArray*)a, (CObjArray*)b);
         return a;
     }
 
@@ -351,28 +351,28 @@ internal unsafe partial class Module1
 
     internal unsafe static CQpdPipeSeriesSize* PipeSeriesSizeArrayGetAt(CQpdPipeSeriesSizeArray* a, int i)
     {
-        return (CQpdPipeSeriesSize*)elw((CObjArray*)a, i);
+        return (CQpdPipeSeriesSize*)ObjArrayGetAt((CObjArray*)a, i);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool PipeSeriesSizeArrayAdd(CQpdPipeSeriesSizeArray* a, CQpdPipeSeriesSize* ps)
     {
-        return elx((CObjArray*)a, (void*)ps);
+        return ObjArrayAdd((CObjArray*)a, (void*)ps);
     }
 
     internal unsafe static void PipeSeriesSizeArrayAdd(CQpdPipeSeriesSizeArray* a, CQpdPipeSeriesSizeArray* psa)
     {
-        elx((CObjArray*)a, (CObjArray*)psa);
+        ObjArrayAdd((CObjArray*)a, (CObjArray*)psa);
     }
 
     internal unsafe static void PipeSeriesSizeArrayClear(CQpdPipeSeriesSizeArray* a)
     {
-        elq((CBinArray*)a);
+        BinArrayClear((CBinArray*)a);
     }
 
     internal unsafe static CQpdPipeSeriesSizeArray* PipeSeriesSizeArrayAssign(CQpdPipeSeriesSizeArray* a, CQpdPipeSeriesSizeArray* b)
     {
-        elu((CObjArray*)a, (CObjArray*)b);
+        ObjArrayAssign((CObjArray*)a, (CObjArray*)b);
         *(int*)((ulong)a + 16) = *(int*)((ulong)b + 16);
         return a;
     }
@@ -396,7 +396,7 @@ internal unsafe partial class Module1
 
     internal unsafe static void PipeSeriesSetSeriesId(CQpdPipeSeries* a, char* id)
     {
-        elr((CWsz*)((ulong)a + 4), id);
+        WszAssign((CWsz*)((ulong)a + 4), id);
     }
 
     internal unsafe static char* PipeSeriesGetCode(CQpdPipeSeries* a)
@@ -406,7 +406,7 @@ internal unsafe partial class Module1
 
     internal unsafe static void PipeSeriesSetCode(CQpdPipeSeries* a, char* code)
     {
-        elr((CWsz*)((ulong)a + 12), code);
+        WszAssign((CWsz*)((ulong)a + 12), code);
     }
 
     internal unsafe static char* PipeSeriesGetDesc(CQpdPipeSeries* a)
@@ -416,7 +416,7 @@ internal unsafe partial class Module1
 
     internal unsafe static void PipeSeriesSetDesc(CQpdPipeSeries* a, char* desc)
     {
-        elr((CWsz*)((ulong)a + 20), desc);
+        WszAssign((CWsz*)((ulong)a + 20), desc);
     }
 
     internal unsafe static CModifyStatus.valueType PipeSeriesGetModifyStatus(CQpdPipeSeries* a)
@@ -437,7 +437,7 @@ internal unsafe partial class Module1
 
     internal unsafe static void PipeSeriesSetMaterial(CQpdPipeSeries* a, char* mate)
     {
-        elr((CWsz*)((ulong)a + 28), mate);
+        WszAssign((CWsz*)((ulong)a + 28), mate);
     }
 
     internal unsafe static float PipeSeriesGetK1(CQpdPipeSeries* a)
@@ -489,7 +489,7 @@ internal unsafe partial class Module1
 
     internal unsafe static void PipeSeriesSetFirstSerId(CQpdPipeSeries* a, char* serId)
     {
-        elr((CWsz*)((ulong)a + 36), serId);
+        WszAssign((CWsz*)((ulong)a + 36), serId);
     }
 
     internal unsafe static char* PipeSeriesGetSecondSerId(CQpdPipeSeries* a)
@@ -499,7 +499,7 @@ internal unsafe partial class Module1
 
     internal unsafe static void PipeSeriesSetSecondSerId(CQpdPipeSeries* a, char* serId)
     {
-        elr((CWsz*)((ulong)a + 44), serId);
+        WszAssign((CWsz*)((ulong)a + 44), serId);
     }
 
     internal unsafe static int PipeSeriesGetSizeCount(CQpdPipeSeries* a)
@@ -511,32 +511,32 @@ internal unsafe partial class Module1
 
     internal unsafe static CQpdPipeSeriesSize* PipeSeriesGetSize(CQpdPipeSeries* a, int i)
     {
-        return (CQpdPipeSeriesSize*)elw((CObjArray*)((ulong)a + 65), i);
+        return (CQpdPipeSeriesSize*)ObjArrayGetAt((CObjArray*)((ulong)a + 65), i);
     }
 
     internal unsafe static void PipeSeriesTruncateSizes(CQpdPipeSeries* a)
     {
-        ema((CObjArray*)((ulong)a + 65), 0);
+        ObjArrayTruncate((CObjArray*)((ulong)a + 65), 0);
     }
 
     internal unsafe static void PipeSeriesDeleteSizes(CQpdPipeSeries* a)
     {
-        elv((CObjArray*)((ulong)a + 65));
+        ObjArrayDeleteAll((CObjArray*)((ulong)a + 65));
     }
 
     internal unsafe static void PipeSeriesAddSize(CQpdPipeSeries* a, CQpdPipeSeriesSize* pss)
     {
-        elx((CObjArray*)((ulong)a + 65), (void*)pss);
+        ObjArrayAdd((CObjArray*)((ulong)a + 65), (void*)pss);
     }
 
     internal unsafe static void PipeSeriesInsertSize(CQpdPipeSeries* a, int i, CQpdPipeSeriesSize* pss)
     {
-        ely((CObjArray*)((ulong)a + 65), i, (void*)pss);
+        ObjArrayInsertAt((CObjArray*)((ulong)a + 65), i, (void*)pss);
     }
 
     internal unsafe static void PipeSeriesRemoveSize(CQpdPipeSeries* a, int i)
     {
-        elz((CObjArray*)((ulong)a + 65), i);
+        ObjArrayRemoveAt((CObjArray*)((ulong)a + 65), i);
     }
 
     internal unsafe static int PipeSeriesGetFittingCount(CQpdPipeSeries* a)
@@ -548,7 +548,7 @@ internal unsafe partial class Module1
 
     internal unsafe static CQpdFitting* PipeSeriesGetFitting(CQpdPipeSeries* a, int i)
     {
-        return (CQpdFitting*)elw((CObjArray*)((ulong)a + 85), i);
+        return (CQpdFitting*)ObjArrayGetAt((CObjArray*)((ulong)a + 85), i);
     }
 
     internal unsafe static CQpdFittingArray* PipeSeriesGetFittings(CQpdPipeSeries* a)
@@ -563,18 +563,18 @@ internal unsafe partial class Module1
 
     internal unsafe static CQpdPipeSeries* PipeSeriesArrayGetAt(CQpdPipeSeriesArray* a, int i)
     {
-        return (CQpdPipeSeries*)elw((CObjArray*)a, i);
+        return (CQpdPipeSeries*)ObjArrayGetAt((CObjArray*)a, i);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool PipeSeriesArrayAdd(CQpdPipeSeriesArray* a, CQpdPipeSeries* ps)
     {
-        return elx((CObjArray*)a, (void*)ps);
+        return ObjArrayAdd((CObjArray*)a, (void*)ps);
     }
 
     internal unsafe static void PipeSeriesArrayAdd(CQpdPipeSeriesArray* a, CQpdPipeSeriesArray* sa)
     {
-        elx((CObjArray*)a, (CObjArray*)sa);
+        ObjArrayAdd((CObjArray*)a, (CObjArray*)sa);
     }
 
     internal unsafe static int PipeSeriesArrayGetId(CQpdPipeSeriesArray* a, int i)
@@ -582,7 +582,7 @@ internal unsafe partial class Module1
         int result;
         if (i >= 0 && i < *(int*)((ulong)a + 4))
         {
-            result = *(int*)elw((CObjArray*)a, i);
+            result = *(int*)ObjArrayGetAt((CObjArray*)a, i);
         }
         else
         {
@@ -596,11 +596,11 @@ internal unsafe partial class Module1
         char* result;
         if (i >= 0 && i < *(int*)((ulong)a + 4))
         {
-            result = WszGetBuffer((CWsz*)((ulong)elw((CObjArray*)a, i) + 4));
+            result = WszGetBuffer((CWsz*)((ulong)ObjArrayGetAt((CObjArray*)a, i) + 4));
         }
         else
         {
-            result = emc();
+            result = WszGetEmptyString();
         }
         return result;
     }
@@ -610,29 +610,29 @@ internal unsafe partial class Module1
         char* result;
         if (i >= 0 && i < *(int*)((ulong)a + 4))
         {
-            result = WszGetBuffer((CWsz*)((ulong)elw((CObjArray*)a, i) + 20));
+            result = WszGetBuffer((CWsz*)((ulong)ObjArrayGetAt((CObjArray*)a, i) + 20));
         }
         else
         {
-            result = emc();
+            result = WszGetEmptyString();
         }
         return result;
     }
 
     internal unsafe static CQpdPipeSeries* PipeSeriesArrayFind(CQpdPipeSeriesArray* a, char* seriesId)
     {
-        return (CQpdPipeSeries*)emd((CObjArray*)a, seriesId);
+        return (CQpdPipeSeries*)ObjArrayFindByKey((CObjArray*)a, seriesId);
     }
 
     internal unsafe static CQpdPipeSeries* PipeSeriesArrayFind(CQpdPipeSeriesArray* a, int hardId)
     {
         // This overload looks the series up by its integer id instead of the series-id string.
-        return (CQpdPipeSeries*)emb((CObjArray*)a, hardId);
+        return (CQpdPipeSeries*)ObjArrayFindById((CObjArray*)a, hardId);
     }
 
     internal unsafe static CQpdPipeSeriesArray* PipeSeriesArrayAssign(CQpdPipeSeriesArray* a, CQpdPipeSeriesArray* b)
     {
-        elu((CObjArray*)a, (CObjArray*)b);
+        ObjArrayAssign((CObjArray*)a, (CObjArray*)b);
         return a;
     }
 
@@ -665,8 +665,8 @@ internal unsafe partial class Module1
     {
         // The two strings come first at +0 and +8, 8 bytes each, before the short parameters at
         // +16..+28.
-        eld((CWsz*)a, (CWsz*)b);
-        eld((CWsz*)((ulong)a + 8), (CWsz*)((ulong)b + 8));
+        WszAssign((CWsz*)a, (CWsz*)b);
+        WszAssign((CWsz*)((ulong)a + 8), (CWsz*)((ulong)b + 8));
         *(short*)((ulong)a + 16) = *(short*)((ulong)b + 16);
         *(short*)((ulong)a + 18) = *(short*)((ulong)b + 18);
         *(short*)((ulong)a + 20) = *(short*)((ulong)b + 20);
@@ -675,9 +675,9 @@ internal unsafe partial class Module1
         *(short*)((ulong)a + 26) = *(short*)((ulong)b + 26);
         *(short*)((ulong)a + 28) = *(short*)((ulong)b + 28);
         // The two Int16 arrays at +30 and +42 are 12 bytes apart. The float array follows at +54.
-        emg((CInt16Array*)((ulong)a + 30), (CInt16Array*)((ulong)b + 30));
-        emg((CInt16Array*)((ulong)a + 42), (CInt16Array*)((ulong)b + 42));
-        emf((CFloatArray*)((ulong)a + 54), (CFloatArray*)((ulong)b + 54));
+        Int16ArrayAssign((CInt16Array*)((ulong)a + 30), (CInt16Array*)((ulong)b + 30));
+        Int16ArrayAssign((CInt16Array*)((ulong)a + 42), (CInt16Array*)((ulong)b + 42));
+        FloatArrayAssign((CFloatArray*)((ulong)a + 54), (CFloatArray*)((ulong)b + 54));
         return a;
     }
 
@@ -699,18 +699,18 @@ internal unsafe partial class Module1
 
     internal unsafe static CQpdDuctManifold* DuctManifoldAssign(CQpdDuctManifold* a, CQpdDuctManifold* b)
     {
-        eld((CWsz*)a, (CWsz*)b);
-        eld((CWsz*)((ulong)a + 8), (CWsz*)((ulong)b + 8));
+        WszAssign((CWsz*)a, (CWsz*)b);
+        WszAssign((CWsz*)((ulong)a + 8), (CWsz*)((ulong)b + 8));
         *(short*)((ulong)a + 16) = *(short*)((ulong)b + 16);
         *(short*)((ulong)a + 18) = *(short*)((ulong)b + 18);
         *(short*)((ulong)a + 20) = *(short*)((ulong)b + 20);
         *(short*)((ulong)a + 22) = *(short*)((ulong)b + 22);
-        emg((CInt16Array*)((ulong)a + 24), (CInt16Array*)((ulong)b + 24));
+        Int16ArrayAssign((CInt16Array*)((ulong)a + 24), (CInt16Array*)((ulong)b + 24));
         // The duct size array at +36 is assigned like the other 20-byte arrays: elements first,
         // then the int at +16 copied by hand.
         CQpdDuctSizeArray* destination = (CQpdDuctSizeArray*)((ulong)a + 36);
         CQpdDuctSizeArray* ptr = (CQpdDuctSizeArray*)((ulong)b + 36);
-        elu((CObjArray*)destination, (CObjArray*)ptr);
+        ObjArrayAssign((CObjArray*)destination, (CObjArray*)ptr);
         *(int*)((ulong)destination + 16) = *(int*)((ulong)ptr + 16);
         return a;
     }
@@ -732,7 +732,7 @@ internal unsafe partial class Module1
 
     internal unsafe static void VariableSetItemSetCode(CQpdVariableSetItem* a, char* code)
     {
-        elr((CWsz*)((ulong)a + 8), code);
+        WszAssign((CWsz*)((ulong)a + 8), code);
     }
 
     internal unsafe static char* VariableSetItemGetDesc(CQpdVariableSetItem* a)
@@ -742,7 +742,7 @@ internal unsafe partial class Module1
 
     internal unsafe static void VariableSetItemSetDesc(CQpdVariableSetItem* a, char* desc)
     {
-        elr((CWsz*)((ulong)a + 16), desc);
+        WszAssign((CWsz*)((ulong)a + 16), desc);
     }
 
     internal unsafe static int VariableSetItemGetFlags(CQpdVariableSetItem* a)
@@ -772,7 +772,7 @@ internal unsafe partial class Module1
 
     internal unsafe static CQpdVariableSetItem* VariableSetGetAt(CQpdVariableSet* a, int i)
     {
-        return (CQpdVariableSetItem*)elw((CObjArray*)a, i);
+        return (CQpdVariableSetItem*)ObjArrayGetAt((CObjArray*)a, i);
     }
 
     internal unsafe static int VariableSetGetId(CQpdVariableSet* a, int i)
@@ -780,7 +780,7 @@ internal unsafe partial class Module1
         int result;
         if (i >= 0 && i < *(int*)((ulong)a + 4))
         {
-            result = *(int*)elw((CObjArray*)a, i);
+            result = *(int*)ObjArrayGetAt((CObjArray*)a, i);
         }
         else
         {
@@ -796,11 +796,11 @@ internal unsafe partial class Module1
         {
             // In a variable-set item the flags occupy +4, so the code string starts at +8 and the
             // description at +16.
-            result = WszGetBuffer((CWsz*)((ulong)elw((CObjArray*)a, i) + 8));
+            result = WszGetBuffer((CWsz*)((ulong)ObjArrayGetAt((CObjArray*)a, i) + 8));
         }
         else
         {
-            result = emc();
+            result = WszGetEmptyString();
         }
         return result;
     }
@@ -810,11 +810,11 @@ internal unsafe partial class Module1
         char* result;
         if (i >= 0 && i < *(int*)((ulong)a + 4))
         {
-            result = WszGetBuffer((CWsz*)((ulong)elw((CObjArray*)a, i) + 16));
+            result = WszGetBuffer((CWsz*)((ulong)ObjArrayGetAt((CObjArray*)a, i) + 16));
         }
         else
         {
-            result = emc();
+            result = WszGetEmptyString();
         }
         return result;
     }
@@ -822,17 +822,17 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool VariableSetAdd(CQpdVariableSet* a, CQpdVariableSetItem* vsi)
     {
-        return elx((CObjArray*)a, (void*)vsi);
+        return ObjArrayAdd((CObjArray*)a, (void*)vsi);
     }
 
     internal unsafe static void VariableSetAdd(CQpdVariableSet* a, CQpdVariableSet* vs)
     {
-        elx((CObjArray*)a, (CObjArray*)vs);
+        ObjArrayAdd((CObjArray*)a, (CObjArray*)vs);
     }
 
     internal unsafe static CQpdVariableSet* VariableSetAssign(CQpdVariableSet* a, CQpdVariableSet* b)
     {
-        elu((CObjArray*)a, (CObjArray*)b);
+        ObjArrayAssign((CObjArray*)a, (CObjArray*)b);
         return a;
     }
 
@@ -845,28 +845,28 @@ internal unsafe partial class Module1
 
     internal unsafe static CFileUpdateInfo* FileUpdateInfoArrayGetAt(CFileUpdateInfoArray* a, int i)
     {
-        return (CFileUpdateInfo*)elw((CObjArray*)a, i);
+        return (CFileUpdateInfo*)ObjArrayGetAt((CObjArray*)a, i);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool FileUpdateInfoArrayAdd(CFileUpdateInfoArray* a, CFileUpdateInfo* ui)
     {
-        return elx((CObjArray*)a, (void*)ui);
+        return ObjArrayAdd((CObjArray*)a, (void*)ui);
     }
 
     internal unsafe static void FileUpdateInfoArrayAdd(CFileUpdateInfoArray* a, CFileUpdateInfoArray* ua)
     {
-        elx((CObjArray*)a, (CObjArray*)ua);
+        ObjArrayAdd((CObjArray*)a, (CObjArray*)ua);
     }
 
     internal unsafe static void FileUpdateInfoArrayClear(CFileUpdateInfoArray* a)
     {
-        elq((CBinArray*)a);
+        BinArrayClear((CBinArray*)a);
     }
 
     internal unsafe static CFileUpdateInfoArray* FileUpdateInfoArrayAssign(CFileUpdateInfoArray* a, CFileUpdateInfoArray* b)
     {
-        elu((CObjArray*)a, (CObjArray*)b);
+        ObjArrayAssign((CObjArray*)a, (CObjArray*)b);
         *(int*)((ulong)a + 16) = *(int*)((ulong)b + 16);
         return a;
     }
@@ -1117,13 +1117,13 @@ internal unsafe partial class Module1
     {
         *(sbyte*)a = *(sbyte*)b;
         *(int*)((ulong)a + 1) = *(int*)((ulong)b + 1);
-        eld((CWsz*)((ulong)a + 5), (CWsz*)((ulong)b + 5));
-        eld((CWsz*)((ulong)a + 13), (CWsz*)((ulong)b + 13));
-        eld((CWsz*)((ulong)a + 21), (CWsz*)((ulong)b + 21));
+        WszAssign((CWsz*)((ulong)a + 5), (CWsz*)((ulong)b + 5));
+        WszAssign((CWsz*)((ulong)a + 13), (CWsz*)((ulong)b + 13));
+        WszAssign((CWsz*)((ulong)a + 21), (CWsz*)((ulong)b + 21));
         *(short*)((ulong)a + 29) = *(short*)((ulong)b + 29);
-        eld((CWsz*)((ulong)a + 31), (CWsz*)((ulong)b + 31));
-        eld((CWsz*)((ulong)a + 39), (CWsz*)((ulong)b + 39));
-        eld((CWsz*)((ulong)a + 47), (CWsz*)((ulong)b + 47));
+        WszAssign((CWsz*)((ulong)a + 31), (CWsz*)((ulong)b + 31));
+        WszAssign((CWsz*)((ulong)a + 39), (CWsz*)((ulong)b + 39));
+        WszAssign((CWsz*)((ulong)a + 47), (CWsz*)((ulong)b + 47));
         *(sbyte*)((ulong)a + 55) = *(sbyte*)((ulong)b + 55);
         *(sbyte*)((ulong)a + 56) = *(sbyte*)((ulong)b + 56);
         *(sbyte*)((ulong)a + 57) = *(sbyte*)((ulong)b + 57);

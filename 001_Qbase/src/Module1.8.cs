@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.Versioning;
 using System.Security;
 using System.Security.Permissions;
-using f;
+using CrtImplementationDetails;
 
 	internal partial class Module1
 	{
@@ -37,7 +37,7 @@ using f;
 		public unsafe static extern void* EncodePointer(void* Ptr);
 
 		/// <summary>
-		/// dzj runs only when dzf returns true; the result reports whether it ran.
+		/// ExitLock runs only when IsLockInitialized returns true; the result reports whether it ran.
 		/// </summary>
 		[SecurityCritical]
 		[DebuggerStepThrough]
@@ -45,9 +45,9 @@ using f;
 		internal static bool TryReleaseLock()
 		{
 			bool result= false;
-			if (dzf())
+			if (IsLockInitialized())
 			{
-				dzj();
+				ExitLock();
 				result = true;
 			}
 			return result;
@@ -58,20 +58,20 @@ using f;
 		[return: MarshalAs(UnmanagedType.U1)]
 		internal static bool InitializeLock()
 		{
-			dzg();
-			return dzf();
+			AddLockRef();
+			return IsLockInitialized();
 		}
 
 		[DebuggerStepThrough]
 		[SecurityCritical]
 		internal static void TerminateLock()
 		{
-			dzh();
+			RemoveLockRef();
 		}
 
 		/// <summary>
 		/// Appends func to an exit list held as encoded begin and end pointers, 4 bytes per entry.
-		/// Returns 0 once stored, and -1 for a null func, when dzk is not true, or on
+		/// Returns 0 once stored, and -1 for a null func, when TryAcquireLock is not true, or on
 		/// out-of-memory.
 		/// </summary>
 		[SecurityCritical]
@@ -83,7 +83,7 @@ using f;
 			{
 				return -1;
 			}
-			if (dzk() == flag)
+			if (TryAcquireLock() == flag)
 			{
 				try
 				{
@@ -152,9 +152,9 @@ using f;
 				// 128 bytes holds 32 four-byte entries. Begin equals end, so the list starts
 				// empty. Both pointers are kept encoded and must be read back through
 				// DecodePointer.
-				cke = (delegate*<void>*)EncodePointer((void*)block);
-				ckf = cke;
-				ckd = 32u;
+				ExitListBegin = (delegate*<void>*)EncodePointer((void*)block);
+				ExitListEnd = ExitListBegin;
+				ExitListCapacity = 32u;
 				result = 1;
 			}
 			return result;

@@ -70,22 +70,22 @@ internal unsafe partial class Module1
 		*(byte**)((byte*)self + 8) = data;
 	}
 
-	internal static void eah(CInt16Array* self)
+	internal static void Int16ArrayClear(CInt16Array* self)
 	{
 		TypedArrayClear(self);
 	}
 
-	internal static short eai(CInt16Array* self, int i)
+	internal static short Int16ArrayGetAt(CInt16Array* self, int i)
 	{
 		return Int16ArrayGetData(self)[i];
 	}
 
-	internal static void eaj(CInt16Array* self, short value)
+	internal static void Int16ArrayAdd(CInt16Array* self, short value)
 	{
 		*(short*)TypedArrayAppendSlot(self, 2) = value;
 	}
 
-	internal static void ebg(CInt16Array* self)
+	internal static void Int16ArrayInit(CInt16Array* self)
 	{
 		TypedArrayInit(self);
 	}
@@ -93,77 +93,77 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Builds self in raw memory as a copy of other; nothing of self is freed first.
 	/// </summary>
-	internal static void ebg(CInt16Array* self, CInt16Array* other)
+	internal static void Int16ArrayInit(CInt16Array* self, CInt16Array* other)
 	{
 		TypedArrayInit(self);
 		TypedArrayAssign(self, other, 2);
 	}
 
-	internal static void emg(CInt16Array* self, CInt16Array* other)
+	internal static void Int16ArrayAssign(CInt16Array* self, CInt16Array* other)
 	{
 		TypedArrayAssign(self, other, 2);
 	}
 
-	internal static void eae(CInt32Array* self)
+	internal static void Int32ArrayClear(CInt32Array* self)
 	{
 		TypedArrayClear(self);
 	}
 
-	internal static int eaf(CInt32Array* self, int i)
+	internal static int Int32ArrayGetAt(CInt32Array* self, int i)
 	{
 		return Int32ArrayGetData(self)[i];
 	}
 
-	internal static void eag(CInt32Array* self, int value)
+	internal static void Int32ArrayAdd(CInt32Array* self, int value)
 	{
 		*(int*)TypedArrayAppendSlot(self, 4) = value;
 	}
 
 	/// <summary>
-	/// Builds self in raw memory as a copy of other, as ebg does for 16-bit arrays.
+	/// Builds self in raw memory as a copy of other, as Int16ArrayInit does for 16-bit arrays.
 	/// </summary>
-	internal static void ebe(CInt32Array* self, CInt32Array* other)
+	internal static void Int32ArrayInit(CInt32Array* self, CInt32Array* other)
 	{
 		TypedArrayInit(self);
 		TypedArrayAssign(self, other, 4);
 	}
 
-	internal static void elh(CInt32Array* self, CInt32Array* other)
+	internal static void Int32ArrayAssign(CInt32Array* self, CInt32Array* other)
 	{
 		TypedArrayAssign(self, other, 4);
 	}
 
-	internal static void eab(CFloatArray* self)
+	internal static void FloatArrayClear(CFloatArray* self)
 	{
 		TypedArrayClear(self);
 	}
 
-	internal static float eac(CFloatArray* self, int i)
+	internal static float FloatArrayGetAt(CFloatArray* self, int i)
 	{
 		return FloatArrayGetData(self)[i];
 	}
 
-	internal static void ead(CFloatArray* self, float value)
+	internal static void FloatArrayAdd(CFloatArray* self, float value)
 	{
 		*(float*)TypedArrayAppendSlot(self, 4) = value;
 	}
 
-	internal static void emf(CFloatArray* self, CFloatArray* other)
+	internal static void FloatArrayAssign(CFloatArray* self, CFloatArray* other)
 	{
 		TypedArrayAssign(self, other, 4);
 	}
 
-	internal static void dzy(CDoubleArray* self)
+	internal static void DoubleArrayClear(CDoubleArray* self)
 	{
 		TypedArrayClear(self);
 	}
 
-	internal static double dzz(CDoubleArray* self, int i)
+	internal static double DoubleArrayGetAt(CDoubleArray* self, int i)
 	{
 		return DoubleArrayGetData(self)[i];
 	}
 
-	internal static void eaa(CDoubleArray* self, double value)
+	internal static void DoubleArrayAdd(CDoubleArray* self, double value)
 	{
 		*(double*)TypedArrayAppendSlot(self, 8) = value;
 	}
@@ -171,10 +171,10 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// CByteBuffer: the data pointer at 0, which ByteBufferGetData reads as 8 bytes (0 to 8), the
 	/// length at 8 and the item size at 12. The 32-bit capacity at 4 lies inside that pointer here,
-	/// so no capacity is kept: the block is exactly as long as eal was asked for. The item size is
+	/// so no capacity is kept: the block is exactly as long as ByteBufferAllocate was asked for. The item size is
 	/// a setting and stays.
 	/// </summary>
-	internal static void eak(CByteBuffer* self)
+	internal static void ByteBufferClear(CByteBuffer* self)
 	{
 		free(*(void**)self);
 		*(byte**)self = null;
@@ -183,10 +183,10 @@ internal unsafe partial class Module1
 
 	/// <summary>
 	/// Gives a new block of size bytes to be filled. useForSet says that the caller writes all of
-	/// it and then sets the length with eam, as BytesToByteBuffer does, so the old bytes are not
+	/// it and then sets the length with ByteBufferSetLength, as BytesToByteBuffer does, so the old bytes are not
 	/// kept and the length is 0 until then.
 	/// </summary>
-	internal static byte* eal(CByteBuffer* self, int size, bool useForSet)
+	internal static byte* ByteBufferAllocate(CByteBuffer* self, int size, bool useForSet)
 	{
 		free(*(void**)self);
 		byte* data = (byte*)malloc((uint)size);
@@ -195,7 +195,7 @@ internal unsafe partial class Module1
 		return data;
 	}
 
-	internal static void eam(CByteBuffer* self, int length)
+	internal static void ByteBufferSetLength(CByteBuffer* self, int length)
 	{
 		*(int*)((byte*)self + 8) = length;
 	}
@@ -204,7 +204,7 @@ internal unsafe partial class Module1
 	/// CWszArray: count at 0 (WszArrayGetCount) and, at 4, a pointer to count strings that the
 	/// array owns. The pointer takes 4 to 12, where the 32-bit record was 8 bytes long.
 	/// </summary>
-	internal static char* eao(CWszArray* self, int i)
+	internal static char* WszArrayGetAt(CWszArray* self, int i)
 	{
 		return (*(char***)((byte*)self + 4))[i];
 	}
@@ -213,7 +213,7 @@ internal unsafe partial class Module1
 	/// Makes self a copy of other, string by string, and frees self's old strings afterwards, so
 	/// other may be self.
 	/// </summary>
-	internal static void emh(CWszArray* self, CWszArray* other)
+	internal static void WszArrayAssign(CWszArray* self, CWszArray* other)
 	{
 		int count = WszArrayGetCount(other);
 		char** items = null;
@@ -222,7 +222,7 @@ internal unsafe partial class Module1
 			items = (char**)malloc((uint)(count * sizeof(char*)));
 			for (int index = 0; index < count; index++)
 			{
-				items[index] = WszCopyOf(eao(other, index));
+				items[index] = WszCopyOf(WszArrayGetAt(other, index));
 			}
 		}
 		int oldCount = WszArrayGetCount(self);
@@ -257,56 +257,56 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// The text is copied before the old buffer is freed, so text may be self's own.
 	/// </summary>
-	internal static void elr(CWsz* self, char* text)
+	internal static void WszAssign(CWsz* self, char* text)
 	{
 		char* copy = WszCopyOf(text);
 		free(WszGetBuffer(self));
 		*(char**)((byte*)self + 4) = copy;
 	}
 
-	internal static void eld(CWsz* self, CWsz* other)
+	internal static void WszAssign(CWsz* self, CWsz* other)
 	{
-		elr(self, WszGetBuffer(other));
+		WszAssign(self, WszGetBuffer(other));
 	}
 
 	/// <summary>
 	/// Builds self in raw memory as a copy of other; nothing of self is freed first.
 	/// </summary>
-	internal static void dzs(CWsz* self, CWsz* other)
+	internal static void WszInit(CWsz* self, CWsz* other)
 	{
 		*(char**)((byte*)self + 4) = WszCopyOf(WszGetBuffer(other));
 	}
 
-	internal static void dzt(CWsz* self)
+	internal static void WszClear(CWsz* self)
 	{
 		free(WszGetBuffer(self));
 		*(char**)((byte*)self + 4) = null;
 	}
 
 	/// <summary>
-	/// The text, never null: an empty CWsz gives emc().
+	/// The text, never null: an empty CWsz gives WszGetEmptyString().
 	/// </summary>
-	internal static char* dzu(CWsz* self)
+	internal static char* WszGetText(CWsz* self)
 	{
 		char* text = WszGetBuffer(self);
-		return (text != null) ? text : emc();
+		return (text != null) ? text : WszGetEmptyString();
 	}
 
-	internal static int dzw(CWsz* self)
+	internal static int WszGetLength(CWsz* self)
 	{
-		return MemoryMarshal.CreateReadOnlySpanFromNullTerminated(dzu(self)).Length;
+		return MemoryMarshal.CreateReadOnlySpanFromNullTerminated(WszGetText(self)).Length;
 	}
 
-	internal static char ele(CWsz* self, int index)
+	internal static char WszGetAt(CWsz* self, int index)
 	{
-		return dzu(self)[index];
+		return WszGetText(self)[index];
 	}
 
 	/// <summary>
 	/// One empty string, allocated on first use and never freed, so every caller may keep it. It
 	/// must not be written to.
 	/// </summary>
-	internal static char* emc()
+	internal static char* WszGetEmptyString()
 	{
 		if (wszEmpty == null)
 		{
@@ -320,9 +320,9 @@ internal unsafe partial class Module1
 	internal static char* wszEmpty;
 
 	/// <summary>
-	/// CObjArray is a list of item pointers. Adding stores the pointer, not a copy, and only elv
-	/// frees items. The 32-bit record is 16 bytes: count at 4 (deu and the range checks read it),
-	/// the int at 8 that dev and dew use, and derived arrays put an int at 16 (the size arrays'
+	/// CObjArray is a list of item pointers. Adding stores the pointer, not a copy, and only ObjArrayDeleteAll
+	/// frees items. The 32-bit record is 16 bytes: count at 4 (ObjArrayGetCount and the range checks read it),
+	/// the int at 8 that ObjArrayGetId and ObjArraySetId use, and derived arrays put an int at 16 (the size arrays'
 	/// Assign copies it, the filter array keeps flags there). No 8 free bytes are left for the list
 	/// pointer, so its lower half is kept at 12 and its upper half at 0.
 	/// </summary>
@@ -369,12 +369,12 @@ internal unsafe partial class Module1
 		return true;
 	}
 
-	internal static void* elw(CObjArray* self, int i)
+	internal static void* ObjArrayGetAt(CObjArray* self, int i)
 	{
 		return ObjArrayGetItems(self)[i];
 	}
 
-	internal static bool elx(CObjArray* self, void* item)
+	internal static bool ObjArrayAdd(CObjArray* self, void* item)
 	{
 		return ObjArrayInsert(self, *(int*)((byte*)self + 4), &item, 1);
 	}
@@ -382,12 +382,12 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Appends other's item pointers, so both arrays then list the same items.
 	/// </summary>
-	internal static void elx(CObjArray* self, CObjArray* other)
+	internal static void ObjArrayAdd(CObjArray* self, CObjArray* other)
 	{
 		ObjArrayInsert(self, *(int*)((byte*)self + 4), ObjArrayGetItems(other), *(int*)((byte*)other + 4));
 	}
 
-	internal static void ely(CObjArray* self, int i, void* item)
+	internal static void ObjArrayInsertAt(CObjArray* self, int i, void* item)
 	{
 		ObjArrayInsert(self, i, &item, 1);
 	}
@@ -395,7 +395,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Takes item i out of the list; the item itself is not freed.
 	/// </summary>
-	internal static void elz(CObjArray* self, int i)
+	internal static void ObjArrayRemoveAt(CObjArray* self, int i)
 	{
 		int count = *(int*)((byte*)self + 4);
 		void** items = ObjArrayGetItems(self);
@@ -410,7 +410,7 @@ internal unsafe partial class Module1
 	/// Cuts the list to its first count items (at most the current count; the callers pass 0). The
 	/// list storage and the items stay.
 	/// </summary>
-	internal static void ema(CObjArray* self, int count)
+	internal static void ObjArrayTruncate(CObjArray* self, int count)
 	{
 		*(int*)((byte*)self + 4) = count;
 	}
@@ -419,7 +419,7 @@ internal unsafe partial class Module1
 	/// Replaces self's list with a copy of other's: only the item pointers and count, not the ints
 	/// at 8 and 16. The old list is freed last, so other may be self.
 	/// </summary>
-	internal static void elu(CObjArray* self, CObjArray* other)
+	internal static void ObjArrayAssign(CObjArray* self, CObjArray* other)
 	{
 		void** old = ObjArrayGetItems(self);
 		void** items = ObjArrayGetItems(other);
@@ -431,9 +431,9 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Frees every item, then the list (as elq does), leaving the array empty.
+	/// Frees every item, then the list (as BinArrayClear does), leaving the array empty.
 	/// </summary>
-	internal static void elv(CObjArray* self)
+	internal static void ObjArrayDeleteAll(CObjArray* self)
 	{
 		int count = *(int*)((byte*)self + 4);
 		void** items = ObjArrayGetItems(self);
@@ -441,14 +441,14 @@ internal unsafe partial class Module1
 		{
 			delete(items[index]);
 		}
-		elq((CBinArray*)self);
+		BinArrayClear((CBinArray*)self);
 	}
 
 	/// <summary>
 	/// Empties a CBinArray (a CObjArray with an int at 16, which stays): frees the list, not the
 	/// items.
 	/// </summary>
-	internal static void elq(CBinArray* self)
+	internal static void BinArrayClear(CBinArray* self)
 	{
 		free(ObjArrayGetItems((CObjArray*)self));
 		ObjArraySetItems((CObjArray*)self, null);
@@ -459,7 +459,7 @@ internal unsafe partial class Module1
 	/// The first item whose int at 0 (the series' id, as PipeSeriesArrayGetId reads it) is id, or
 	/// null.
 	/// </summary>
-	internal static void* emb(CObjArray* self, int id)
+	internal static void* ObjArrayFindById(CObjArray* self, int id)
 	{
 		int count = *(int*)((byte*)self + 4);
 		void** items = ObjArrayGetItems(self);
@@ -477,14 +477,14 @@ internal unsafe partial class Module1
 	/// The first item whose CWsz at 4 holds exactly key, or null. Every array searched this way
 	/// (duct, insulation and pipe series) keeps its series id or user code there.
 	/// </summary>
-	internal static void* emd(CObjArray* self, char* key)
+	internal static void* ObjArrayFindByKey(CObjArray* self, char* key)
 	{
 		int count = *(int*)((byte*)self + 4);
 		void** items = ObjArrayGetItems(self);
 		ReadOnlySpan<char> wanted = MemoryMarshal.CreateReadOnlySpanFromNullTerminated(key);
 		for (int index = 0; index < count; index++)
 		{
-			if (MemoryMarshal.CreateReadOnlySpanFromNullTerminated(dzu((CWsz*)((byte*)items[index] + 4))).SequenceEqual(wanted))
+			if (MemoryMarshal.CreateReadOnlySpanFromNullTerminated(WszGetText((CWsz*)((byte*)items[index] + 4))).SequenceEqual(wanted))
 			{
 				return items[index];
 			}
@@ -495,17 +495,17 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// CGwArray holds copies of fixed-size items in one block: item size at 0, count at 4
 	/// (GwArrayCount) and the block pointer at 8 (8 to 16). The block is always exactly count items
-	/// long. elf's argument is the item size: 110 bytes for ddf's curve pick points, 10 for deg's
+	/// long. GwArrayInit's argument is the item size: 110 bytes for CurvePicPointArrayInit's curve pick points, 10 for PlaneAdjustmentArrayInit's
 	/// plane adjustments.
 	/// </summary>
-	internal static void elf(CGwArray* self, int itemSize)
+	internal static void GwArrayInit(CGwArray* self, int itemSize)
 	{
 		*(int*)self = itemSize;
 		*(int*)((byte*)self + 4) = 0;
 		*(byte**)((byte*)self + 8) = null;
 	}
 
-	internal static void* elo(CGwArray* self, int i)
+	internal static void* GwArrayGetAt(CGwArray* self, int i)
 	{
 		return *(byte**)((byte*)self + 8) + i * *(int*)self;
 	}
@@ -514,7 +514,7 @@ internal unsafe partial class Module1
 	/// Inserts a copy of the item at position i (0 to count), moving the items from i up. Returns
 	/// the new count, or 0 when no block could be allocated (the array is then unchanged).
 	/// </summary>
-	internal static uint eln(CGwArray* self, int i, void* pItem)
+	internal static uint GwArrayInsertAt(CGwArray* self, int i, void* pItem)
 	{
 		int itemSize = *(int*)self;
 		int count = *(int*)((byte*)self + 4);
@@ -533,21 +533,21 @@ internal unsafe partial class Module1
 		return (uint)(count + 1);
 	}
 
-	internal static uint elm(CGwArray* self, void* pItem)
+	internal static uint GwArrayAdd(CGwArray* self, void* pItem)
 	{
-		return eln(self, GwArrayCount(self), pItem);
+		return GwArrayInsertAt(self, GwArrayCount(self), pItem);
 	}
 
 	/// <summary>
 	/// Copies the item over item i. Returns 1, or 0 with nothing changed when there is no item i.
 	/// </summary>
-	internal static int elg(CGwArray* self, int i, void* pItem)
+	internal static int GwArraySetAt(CGwArray* self, int i, void* pItem)
 	{
 		if (i < 0 || i >= GwArrayCount(self))
 		{
 			return 0;
 		}
-		Buffer.MemoryCopy(pItem, elo(self, i), *(int*)self, *(int*)self);
+		Buffer.MemoryCopy(pItem, GwArrayGetAt(self, i), *(int*)self, *(int*)self);
 		return 1;
 	}
 }

@@ -10,7 +10,7 @@ internal unsafe partial class Module1
 	/// Circle copy: line type (short) at 0, then centre, normal and radius as seven packed doubles
 	/// from offset 2 to 58.
 	/// </summary>
-	internal static CGmCircle* cmx(CGmCircle* a, CGmCircle* b)
+	internal static CGmCircle* CircleInit(CGmCircle* a, CGmCircle* b)
 	{
 		*(short*)a = *(short*)b;
 		for (int offset = 2; offset < 58; offset += 8)
@@ -21,18 +21,18 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Circle assignment: the same member-wise copy as cmx.
+	/// Circle assignment: the same member-wise copy as CircleInit.
 	/// </summary>
-	internal static CGmCircle* cmy(CGmCircle* a, CGmCircle* b)
+	internal static CGmCircle* CircleAssign(CGmCircle* a, CGmCircle* b)
 	{
-		return cmx(a, b);
+		return CircleInit(a, b);
 	}
 
 	/// <summary>
 	/// Arc copy: line type at 0, then centre, x axis, normal, radius and angle as eleven packed
 	/// doubles from offset 2 to 90.
 	/// </summary>
-	internal static CGmArc* cmz(CGmArc* a, CGmArc* b)
+	internal static CGmArc* ArcInit(CGmArc* a, CGmArc* b)
 	{
 		*(short*)a = *(short*)b;
 		for (int offset = 2; offset < 90; offset += 8)
@@ -43,36 +43,36 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Arc assignment: the same member-wise copy as cmz.
+	/// Arc assignment: the same member-wise copy as ArcInit.
 	/// </summary>
-	internal static CGmArc* cna(CGmArc* a, CGmArc* b)
+	internal static CGmArc* ArcAssign(CGmArc* a, CGmArc* b)
 	{
-		return cmz(a, b);
+		return ArcInit(a, b);
 	}
 
 	/// <summary>
 	/// Text assignment. Layout: line type at 0, point, x and y axes as nine doubles from 2 to 74,
 	/// the 3-byte colour at 74, height at 77, alignment flags (short) at 85 and the text string
-	/// (CWsz) at 87, which eld copies so the target owns its own characters.
+	/// (CWsz) at 87, which WszAssign copies so the target owns its own characters.
 	/// </summary>
-	internal static CGmText* cni(CGmText* a, CGmText* b)
+	internal static CGmText* TextAssign(CGmText* a, CGmText* b)
 	{
 		*(short*)a = *(short*)b;
 		for (int offset = 2; offset < 74; offset += 8)
 		{
 			*(double*)((byte*)a + offset) = *(double*)((byte*)b + offset);
 		}
-		ehp((CGmColor*)((byte*)a + 74), (CGmColor*)((byte*)b + 74));
+		ColorAssign((CGmColor*)((byte*)a + 74), (CGmColor*)((byte*)b + 74));
 		*(double*)((byte*)a + 77) = *(double*)((byte*)b + 77);
 		*(short*)((byte*)a + 85) = *(short*)((byte*)b + 85);
-		eld((CWsz*)((byte*)a + 87), (CWsz*)((byte*)b + 87));
+		WszAssign((CWsz*)((byte*)a + 87), (CWsz*)((byte*)b + 87));
 		return a;
 	}
 
 	/// <summary>
 	/// Colour copy: the red, green and blue bytes at 0, 1 and 2.
 	/// </summary>
-	internal static CGmColor* cpf(CGmColor* a, CGmColor* c)
+	internal static CGmColor* ColorInit(CGmColor* a, CGmColor* c)
 	{
 		*(byte*)a = *(byte*)c;
 		*((byte*)a + 1) = *((byte*)c + 1);
@@ -80,16 +80,16 @@ internal unsafe partial class Module1
 		return a;
 	}
 
-	internal static CGmColor* ehp(CGmColor* a, CGmColor* c)
+	internal static CGmColor* ColorAssign(CGmColor* a, CGmColor* c)
 	{
-		return cpf(a, c);
+		return ColorInit(a, c);
 	}
 
 	/// <summary>
 	/// Cross product a x v written into result, which is returned. Normal (0,0,1) x axis (1,0,0)
-	/// gives (0,1,0), the y axis that cqv and crn ask for. result must not be a or v.
+	/// gives (0,1,0), the y axis that ArcGetYAxis and EllipseGetYAxis ask for. result must not be a or v.
 	/// </summary>
-	internal static CGmVector* ehn(CGmVector* a, CGmVector* result, CGmVector* v)
+	internal static CGmVector* VectorCrossProduct(CGmVector* a, CGmVector* result, CGmVector* v)
 	{
 		gm_crossproduct((double*)a, (double*)v, (double*)result);
 		return result;
@@ -98,7 +98,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Scales the vector to unit length. A zero vector is left as it is.
 	/// </summary>
-	internal static void eli(CGmVector* a)
+	internal static void VectorNormalize(CGmVector* a)
 	{
 		double length = Math.Sqrt(gm_dotproduct((double*)a, (double*)a));
 		if (length > 0.0)
@@ -110,7 +110,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Point array destructor: a typed array of 24-byte points.
 	/// </summary>
-	internal static void ehr(CGmPointArray* a)
+	internal static void PointArrayDestroy(CGmPointArray* a)
 	{
 		TypedArrayClear(a);
 	}
@@ -118,7 +118,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Empties the point array; its storage is kept for reuse.
 	/// </summary>
-	internal static void eht(CGmPointArray* a)
+	internal static void PointArrayClear(CGmPointArray* a)
 	{
 		*(int*)a = 0;
 	}
@@ -126,7 +126,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Point array assignment (destination a, source b): a gets its own copy of b's points.
 	/// </summary>
-	internal static void ehs(CGmPointArray* a, CGmPointArray* b)
+	internal static void PointArrayAssign(CGmPointArray* a, CGmPointArray* b)
 	{
 		TypedArrayAssign(a, b, 24);
 	}
@@ -135,7 +135,7 @@ internal unsafe partial class Module1
 	/// Removes edge fragment i (fragments are 10 bytes) and closes the gap. An index outside the
 	/// array, such as -1 from EdgeFragmentArrayRemoveLast on an empty array, changes nothing.
 	/// </summary>
-	internal static void ekv(CGmEdgeFragmentArray* a, int i)
+	internal static void EdgeFragmentArrayRemoveAt(CGmEdgeFragmentArray* a, int i)
 	{
 		int count = *(int*)a;
 		if (i < 0 || i >= count)
@@ -156,7 +156,7 @@ internal unsafe partial class Module1
 	/// bytes at 64-66. The 32-bit int at 12 lies inside the 8-byte data pointer here and is not
 	/// copied.
 	/// </summary>
-	internal static bool ekx(CGmVertexRing* a, CGmVertexRing* b)
+	internal static bool VertexRingAssign(CGmVertexRing* a, CGmVertexRing* b)
 	{
 		TypedArrayAssign(a, b, 29);
 		for (int offset = 16; offset < 64; offset += 8)
@@ -172,13 +172,13 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Appends a copy of ring to the array, a typed array whose items are 67-byte rings stored in
 	/// place. The new slot is zeroed first: VertexRingInit sets only the lower half of the 8-byte
-	/// data pointer, which ekx then frees.
+	/// data pointer, which VertexRingAssign then frees.
 	/// </summary>
-	internal static bool elc(CGmVertexRingArray* a, CGmVertexRing* ring)
+	internal static bool VertexRingArrayAdd(CGmVertexRingArray* a, CGmVertexRing* ring)
 	{
 		CGmVertexRing* slot = (CGmVertexRing*)TypedArrayAppendSlot(a, 67);
 		System.Runtime.InteropServices.NativeMemory.Clear(slot, 67);
 		VertexRingInit(slot);
-		return ekx(slot, ring);
+		return VertexRingAssign(slot, ring);
 	}
 }

@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 
-// The model's list items, constructed in the raw buffers that ddi, ddl, ddn, ddp, ddr, ddt and
-// ddv take from @new before they copy a record into them, and the product records.
+// The model's list items, constructed in the raw buffers that ProfilePointListAppend, VariableListAppend, CoordSystemListAppend, DsgPlaneListAppend, ProfileCurveListAppend, SolidListAppend and
+// QmrConnectionPointListAppend take from @new before they copy a record into them, and the product records.
 // A constructor zeroes the whole block, as long as @new made it, so every field is zero: a null
 // link, zero ids and values, and empty strings and id arrays (an empty CWsz is a null buffer
 // pointer at +4; an empty typed array is count, capacity and a null data pointer at 0, 4 and 8),
@@ -13,7 +13,7 @@ internal unsafe partial class Module1
 	/// Profile point (60 bytes): x, y, z at 0-16, id array at 24, link at 36, type at 40, value at
 	/// 44, name at 52.
 	/// </summary>
-	internal static CQmrProfilePoint* czo(CQmrProfilePoint* a)
+	internal static CQmrProfilePoint* ProfilePointInit(CQmrProfilePoint* a)
 	{
 		NativeMemory.Clear(a, 60);
 		return a;
@@ -22,7 +22,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Variable (22 bytes): link at 0, name at 4, value type at 12, flag at 13, value at 14.
 	/// </summary>
-	internal static CQmrVariable* cxg(CQmrVariable* a)
+	internal static CQmrVariable* VariableInit(CQmrVariable* a)
 	{
 		NativeMemory.Clear(a, 22);
 		return a;
@@ -32,7 +32,7 @@ internal unsafe partial class Module1
 	/// Coordinate system (119 bytes): link at 0, id at 4, origin and x and y axes as nine doubles
 	/// from 8 to 80, id array at 80, flags at 92-94, texts at 95, 103 and 111.
 	/// </summary>
-	internal static CQmrCoordSystem* cye(CQmrCoordSystem* a)
+	internal static CQmrCoordSystem* CoordSystemInit(CQmrCoordSystem* a)
 	{
 		NativeMemory.Clear(a, 119);
 		return a;
@@ -42,7 +42,7 @@ internal unsafe partial class Module1
 	/// Design plane (84 bytes): link at 0, id and two reference ids at 4-12, direction at 16,
 	/// point at 20, normal at 44, value at 68, name at 76.
 	/// </summary>
-	internal static CQmrDsgPlane* cyx(CQmrDsgPlane* a)
+	internal static CQmrDsgPlane* DsgPlaneInit(CQmrDsgPlane* a)
 	{
 		NativeMemory.Clear(a, 84);
 		return a;
@@ -52,18 +52,18 @@ internal unsafe partial class Module1
 	/// Profile curve (82 bytes): link at 0, start point at 4, ids at 8 and 12, type at 16, flags
 	/// at 20 and 21, shorts at 22 and 24, width at 26, vz at 34 and vx at 58.
 	/// </summary>
-	internal static CQmrProfileCurve* elj(CQmrProfileCurve* a)
+	internal static CQmrProfileCurve* ProfileCurveInit(CQmrProfileCurve* a)
 	{
 		NativeMemory.Clear(a, 82);
 		return a;
 	}
 
 	/// <summary>
-	/// Profile curve assignment, link included (ddr clears it afterwards). The start point at 4 is
+	/// Profile curve assignment, link included (ProfileCurveListAppend clears it afterwards). The start point at 4 is
 	/// a reference into the profile-point chain and is copied as a pointer. Fields are copied in
 	/// offset order, so overlapping ones end up as in b.
 	/// </summary>
-	internal static CQmrProfileCurve* ell(CQmrProfileCurve* a, CQmrProfileCurve* b)
+	internal static CQmrProfileCurve* ProfileCurveAssign(CQmrProfileCurve* a, CQmrProfileCurve* b)
 	{
 		byte* dst = (byte*)a;
 		byte* src = (byte*)b;
@@ -88,7 +88,7 @@ internal unsafe partial class Module1
 	/// Solid (137 bytes): link at 0, id at 4, local flag at 8, type at 9, id arrays at 13 and 25,
 	/// int at 37, value at 41, origin and two vectors from 49 to 121, texts at 121 and 129.
 	/// </summary>
-	internal static CQmrSolid* dbq(CQmrSolid* a)
+	internal static CQmrSolid* SolidInit(CQmrSolid* a)
 	{
 		NativeMemory.Clear(a, 137);
 		return a;
@@ -98,7 +98,7 @@ internal unsafe partial class Module1
 	/// Connection point (124 bytes): link at 0, point, direction and normal as nine doubles from 4
 	/// to 76, four shorts at 76-82, id at 84, texts at 88, 96 and 104, id array at 112.
 	/// </summary>
-	internal static CQmrConnectionPoint* dcv(CQmrConnectionPoint* a)
+	internal static CQmrConnectionPoint* QmrConnectionPointInit(CQmrConnectionPoint* a)
 	{
 		NativeMemory.Clear(a, 124);
 		return a;
@@ -106,19 +106,19 @@ internal unsafe partial class Module1
 
 	/// <summary>
 	/// Resets a product calculator: not set (flag 0), part class 0, the six strings at 5, 13, 21,
-	/// 31, 39 and 47 emptied through dzt, and the bytes at 55-58 cleared. The language id at 29,
+	/// 31, 39 and 47 emptied through WszClear, and the bytes at 55-58 cleared. The language id at 29,
 	/// which has its own setter, is left as it is.
 	/// </summary>
-	internal static void eme(CQpdProductCalculator* a)
+	internal static void ProductCalculatorReset(CQpdProductCalculator* a)
 	{
 		*(sbyte*)a = 0;
 		*(int*)((byte*)a + 1) = 0;
-		dzt((CWsz*)((byte*)a + 5));
-		dzt((CWsz*)((byte*)a + 13));
-		dzt((CWsz*)((byte*)a + 21));
-		dzt((CWsz*)((byte*)a + 31));
-		dzt((CWsz*)((byte*)a + 39));
-		dzt((CWsz*)((byte*)a + 47));
+		WszClear((CWsz*)((byte*)a + 5));
+		WszClear((CWsz*)((byte*)a + 13));
+		WszClear((CWsz*)((byte*)a + 21));
+		WszClear((CWsz*)((byte*)a + 31));
+		WszClear((CWsz*)((byte*)a + 39));
+		WszClear((CWsz*)((byte*)a + 47));
 		*((byte*)a + 55) = 0;
 		*((byte*)a + 56) = 0;
 		*((byte*)a + 57) = 0;
@@ -127,19 +127,19 @@ internal unsafe partial class Module1
 
 	/// <summary>
 	/// Copies one native search result into its managed form, creating it when the slot is null
-	/// (as it is in the array that dxg has just allocated or grown). The strings are copied, so the
+	/// (as it is in the array that ProductSearchResultsToManaged has just allocated or grown). The strings are copied, so the
 	/// result stays valid after the native list is freed.
 	/// </summary>
-	internal static void dxf(CQpdProductSearchItem* from, ref MagiQpdSrv.CProductSearchItem to)
+	internal static void ProductSearchItemToManaged(CQpdProductSearchItem* from, ref MagiQpdSrv.CProductSearchItem to)
 	{
 		if (to == null)
 		{
 			to = new MagiQpdSrv.CProductSearchItem();
 		}
-		to.typeId = dsu(from);
-		to.partClassId = (short)dsx(from);
-		to.sm = dsz(from);
-		to.code = new string(dtb(from));
-		to.desc = new string(dtd(from));
+		to.typeId = ProductSearchItemGetTypeId(from);
+		to.partClassId = (short)ProductSearchItemGetPartClassId(from);
+		to.sm = ProductSearchItemGetSm(from);
+		to.code = new string(ProductSearchItemGetCode(from));
+		to.desc = new string(ProductSearchItemGetDesc(from));
 	}
 }

@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 using System.Security;
 
 // The Windows handle and GUID types that Module1 passes through to the API. The handles are opaque;
-// _GUID has the 16-byte layout that dxo reads (a uint, two ushorts, eight bytes).
+// _GUID has the 16-byte layout that NativeGuidToGuid reads (a uint, two ushorts, eight bytes).
 internal struct HWND__ { }
 
 internal struct HDC__ { }

@@ -32,7 +32,7 @@ internal unsafe partial class Module1
 			{
 				// Each item is copied into a new managed string, so the result stays valid after
 				// the native array is freed.
-				strArr[index] = new string(eao(wszArr, index));
+				strArr[index] = new string(WszArrayGetAt(wszArr, index));
 				index++;
 			}
 			while (index < count);
@@ -79,7 +79,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static void BytesToByteBuffer(CByteBuffer* self, byte[] ma)
 	{
-		eak(self);
+		ByteBufferClear(self);
 		int count = ma.Length;
 		if (count <= 0)
 		{
@@ -87,7 +87,7 @@ internal unsafe partial class Module1
 		}
 		// If no storage comes back, nothing is copied and the length is not set, so the buffer
 		// stays cleared.
-		byte* data = eal(self, count, useForSet: true);
+		byte* data = ByteBufferAllocate(self, count, useForSet: true);
 		if (data != null)
 		{
 			int index = 0;
@@ -102,7 +102,7 @@ internal unsafe partial class Module1
 			}
 			// The length is set only after every byte has been written, so the stored length never
 			// covers unwritten bytes.
-			eam(self, count);
+			ByteBufferSetLength(self, count);
 		}
 	}
 
@@ -130,7 +130,7 @@ internal unsafe partial class Module1
 		{
 			do
 			{
-				ma[index] = eai(self, index);
+				ma[index] = Int16ArrayGetAt(self, index);
 				index++;
 			}
 			while (index < count);
@@ -143,7 +143,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static void ShortsToInt16Array(CInt16Array* self, short[] ma)
 	{
-		eah(self);
+		Int16ArrayClear(self);
 		int index = 0;
 		if (0 >= ma.Length)
 		{
@@ -151,7 +151,7 @@ internal unsafe partial class Module1
 		}
 		do
 		{
-			eaj(self, ma[index]);
+			Int16ArrayAdd(self, ma[index]);
 			index++;
 		}
 		while (index < ma.Length);
@@ -180,7 +180,7 @@ internal unsafe partial class Module1
 		{
 			do
 			{
-				ma[index] = eaf(self, index);
+				ma[index] = Int32ArrayGetAt(self, index);
 				index++;
 			}
 			while (index < count);
@@ -192,7 +192,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static void IntsToInt32Array(CInt32Array* self, int[] ma)
 	{
-		eae(self);
+		Int32ArrayClear(self);
 		int index = 0;
 		if (0 >= ma.Length)
 		{
@@ -200,7 +200,7 @@ internal unsafe partial class Module1
 		}
 		do
 		{
-			eag(self, ma[index]);
+			Int32ArrayAdd(self, ma[index]);
 			index++;
 		}
 		while (index < ma.Length);
@@ -229,7 +229,7 @@ internal unsafe partial class Module1
 		{
 			do
 			{
-				ma[index] = eac(self, index);
+				ma[index] = FloatArrayGetAt(self, index);
 				index++;
 			}
 			while (index < count);
@@ -241,7 +241,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static void FloatsToFloatArray(CFloatArray* self, float[] ma)
 	{
-		eab(self);
+		FloatArrayClear(self);
 		int index = 0;
 		if (0 >= ma.Length)
 		{
@@ -249,7 +249,7 @@ internal unsafe partial class Module1
 		}
 		do
 		{
-			ead(self, ma[index]);
+			FloatArrayAdd(self, ma[index]);
 			index++;
 		}
 		while (index < ma.Length);
@@ -278,7 +278,7 @@ internal unsafe partial class Module1
 		{
 			do
 			{
-				ma[index] = dzz(self, index);
+				ma[index] = DoubleArrayGetAt(self, index);
 				index++;
 			}
 			while (index < count);
@@ -290,7 +290,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static void DoublesToDoubleArray(CDoubleArray* self, double[] ma)
 	{
-		dzy(self);
+		DoubleArrayClear(self);
 		int index = 0;
 		if (0 >= ma.Length)
 		{
@@ -298,7 +298,7 @@ internal unsafe partial class Module1
 		}
 		do
 		{
-			eaa(self, ma[index]);
+			DoubleArrayAdd(self, ma[index]);
 			index++;
 		}
 		while (index < ma.Length);
@@ -431,12 +431,12 @@ internal unsafe partial class Module1
 
 	internal static sbyte* strstr(sbyte* _Str, sbyte* _SubStr)
 	{
-		return eum(_Str, _SubStr);
+		return FindSubstring(_Str, _SubStr);
 	}
 
 	internal static char* wcsstr(char* _Str, char* _SubStr)
 	{
-		return eun(_Str, _SubStr);
+		return FindWideSubstring(_Str, _SubStr);
 	}
 
 	internal static int SendMessage(HWND__* hWnd, uint Msg, uint wParam, int lParam)
@@ -561,7 +561,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static void PolylineDestroy(CGmPolyline* self)
 	{
-		ehr((CGmPointArray*)((byte*)self + 2));
+		PointArrayDestroy((CGmPointArray*)((byte*)self + 2));
 	}
 
 	[SpecialName]
@@ -569,14 +569,14 @@ internal unsafe partial class Module1
 	{
 		// A ring is a circle plus one double at offset 58. The circle part is copied first, then
 		// the extra field.
-		cmx((CGmCircle*)self, (CGmCircle*)other);
+		CircleInit((CGmCircle*)self, (CGmCircle*)other);
 		*(double*)((byte*)self + 58) = *(double*)((byte*)other + 58);
 		return self;
 	}
 
 	internal static CGmRing* RingAssign(CGmRing* self, CGmRing* other)
 	{
-		cmy((CGmCircle*)self, (CGmCircle*)other);
+		CircleAssign((CGmCircle*)self, (CGmCircle*)other);
 		*(double*)((byte*)self + 58) = *(double*)((byte*)other + 58);
 		return self;
 	}
@@ -585,14 +585,14 @@ internal unsafe partial class Module1
 	internal static CGmRingArc* RingArcCopy(CGmRingArc* self, CGmRingArc* other)
 	{
 		// A ring arc is an arc plus one double at offset 90.
-		cmz((CGmArc*)self, (CGmArc*)other);
+		ArcInit((CGmArc*)self, (CGmArc*)other);
 		*(double*)((byte*)self + 90) = *(double*)((byte*)other + 90);
 		return self;
 	}
 
 	internal static CGmRingArc* RingArcAssign(CGmRingArc* self, CGmRingArc* other)
 	{
-		cna((CGmArc*)self, (CGmArc*)other);
+		ArcAssign((CGmArc*)self, (CGmArc*)other);
 		*(double*)((byte*)self + 90) = *(double*)((byte*)other + 90);
 		return self;
 	}
@@ -601,7 +601,7 @@ internal unsafe partial class Module1
 	{
 		// Copies the text part, then nine 16-bit fields and one int at odd offsets 95 to 113. The
 		// record is packed, so these offsets must match the native layout exactly.
-		cni((CGmText*)self, (CGmText*)other);
+		TextAssign((CGmText*)self, (CGmText*)other);
 		*(ushort*)((byte*)self + 95) = *(ushort*)((byte*)other + 95);
 		*(ushort*)((byte*)self + 97) = *(ushort*)((byte*)other + 97);
 		*(ushort*)((byte*)self + 99) = *(ushort*)((byte*)other + 99);
@@ -672,14 +672,14 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// These casts reuse the same memory; nothing is copied.
 	/// </summary>
-	internal static e.dw* PointAsConstRaw(CGmPoint* self)
+	internal static FixedSizeArrays.ConstDouble3* PointAsConstRaw(CGmPoint* self)
 	{
-		return (e.dw*)self;
+		return (FixedSizeArrays.ConstDouble3*)self;
 	}
 
-	internal static e.dx* PointAsRaw(CGmPoint* self)
+	internal static FixedSizeArrays.Double3* PointAsRaw(CGmPoint* self)
 	{
-		return (e.dx*)self;
+		return (FixedSizeArrays.Double3*)self;
 	}
 
 	internal static CGmPoint* PointAssign(CGmPoint* self, CGmPoint* p)
@@ -745,14 +745,14 @@ internal unsafe partial class Module1
 		return self;
 	}
 
-	internal static e.dw* VectorAsConstRaw(CGmVector* self)
+	internal static FixedSizeArrays.ConstDouble3* VectorAsConstRaw(CGmVector* self)
 	{
-		return (e.dw*)self;
+		return (FixedSizeArrays.ConstDouble3*)self;
 	}
 
-	internal static e.dx* VectorAsRaw(CGmVector* self)
+	internal static FixedSizeArrays.Double3* VectorAsRaw(CGmVector* self)
 	{
-		return (e.dx*)self;
+		return (FixedSizeArrays.Double3*)self;
 	}
 
 	internal static CGmVector* VectorAssign(CGmVector* self, CGmVector* v)
@@ -834,14 +834,14 @@ internal unsafe partial class Module1
 		return *(int*)self;
 	}
 
-	internal static e.dx* PointArrayGetData(CGmPointArray* self)
+	internal static FixedSizeArrays.Double3* PointArrayGetData(CGmPointArray* self)
 	{
-		return *(e.dx**)((byte*)(nint)self + 8);
+		return *(FixedSizeArrays.Double3**)((byte*)(nint)self + 8);
 	}
 
-	internal static e.dw* PointArrayGetConstData(CGmPointArray* self)
+	internal static FixedSizeArrays.ConstDouble3* PointArrayGetConstData(CGmPointArray* self)
 	{
-		return *(e.dw**)((byte*)(nint)self + 8);
+		return *(FixedSizeArrays.ConstDouble3**)((byte*)(nint)self + 8);
 	}
 
 	internal static int PointArrayArrayGetCount(CGmPointArrayArray* self)
@@ -1036,14 +1036,14 @@ internal unsafe partial class Module1
 		return *((byte*)self + 2);
 	}
 
-	internal static e.ea* CoordSystemAsConstRaw(CGmCoordSystem* self)
+	internal static FixedSizeArrays.ConstCoordSystemRaw* CoordSystemAsConstRaw(CGmCoordSystem* self)
 	{
-		return (e.ea*)self;
+		return (FixedSizeArrays.ConstCoordSystemRaw*)self;
 	}
 
-	internal static e.eb* CoordSystemAsRaw(CGmCoordSystem* self)
+	internal static FixedSizeArrays.CoordSystemRaw* CoordSystemAsRaw(CGmCoordSystem* self)
 	{
-		return (e.eb*)self;
+		return (FixedSizeArrays.CoordSystemRaw*)self;
 	}
 
 	internal static CGmHide.hideStatus HideGetStatus(CGmHide* self)
@@ -1082,19 +1082,19 @@ internal unsafe partial class Module1
 	internal static void PolylineReset(CGmPolyline* self)
 	{
 		*(short*)self = 1;
-		eht((CGmPointArray*)((byte*)self + 2));
+		PointArrayClear((CGmPointArray*)((byte*)self + 2));
 	}
 
 	internal static void PolylineGetPoints(CGmPolyline* self, CGmPointArray* pts)
 	{
-		// The argument order of ehs is (destination, source): this copies the polyline's points
+		// The argument order of PointArrayAssign is (destination, source): this copies the polyline's points
 		// into pts. PolylineSetPoints passes them the other way round.
-		ehs(pts, (CGmPointArray*)((byte*)self + 2));
+		PointArrayAssign(pts, (CGmPointArray*)((byte*)self + 2));
 	}
 
 	internal static void PolylineSetPoints(CGmPolyline* self, CGmPointArray* pts)
 	{
-		ehs((CGmPointArray*)((byte*)self + 2), pts);
+		PointArrayAssign((CGmPointArray*)((byte*)self + 2), pts);
 	}
 
 	internal static CGmPointArray* PolylinePoints(CGmPolyline* self)

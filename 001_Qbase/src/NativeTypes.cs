@@ -1,7 +1,8 @@
 // Opaque declarations of the product's native types: the C*, gm_*, qm_*, qd_* and qmodel
-// structs, gdiPlusMemoryBitmap, and the obfuscated gd, gu, ii and e.*. Module1 reaches them only
-// through pointers and byte offsets, never by value, so each is declared with no fields. The
-// nested enums are the ones the helpers cast to; they name only the members the code uses.
+// structs, gdiPlusMemoryBitmap, the two typed CGwArrays, GcRootString and the fixed-size native
+// arrays. Module1 reaches them only through pointers and byte offsets, never by value, so each is
+// declared with no fields. The nested enums are the ones the helpers cast to; they name only the
+// members the code uses.
 
 internal struct CBinArray { }
 internal struct CByteBuffer { }
@@ -164,14 +165,14 @@ internal struct CThisModule { }
 internal struct CWsz { }
 internal struct CWszArray { }
 internal struct Cgm_allocator { }
-internal struct gd { }
+internal struct CGwCurvePicPointArray { }
 internal struct gdiPlusMemoryBitmap { }
 internal struct gm_eyeinfo { }
 internal struct gm_model { }
 internal struct gm_node { }
 internal struct gm_xycoordsystem { }
-internal struct gu { }
-internal struct ii { }
+internal struct CGwPlaneAdjustmentArray { }
+internal struct GcRootString { }
 internal struct qd_colortype { }
 internal struct qd_handle_type { }
 internal struct qm_curve { }
@@ -189,11 +190,11 @@ internal struct qm_variabletype { }
 internal struct qmodel { }
 internal struct qmodel_datatype { }
 
-namespace e
+namespace FixedSizeArrays
 {
-	internal struct dw { }
-	internal struct dx { }
-	internal struct ea { }
-	internal struct eb { }
-	internal struct ie { }
+	internal struct ConstDouble3 { }
+	internal struct Double3 { }
+	internal struct ConstCoordSystemRaw { }
+	internal struct CoordSystemRaw { }
+	internal struct CharBuffer200 { }
 }

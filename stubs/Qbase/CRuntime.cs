@@ -110,7 +110,7 @@ internal unsafe partial class Module1
 	/// strstr: the first place where _SubStr occurs in _Str, or null. An empty _SubStr matches at
 	/// the start.
 	/// </summary>
-	internal static sbyte* eum(sbyte* _Str, sbyte* _SubStr)
+	internal static sbyte* FindSubstring(sbyte* _Str, sbyte* _SubStr)
 	{
 		for (sbyte* start = _Str; ; start++)
 		{
@@ -125,9 +125,9 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// wcsstr: eum over wide chars.
+	/// wcsstr: FindSubstring over wide chars.
 	/// </summary>
-	internal static char* eun(char* _Str, char* _SubStr)
+	internal static char* FindWideSubstring(char* _Str, char* _SubStr)
 	{
 		for (char* start = _Str; ; start++)
 		{
@@ -145,7 +145,7 @@ internal unsafe partial class Module1
 	/// strchr: the first occurrence of _Ch (taken as a char) in _Str, or null. The terminator
 	/// counts as part of the string, so looking for 0 finds the end.
 	/// </summary>
-	internal static sbyte* evo(sbyte* _Str, int _Ch)
+	internal static sbyte* FindChar(sbyte* _Str, int _Ch)
 	{
 		sbyte c = (sbyte)_Ch;
 		for (sbyte* p = _Str; ; p++)

@@ -1,14 +1,14 @@
 // Stand-in for the C++/CLI start-up support that the compiler linked into the mixed assembly: the
-// namespace f (the runtime's implementation-details namespace, with its module load exceptions,
-// the uninitializer that runs handlers when the process or domain goes away, the start-up
-// progress states and the LanguageSupport record), the state fields of the native start-up that
+// namespace CrtImplementationDetails (the runtime's implementation details, with its module load
+// exceptions, the uninitializer that runs handlers when the process or domain goes away, the
+// start-up progress states and the LanguageSupport record), the state fields of the native start-up that
 // Module1.7.cs and Module1.8.cs read and write, and the steps they call. .NET has one application
 // domain, so the default domain is the current one.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
-namespace f
+namespace CrtImplementationDetails
 {
 	internal class ModuleLoadException : Exception
 	{
@@ -81,8 +81,8 @@ namespace f
 	}
 
 	/// <summary>
-	/// One pointer-sized slot holding the GCHandle of the current load error message (dyu, dyx,
-	/// dyy, dyw).
+	/// One pointer-sized slot holding the GCHandle of the current load error message (GcRootStringInit, GcRootStringAssign,
+	/// GcRootStringGet, GcRootStringDestroy).
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential)]
 	internal unsafe struct LanguageSupport
@@ -102,45 +102,45 @@ internal enum __enative_startup_state { __uninitialized, __initialized }
 
 internal unsafe partial class Module1
 {
-	/// <summary>Set by the first unload handler (dyp) to run, cleared by dxz.</summary>
-	internal static int cjb;
+	/// <summary>Set by the first unload handler (OnDomainUnload) to run, cleared by ResetDomainUninitialized.</summary>
+	internal static int UnloadStarted;
 
-	internal static f.Progress.State cje;
-	internal static f.Progress.State cjj;
-	internal static f.Progress.State cjo;
-	internal static f.Progress.State cjr;
+	internal static CrtImplementationDetails.Progress.State cje;
+	internal static CrtImplementationDetails.Progress.State cjj;
+	internal static CrtImplementationDetails.Progress.State cjo;
+	internal static CrtImplementationDetails.Progress.State cjr;
 
 	/// <summary>Whether the module was started in the default domain.</summary>
-	internal static bool cjg;
+	internal static bool IsDefaultDomain;
 
 	/// <summary>Nonzero once the module is started in this domain; the unload handler checks it.</summary>
-	internal static int cjl;
+	internal static int InitializedInDomain;
 
 	/// <summary>Per-process part started.</summary>
-	internal static bool cjt;
+	internal static bool InitializedPerProcess;
 
-	/// <summary>The default domain was entered (dxx); dyo undoes it.</summary>
-	internal static bool cju;
+	/// <summary>The default domain was entered (InitializeDefaultDomain); UninitializeDefaultDomain undoes it.</summary>
+	internal static bool EnteredDefaultDomain;
 
 	/// <summary>Native part started.</summary>
-	internal static bool cjv;
+	internal static bool InitializedNative;
 
 	/// <summary>Number of users of the loaded module.</summary>
-	internal static int cjw;
+	internal static int UserCount;
 
-	/// <summary>The native start-up ran from here, so dyn must run _cexit.</summary>
-	internal static bool cjz;
+	/// <summary>The native start-up ran from here, so UninitializeDefaultDomainCallback must run _cexit.</summary>
+	internal static bool RanNativeStartup;
 
 	/// <summary>The per-process exit list: its capacity in entries, begin and end (kept encoded).</summary>
-	internal static uint ckd;
-	internal static delegate*<void>* cke;
-	internal static delegate*<void>* ckf;
+	internal static uint ExitListCapacity;
+	internal static delegate*<void>* ExitListBegin;
+	internal static delegate*<void>* ExitListEnd;
 
-	/// <summary>The GCHandle (as a pointer) of the lock object; see dzc, dzd, dze.</summary>
-	internal static void* ckg;
+	/// <summary>The GCHandle (as a pointer) of the lock object; see SetLockObject, GetLockObject, FreeLockObject.</summary>
+	internal static void* LockHandle;
 
-	/// <summary>Reference count of the lock (dzg, dzh).</summary>
-	internal static int ckh;
+	/// <summary>Reference count of the lock (AddLockRef, RemoveLockRef).</summary>
+	internal static int LockRefCount;
 
 	internal static __enative_startup_state __native_startup_state;
 
@@ -152,86 +152,86 @@ internal unsafe partial class Module1
 	/// Whether the module has per-process initializers to run. This build has none: the native
 	/// part's statics are C# statics that the runtime initializes.
 	/// </summary>
-	internal static bool dxs()
+	internal static bool HasPerProcessInitializers()
 	{
 		return false;
 	}
 
 	/// <summary>
 	/// Whether the module has native initializers to run. This build has none, for the same
-	/// reason as dxs.
+	/// reason as HasPerProcessInitializers.
 	/// </summary>
-	internal static bool dxt()
+	internal static bool HasNativeInitializers()
 	{
 		return false;
 	}
 
 	/// <summary>
-	/// Starts the module in the default domain: the native start-up runs once (cjz records that it
+	/// Starts the module in the default domain: the native start-up runs once (RanNativeStartup records that it
 	/// ran from here), then the per-process and native parts count as started and the domain as
 	/// entered.
 	/// </summary>
-	internal static void dxx()
+	internal static void InitializeDefaultDomain()
 	{
 		if (__native_startup_state == __enative_startup_state.__uninitialized)
 		{
 			__native_startup_state = __enative_startup_state.__initialized;
-			cjz = true;
+			RanNativeStartup = true;
 		}
-		cjt = true;
-		cjv = true;
-		cju = true;
+		InitializedPerProcess = true;
+		InitializedNative = true;
+		EnteredDefaultDomain = true;
 	}
 
 	/// <summary>
-	/// The start-up steps for this domain, each under its own error message (dyg, dyk): the default
+	/// The start-up steps for this domain, each under its own error message (LanguageSupportInitializeDefaultDomain, LanguageSupportInitializeUninitializer): the default
 	/// domain is started when it needs it, the module is marked as started, and the unload handler
 	/// is registered.
 	/// </summary>
-	internal static void dyl(f.LanguageSupport* ls)
+	internal static void LanguageSupportInitializeCore(CrtImplementationDetails.LanguageSupport* ls)
 	{
-		cjg = AppDomain.CurrentDomain.IsDefaultAppDomain();
-		if (cjg && dxu())
+		IsDefaultDomain = AppDomain.CurrentDomain.IsDefaultAppDomain();
+		if (IsDefaultDomain && NeedsDefaultDomainInitialization())
 		{
-			dyg(ls);
+			LanguageSupportInitializeDefaultDomain(ls);
 		}
-		cjl = 1;
-		dyk(ls);
+		InitializedInDomain = 1;
+		LanguageSupportInitializeUninitializer(ls);
 	}
 
 	/// <summary>
-	/// Undoes dxx after the last user has gone: runs the exit callbacks and the C runtime's exit
-	/// processing (dyn), once.
+	/// Undoes InitializeDefaultDomain after the last user has gone: runs the exit callbacks and the C runtime's exit
+	/// processing (UninitializeDefaultDomainCallback), once.
 	/// </summary>
-	internal static void dyo()
+	internal static void UninitializeDefaultDomain()
 	{
-		if (dxw())
+		if (NeedsDefaultDomainUninitialization())
 		{
-			dyn(null);
-			cju = false;
+			UninitializeDefaultDomainCallback(null);
+			EnteredDefaultDomain = false;
 		}
 	}
 
-	internal static void dzc(object value)
+	internal static void SetLockObject(object value)
 	{
-		ckg = (void*)GCHandle.ToIntPtr(GCHandle.Alloc(value));
+		LockHandle = (void*)GCHandle.ToIntPtr(GCHandle.Alloc(value));
 	}
 
-	internal static object dzd()
+	internal static object GetLockObject()
 	{
-		if (ckg == null)
+		if (LockHandle == null)
 		{
 			return null;
 		}
-		return GCHandle.FromIntPtr(new IntPtr(ckg)).Target;
+		return GCHandle.FromIntPtr(new IntPtr(LockHandle)).Target;
 	}
 
-	internal static void dze()
+	internal static void FreeLockObject()
 	{
-		if (ckg != null)
+		if (LockHandle != null)
 		{
-			GCHandle.FromIntPtr(new IntPtr(ckg)).Free();
-			ckg = null;
+			GCHandle.FromIntPtr(new IntPtr(LockHandle)).Free();
+			LockHandle = null;
 		}
 	}
 
@@ -244,11 +244,11 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Runs the per-process exit list (cke, ckf, ckd) that _initatexit_m sets up.
+	/// Runs the per-process exit list (ExitListBegin, ExitListEnd, ExitListCapacity) that _initatexit_m sets up.
 	/// </summary>
 	internal static void _exit_callback()
 	{
-		RunExitList(ref cke, ref ckf, ref ckd);
+		RunExitList(ref ExitListBegin, ref ExitListEnd, ref ExitListCapacity);
 	}
 
 	/// <summary>

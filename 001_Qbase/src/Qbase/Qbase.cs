@@ -14,7 +14,7 @@ namespace Qbase
 	{
 		public unsafe CQbAttributeIterator()
 		{
-			// If eex throws, constructed stays false and the finally frees the raw block. A null
+			// If QbAttributeInfoInit throws, constructed stays false and the finally frees the raw block. A null
 			// allocation leaves m_ai null.
 			CQbAttributeInfo* mem = (CQbAttributeInfo*)Module1.@new(8u);
 			bool constructed = false;
@@ -23,7 +23,7 @@ namespace Qbase
 			{
 				if (mem != null)
 				{
-					info = Module1.eex(mem);
+					info = Module1.QbAttributeInfoInit(mem);
 				}
 				else
 				{
@@ -46,7 +46,7 @@ namespace Qbase
 			Qbase.CQbAttributeInfo* info = this.m_ai;
 			if (info != null)
 			{
-				Module1.eez(info);
+				Module1.QbAttributeInfoReset(info);
 			}
 		}
 
@@ -56,7 +56,7 @@ namespace Qbase
 			int result;
 			if (info != null)
 			{
-				result = Module1.efa(info);
+				result = Module1.QbAttributeInfoGetCount(info);
 			}
 			else
 			{
@@ -75,7 +75,7 @@ namespace Qbase
 			Qbase.CQbAttributeInfo* info = this.m_ai;
 			if (info != null) 
 			{
-				Module1.eey(info);
+				Module1.QbAttributeInfoDestroy(info);
 				Module1.delete((void*)info);
 				this.m_ai = null;
 			}
@@ -92,7 +92,7 @@ namespace Qbase
 				Qbase.CQbAttributeInfo* info = this.m_ai;
 				if (info != null) 
 				{
-					Module1.eey(info);
+					Module1.QbAttributeInfoDestroy(info);
 					Module1.delete((void*)info);
 					this.m_ai = null;
 				}
@@ -117,7 +117,7 @@ namespace Qbase
 	{
 		public unsafe CQbRecord()
 		{
-			// If ebk throws, the raw 4-byte block is freed in the finally instead of leaking.
+			// If QbRecInit throws, the raw 4-byte block is freed in the finally instead of leaking.
 			CQbRec* mem = (CQbRec*)Module1.@new(4u);
 			bool constructed = false;
 			Qbase.CQbRec* rec;
@@ -125,7 +125,7 @@ namespace Qbase
 			{
 				if (mem != null)
 				{
-					rec = Module1.ebk(mem);
+					rec = Module1.QbRecInit(mem);
 				}
 				else
 				{
@@ -148,7 +148,7 @@ namespace Qbase
 			Qbase.CQbRec* nativeRecord = this.m_r;
 			if (nativeRecord != null)
 			{
-				Module1.ebm(nativeRecord);
+				Module1.QbRecReset(nativeRecord);
 			}
 		}
 
@@ -159,7 +159,7 @@ namespace Qbase
 			bool result;
 			if (nativeRecord != null)
 			{
-				result = Module1.ebn(nativeRecord);
+				result = Module1.QbRecDataOk(nativeRecord);
 			}
 			else
 			{
@@ -179,7 +179,7 @@ namespace Qbase
 			if (nativeRecord != null && rec != null)
 			{
 				Qbase.CQbRec* other = rec.m_r;
-				result = Module1.ebo(nativeRecord, other);
+				result = Module1.QbRecIsEqualTo(nativeRecord, other);
 			}
 			else
 			{
@@ -196,7 +196,7 @@ namespace Qbase
 			if (nativeRecord != null && rec != null)
 			{
 				Qbase.CQbRec* other = rec.m_r;
-				result = Module1.ebp(nativeRecord, other);
+				result = Module1.QbRecCopyFrom(nativeRecord, other);
 			}
 			else
 			{
@@ -215,7 +215,7 @@ namespace Qbase
 			Qbase.CQbRec* nativeRecord = this.m_r;
 			if (nativeRecord != null) 
 			{
-				Module1.ebl(nativeRecord);
+				Module1.QbRecDestroy(nativeRecord);
 				Module1.delete((void*)nativeRecord);
 				this.m_r = null;
 			}
@@ -228,9 +228,9 @@ namespace Qbase
 				Qbase.CQbRec* nativeRecord = this.m_r;
 				if (nativeRecord != null) 
 				{
-					// The ebl call runs before the block is freed, and m_r is nulled so repeated
+					// The QbRecDestroy call runs before the block is freed, and m_r is nulled so repeated
 					// disposal is harmless.
-					Module1.ebl(nativeRecord);
+					Module1.QbRecDestroy(nativeRecord);
 					Module1.delete((void*)nativeRecord);
 					this.m_r = null;
 				}
@@ -263,7 +263,7 @@ namespace Qbase
 			{
 				if (mem != null)
 				{
-					qb = Module1.ebs(mem);
+					qb = Module1.QbaseInit(mem);
 				}
 				else
 				{
@@ -287,11 +287,11 @@ namespace Qbase
 			Qbase.CQbase* qb = this.m_qb;
 			if (qb != null)
 			{
-				Module1.ebv(qb);
+				Module1.QbaseCloseDatabase(qb);
 				Qbase.CQbase* current = this.m_qb;
 				if (current != null) 
 				{
-					Module1.ebt(current);
+					Module1.QbaseDestroy(current);
 					Module1.delete((void*)current);
 				}
 				this.m_qb = null;
@@ -305,7 +305,7 @@ namespace Qbase
 			bool result;
 			if (qb != null)
 			{
-				result = Module1.ebv(qb);
+				result = Module1.QbaseCloseDatabase(qb);
 			}
 			else
 			{
@@ -321,7 +321,7 @@ namespace Qbase
 			bool result;
 			if (qb != null)
 			{
-				result = Module1.eby(qb, verId);
+				result = Module1.QbaseSetUpdateVersionId(qb, verId);
 			}
 			else
 			{
@@ -337,7 +337,7 @@ namespace Qbase
 			bool result;
 			if (qb != null)
 			{
-				result = Module1.ecb(qb);
+				result = Module1.QbaseCreateFile(qb);
 			}
 			else
 			{
@@ -353,7 +353,7 @@ namespace Qbase
 			bool result;
 			if (qb != null)
 			{
-				result = Module1.ecc(qb);
+				result = Module1.QbaseIsFileOpen(qb);
 			}
 			else
 			{
@@ -369,7 +369,7 @@ namespace Qbase
 			bool result;
 			if (qb != null)
 			{
-				result = Module1.ecd(qb);
+				result = Module1.QbaseLockForRead(qb);
 			}
 			else
 			{
@@ -385,7 +385,7 @@ namespace Qbase
 			bool result;
 			if (qb != null)
 			{
-				result = Module1.ece(qb);
+				result = Module1.QbaseLockForUpdate(qb);
 			}
 			else
 			{
@@ -401,7 +401,7 @@ namespace Qbase
 			bool result;
 			if (qb != null)
 			{
-				result = Module1.ecf(qb);
+				result = Module1.QbaseEndLock(qb);
 			}
 			else
 			{
@@ -418,7 +418,7 @@ namespace Qbase
 			bool result;
 			if (qb != null && other != null)
 			{
-				result = Module1.ecg(qb, other);
+				result = Module1.QbaseMergeUserDataInfo(qb, other);
 			}
 			else
 			{
@@ -435,7 +435,7 @@ namespace Qbase
 			bool result;
 			if (qb != null && other != null)
 			{
-				result = Module1.ech(qb, other);
+				result = Module1.QbaseCopyAllDataFrom(qb, other);
 			}
 			else
 			{
@@ -453,7 +453,7 @@ namespace Qbase
 			{
 				// The native value is cast to the enum unchecked. Without a handle, csId is set to
 				// cs_ansi and false is returned.
-				csId = (Qbase.qbCharsetId)Module1.eci(qb, attId);
+				csId = (Qbase.qbCharsetId)Module1.QbaseGetCharsetId(qb, attId);
 				result = true;
 			}
 			else
@@ -469,7 +469,7 @@ namespace Qbase
 			Qbase.CQbase* qb = this.m_qb;
 			if (qb != null)
 			{
-				Module1.ecm(qb);
+				Module1.QbaseResetFilters(qb);
 			}
 		}
 
@@ -480,7 +480,7 @@ namespace Qbase
 			bool result;
 			if (qb != null)
 			{
-				result = Module1.ecn(qb);
+				result = Module1.QbaseFetchFirstRec(qb);
 			}
 			else
 			{
@@ -496,7 +496,7 @@ namespace Qbase
 			bool result;
 			if (qb != null)
 			{
-				result = Module1.eco(qb);
+				result = Module1.QbaseFetchNextRec(qb);
 			}
 			else
 			{
@@ -512,7 +512,7 @@ namespace Qbase
 			bool result;
 			if (qb != null)
 			{
-				result = Module1.ecp(qb);
+				result = Module1.QbaseFetchPrevRec(qb);
 			}
 			else
 			{
@@ -528,7 +528,7 @@ namespace Qbase
 			bool result;
 			if (qb != null)
 			{
-				result = Module1.ecq(qb);
+				result = Module1.QbaseFetchLastRec(qb);
 			}
 			else
 			{
@@ -544,7 +544,7 @@ namespace Qbase
 			bool result;
 			if (qb != null)
 			{
-				result = Module1.ecu(qb);
+				result = Module1.QbaseFetchNextMember(qb);
 			}
 			else
 			{
@@ -560,7 +560,7 @@ namespace Qbase
 			bool result;
 			if (qb != null)
 			{
-				result = Module1.ecv(qb);
+				result = Module1.QbaseFetchPrevMember(qb);
 			}
 			else
 			{
@@ -576,7 +576,7 @@ namespace Qbase
 			bool result;
 			if (qb != null)
 			{
-				result = Module1.ecz(qb);
+				result = Module1.QbaseSaveRec(qb);
 			}
 			else
 			{
@@ -598,7 +598,7 @@ namespace Qbase
 			bool result;
 			if (qb != null)
 			{
-				result = Module1.eda(qb, rec.nativeRec());
+				result = Module1.QbaseCopyRecTo(qb, rec.nativeRec());
 			}
 			else
 			{
@@ -616,7 +616,7 @@ namespace Qbase
 			bool result;
 			if (qb != null)
 			{
-				result = Module1.edb(qb, rec.nativeRec());
+				result = Module1.QbaseCopyRecFrom(qb, rec.nativeRec());
 			}
 			else
 			{
@@ -632,7 +632,7 @@ namespace Qbase
 			bool result;
 			if (qb != null)
 			{
-				result = Module1.edc(qb, rec.nativeRec());
+				result = Module1.QbaseIsRecEqualTo(qb, rec.nativeRec());
 			}
 			else
 			{
@@ -658,7 +658,7 @@ namespace Qbase
 			bool result;
 			if (qb != null)
 			{
-				result = Module1.edd(qb, ai.nativeInfo());
+				result = Module1.QbaseGetAttributeIterator(qb, ai.nativeInfo());
 			}
 			else
 			{
@@ -674,7 +674,7 @@ namespace Qbase
 			bool result;
 			if (qb != null)
 			{
-				result = Module1.edi(qb, objId);
+				result = Module1.QbaseSetObjId(qb, objId);
 			}
 			else
 			{
@@ -690,7 +690,7 @@ namespace Qbase
 			bool result;
 			if (qb != null)
 			{
-				result = Module1.edy(qb, attId, by);
+				result = Module1.QbaseSetByte(qb, attId, by);
 			}
 			else
 			{
@@ -706,7 +706,7 @@ namespace Qbase
 			bool result;
 			if (qb != null)
 			{
-				result = Module1.eea(qb, attId, hd);
+				result = Module1.QbaseSetShort(qb, attId, hd);
 			}
 			else
 			{
@@ -722,7 +722,7 @@ namespace Qbase
 			bool result;
 			if (qb != null)
 			{
-				result = Module1.eec(qb, attId, ld);
+				result = Module1.QbaseSetLong(qb, attId, ld);
 			}
 			else
 			{
@@ -738,7 +738,7 @@ namespace Qbase
 			bool result;
 			if (qb != null)
 			{
-				result = Module1.eee(qb, attId, flo);
+				result = Module1.QbaseSetFloat(qb, attId, flo);
 			}
 			else
 			{
@@ -754,7 +754,7 @@ namespace Qbase
 			bool result;
 			if (qb != null)
 			{
-				result = Module1.eeg(qb, attId, dob);
+				result = Module1.QbaseSetDouble(qb, attId, dob);
 			}
 			else
 			{
@@ -790,8 +790,8 @@ namespace Qbase
 						// The buffer is fresh, so there are no old contents for StructureToPtr to
 						// release.
 						Marshal.StructureToPtr(obj, ptr, false);
-						bool flag = Module1.eek(this.m_qb, attId, buffer, num);
-						// Freed once eek returns, whatever it reports, with the memory that
+						bool flag = Module1.QbaseSetStruct(this.m_qb, attId, buffer, num);
+						// Freed once QbaseSetStruct returns, whatever it reports, with the memory that
 						// StructureToPtr allocated for the fields.
 						Marshal.DestroyStructure(ptr, obj.GetType());
 						Module1.free(buffer);
@@ -809,7 +809,7 @@ namespace Qbase
 			bool result;
 			if (qb != null)
 			{
-				result = Module1.eem(qb, attId);
+				result = Module1.QbaseRemoveAttribute(qb, attId);
 			}
 			else
 			{
@@ -825,7 +825,7 @@ namespace Qbase
 			bool result;
 			if (qb != null)
 			{
-				result = Module1.een(qb);
+				result = Module1.QbaseRemoveAllAttributes(qb);
 			}
 			else
 			{
@@ -841,7 +841,7 @@ namespace Qbase
 			bool result;
 			if (qb != null)
 			{
-				result = Module1.eer(qb);
+				result = Module1.QbaseRemoveAttachment(qb);
 			}
 			else
 			{
@@ -856,7 +856,7 @@ namespace Qbase
 			int result;
 			if (qb != null)
 			{
-				result = Module1.eew(qb);
+				result = Module1.QbaseGetLastError(qb);
 			}
 			else
 			{
@@ -876,11 +876,11 @@ namespace Qbase
 			Qbase.CQbase* qb = this.m_qb;
 			if (qb != null)
 			{
-				Module1.ebv(qb);
+				Module1.QbaseCloseDatabase(qb);
 				Qbase.CQbase* current = this.m_qb;
 				if (current != null) 
 				{
-					Module1.ebt(current);
+					Module1.QbaseDestroy(current);
 					Module1.delete((void*)current);
 				}
 				this.m_qb = null;

@@ -240,14 +240,14 @@ internal unsafe partial class Module1
 		file.Stream.Flush();
 	}
 
-	internal static Qbase.CQbase* ebs(Qbase.CQbase* self)
+	internal static Qbase.CQbase* QbaseInit(Qbase.CQbase* self)
 	{
 		QbAttach(self, new QbFile());
 		*(sbyte**)((byte*)self + 4) = null;
 		return self;
 	}
 
-	internal static void ebt(Qbase.CQbase* self)
+	internal static void QbaseDestroy(Qbase.CQbase* self)
 	{
 		free(QbaseGetString(self));
 		*(sbyte**)((byte*)self + 4) = null;
@@ -257,7 +257,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Closes the database and drops what was held in memory; the file stays on disk.
 	/// </summary>
-	internal static bool ebv(Qbase.CQbase* self)
+	internal static bool QbaseCloseDatabase(Qbase.CQbase* self)
 	{
 		QbFile file = QbFileOf(self);
 		if (!QbReady(file, 0))
@@ -270,7 +270,7 @@ internal unsafe partial class Module1
 		return QbDone(closed);
 	}
 
-	internal static bool eby(Qbase.CQbase* self, int verId)
+	internal static bool QbaseSetUpdateVersionId(Qbase.CQbase* self, int verId)
 	{
 		QbFile file = QbFileOf(self);
 		if (!QbReady(file, 0))
@@ -285,7 +285,7 @@ internal unsafe partial class Module1
 	/// Creates a new, empty database file with a unique name in the temp folder and opens it. The
 	/// name is kept at offset 4 as an ANSI string.
 	/// </summary>
-	internal static bool ecb(Qbase.CQbase* self)
+	internal static bool QbaseCreateFile(Qbase.CQbase* self)
 	{
 		QbFile file = QbFileOf(self);
 		if (file.Stream != null)
@@ -319,7 +319,7 @@ internal unsafe partial class Module1
 		return QbDone(file);
 	}
 
-	internal static bool ecc(Qbase.CQbase* self)
+	internal static bool QbaseIsFileOpen(Qbase.CQbase* self)
 	{
 		return QbFileOf(self).Stream != null;
 	}
@@ -339,17 +339,17 @@ internal unsafe partial class Module1
 		return true;
 	}
 
-	internal static bool ecd(Qbase.CQbase* self)
+	internal static bool QbaseLockForRead(Qbase.CQbase* self)
 	{
 		return QbTakeLock(self, QbLockRead);
 	}
 
-	internal static bool ece(Qbase.CQbase* self)
+	internal static bool QbaseLockForUpdate(Qbase.CQbase* self)
 	{
 		return QbTakeLock(self, QbLockUpdate);
 	}
 
-	internal static bool ecf(Qbase.CQbase* self)
+	internal static bool QbaseEndLock(Qbase.CQbase* self)
 	{
 		QbFile file = QbFileOf(self);
 		if (!QbReady(file, -1))
@@ -379,7 +379,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Adds the source's attribute info that this file lacks, and no records.
 	/// </summary>
-	internal static bool ecg(Qbase.CQbase* self, Qbase.CQbase* from)
+	internal static bool QbaseMergeUserDataInfo(Qbase.CQbase* self, Qbase.CQbase* from)
 	{
 		QbFile file = QbFileOf(self);
 		QbFile source = QbFileOf(from);
@@ -399,7 +399,7 @@ internal unsafe partial class Module1
 	/// Replaces this file's records and attribute info with copies of the source's. No record is
 	/// current afterwards.
 	/// </summary>
-	internal static bool ech(Qbase.CQbase* self, Qbase.CQbase* from)
+	internal static bool QbaseCopyAllDataFrom(Qbase.CQbase* self, Qbase.CQbase* from)
 	{
 		QbFile file = QbFileOf(self);
 		QbFile source = QbFileOf(from);
@@ -417,7 +417,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// The charset of an attribute the file knows, else the negative error code.
 	/// </summary>
-	internal static int eci(Qbase.CQbase* self, short attId)
+	internal static int QbaseGetCharsetId(Qbase.CQbase* self, short attId)
 	{
 		QbFile file = QbFileOf(self);
 		if (!QbReady(file, 0))
@@ -432,7 +432,7 @@ internal unsafe partial class Module1
 		return (int)info.Charset;
 	}
 
-	internal static void ecm(Qbase.CQbase* self)
+	internal static void QbaseResetFilters(Qbase.CQbase* self)
 	{
 		QbFile file = QbFileOf(self);
 		if (QbReady(file, 0))
@@ -471,32 +471,32 @@ internal unsafe partial class Module1
 		return QbFail(file, QbErrNotFound);
 	}
 
-	internal static bool ecn(Qbase.CQbase* self)
+	internal static bool QbaseFetchFirstRec(Qbase.CQbase* self)
 	{
 		return QbFetch(self, fromCurrent: false, last: false, 1, member: false);
 	}
 
-	internal static bool eco(Qbase.CQbase* self)
+	internal static bool QbaseFetchNextRec(Qbase.CQbase* self)
 	{
 		return QbFetch(self, fromCurrent: true, last: false, 1, member: false);
 	}
 
-	internal static bool ecp(Qbase.CQbase* self)
+	internal static bool QbaseFetchPrevRec(Qbase.CQbase* self)
 	{
 		return QbFetch(self, fromCurrent: true, last: false, -1, member: false);
 	}
 
-	internal static bool ecq(Qbase.CQbase* self)
+	internal static bool QbaseFetchLastRec(Qbase.CQbase* self)
 	{
 		return QbFetch(self, fromCurrent: false, last: true, -1, member: false);
 	}
 
-	internal static bool ecu(Qbase.CQbase* self)
+	internal static bool QbaseFetchNextMember(Qbase.CQbase* self)
 	{
 		return QbFetch(self, fromCurrent: true, last: false, 1, member: true);
 	}
 
-	internal static bool ecv(Qbase.CQbase* self)
+	internal static bool QbaseFetchPrevMember(Qbase.CQbase* self)
 	{
 		return QbFetch(self, fromCurrent: true, last: false, -1, member: true);
 	}
@@ -505,7 +505,7 @@ internal unsafe partial class Module1
 	/// Stores the buffer over the current record, or else as a new record at the end, which
 	/// becomes current. The file learns each attribute's type, and is rewritten.
 	/// </summary>
-	internal static bool ecz(Qbase.CQbase* self)
+	internal static bool QbaseSaveRec(Qbase.CQbase* self)
 	{
 		QbFile file = QbFileOf(self);
 		if (!QbReady(file, QbLockUpdate))
@@ -531,7 +531,7 @@ internal unsafe partial class Module1
 		return true;
 	}
 
-	internal static bool eda(Qbase.CQbase* self, Qbase.CQbRec* rec)
+	internal static bool QbaseCopyRecTo(Qbase.CQbase* self, Qbase.CQbRec* rec)
 	{
 		QbFile file = QbFileOf(self);
 		if (!QbReady(file, 0))
@@ -560,7 +560,7 @@ internal unsafe partial class Module1
 		return record;
 	}
 
-	internal static bool edb(Qbase.CQbase* self, Qbase.CQbRec* rec)
+	internal static bool QbaseCopyRecFrom(Qbase.CQbase* self, Qbase.CQbRec* rec)
 	{
 		QbFile file = QbFileOf(self);
 		QbRecord record = QbSourceRecord(file, rec);
@@ -572,14 +572,14 @@ internal unsafe partial class Module1
 		return true;
 	}
 
-	internal static bool edc(Qbase.CQbase* self, Qbase.CQbRec* rec)
+	internal static bool QbaseIsRecEqualTo(Qbase.CQbase* self, Qbase.CQbRec* rec)
 	{
 		QbFile file = QbFileOf(self);
 		QbRecord record = QbSourceRecord(file, rec);
 		return record != null && file.Buffer.SameAs(record);
 	}
 
-	internal static bool edd(Qbase.CQbase* self, Qbase.CQbAttributeInfo* info)
+	internal static bool QbaseGetAttributeIterator(Qbase.CQbase* self, Qbase.CQbAttributeInfo* info)
 	{
 		QbFile file = QbFileOf(self);
 		if (!QbReady(file, 0))
@@ -594,7 +594,7 @@ internal unsafe partial class Module1
 	/// Gives the buffer its object id. No record is current afterwards, so the next saveRec adds
 	/// a record, and fetches see only this object's records until the filters are reset.
 	/// </summary>
-	internal static bool edi(Qbase.CQbase* self, uint objId)
+	internal static bool QbaseSetObjId(Qbase.CQbase* self, uint objId)
 	{
 		QbFile file = QbFileOf(self);
 		if (!QbReady(file, 0))
@@ -630,27 +630,27 @@ internal unsafe partial class Module1
 		return true;
 	}
 
-	internal static bool edy(Qbase.CQbase* self, short attId, byte by)
+	internal static bool QbaseSetByte(Qbase.CQbase* self, short attId, byte by)
 	{
 		return QbSetAttribute(self, attId, QbAttributeType.Byte, new byte[] { by });
 	}
 
-	internal static bool eea(Qbase.CQbase* self, short attId, short hd)
+	internal static bool QbaseSetShort(Qbase.CQbase* self, short attId, short hd)
 	{
 		return QbSetAttribute(self, attId, QbAttributeType.Short, BitConverter.GetBytes(hd));
 	}
 
-	internal static bool eec(Qbase.CQbase* self, short attId, int ld)
+	internal static bool QbaseSetLong(Qbase.CQbase* self, short attId, int ld)
 	{
 		return QbSetAttribute(self, attId, QbAttributeType.Long, BitConverter.GetBytes(ld));
 	}
 
-	internal static bool eee(Qbase.CQbase* self, short attId, float flo)
+	internal static bool QbaseSetFloat(Qbase.CQbase* self, short attId, float flo)
 	{
 		return QbSetAttribute(self, attId, QbAttributeType.Float, BitConverter.GetBytes(flo));
 	}
 
-	internal static bool eeg(Qbase.CQbase* self, short attId, double dob)
+	internal static bool QbaseSetDouble(Qbase.CQbase* self, short attId, double dob)
 	{
 		return QbSetAttribute(self, attId, QbAttributeType.Double, BitConverter.GetBytes(dob));
 	}
@@ -658,12 +658,12 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Stores size bytes of the marshalled structure at data.
 	/// </summary>
-	internal static bool eek(Qbase.CQbase* self, short attId, void* data, int size)
+	internal static bool QbaseSetStruct(Qbase.CQbase* self, short attId, void* data, int size)
 	{
 		return QbSetAttribute(self, attId, QbAttributeType.Struct, new ReadOnlySpan<byte>(data, size).ToArray());
 	}
 
-	internal static bool eem(Qbase.CQbase* self, short attId)
+	internal static bool QbaseRemoveAttribute(Qbase.CQbase* self, short attId)
 	{
 		QbFile file = QbFileOf(self);
 		if (!QbReady(file, 0))
@@ -677,7 +677,7 @@ internal unsafe partial class Module1
 		return true;
 	}
 
-	internal static bool een(Qbase.CQbase* self)
+	internal static bool QbaseRemoveAllAttributes(Qbase.CQbase* self)
 	{
 		QbFile file = QbFileOf(self);
 		if (!QbReady(file, 0))
@@ -688,7 +688,7 @@ internal unsafe partial class Module1
 		return true;
 	}
 
-	internal static bool eer(Qbase.CQbase* self)
+	internal static bool QbaseRemoveAttachment(Qbase.CQbase* self)
 	{
 		QbFile file = QbFileOf(self);
 		if (!QbReady(file, 0))
@@ -699,40 +699,40 @@ internal unsafe partial class Module1
 		return true;
 	}
 
-	internal static int eew(Qbase.CQbase* self)
+	internal static int QbaseGetLastError(Qbase.CQbase* self)
 	{
 		return QbFileOf(self).LastError;
 	}
 
-	internal static Qbase.CQbRec* ebk(Qbase.CQbRec* self)
+	internal static Qbase.CQbRec* QbRecInit(Qbase.CQbRec* self)
 	{
 		QbAttach(self, null);
 		return self;
 	}
 
-	internal static void ebl(Qbase.CQbRec* self)
+	internal static void QbRecDestroy(Qbase.CQbRec* self)
 	{
 		QbDetach(self);
 	}
 
-	internal static void ebm(Qbase.CQbRec* self)
+	internal static void QbRecReset(Qbase.CQbRec* self)
 	{
 		QbSet(self, null);
 	}
 
-	internal static bool ebn(Qbase.CQbRec* self)
+	internal static bool QbRecDataOk(Qbase.CQbRec* self)
 	{
 		return QbGet(self) != null;
 	}
 
-	internal static bool ebo(Qbase.CQbRec* self, Qbase.CQbRec* other)
+	internal static bool QbRecIsEqualTo(Qbase.CQbRec* self, Qbase.CQbRec* other)
 	{
 		QbRecord record = (QbRecord)QbGet(self);
 		QbRecord otherRecord = (QbRecord)QbGet(other);
 		return record != null && otherRecord != null && record.SameAs(otherRecord);
 	}
 
-	internal static bool ebp(Qbase.CQbRec* self, Qbase.CQbRec* other)
+	internal static bool QbRecCopyFrom(Qbase.CQbRec* self, Qbase.CQbRec* other)
 	{
 		QbRecord otherRecord = (QbRecord)QbGet(other);
 		if (otherRecord == null)
@@ -743,23 +743,23 @@ internal unsafe partial class Module1
 		return true;
 	}
 
-	internal static Qbase.CQbAttributeInfo* eex(Qbase.CQbAttributeInfo* self)
+	internal static Qbase.CQbAttributeInfo* QbAttributeInfoInit(Qbase.CQbAttributeInfo* self)
 	{
 		QbAttach(self, new List<QbAttribute>());
 		return self;
 	}
 
-	internal static void eey(Qbase.CQbAttributeInfo* self)
+	internal static void QbAttributeInfoDestroy(Qbase.CQbAttributeInfo* self)
 	{
 		QbDetach(self);
 	}
 
-	internal static void eez(Qbase.CQbAttributeInfo* self)
+	internal static void QbAttributeInfoReset(Qbase.CQbAttributeInfo* self)
 	{
 		((List<QbAttribute>)QbGet(self)).Clear();
 	}
 
-	internal static int efa(Qbase.CQbAttributeInfo* self)
+	internal static int QbAttributeInfoGetCount(Qbase.CQbAttributeInfo* self)
 	{
 		return ((List<QbAttribute>)QbGet(self)).Count;
 	}
