@@ -1,11 +1,11 @@
 using System;
 using System.Runtime.InteropServices;
 
-// The writers behind the readers of Module1.cs (Int16ArrayGetData, ByteBufferGetData,
-// WszGetBuffer, WszArrayGetCount, ...) and Module1.3.cs (GwArrayCount): the typed arrays, the
-// byte buffer, the wide strings and the object arrays. The layouts come from a 32-bit build, and
-// a pointer takes 8 bytes in this process, so each record says where its pointers go. Storage
-// comes from malloc and is released with free.
+// The writers behind the readers of Module1.cs (Int16ArrayGetData, ByteBufferGetData, WszGetBuffer,
+// WszArrayGetCount, ...) and Module1.VertexRingsAndModelRecords.cs (GwArrayCount): the typed
+// arrays, the byte buffer, the wide strings and the object arrays. The layouts come from a 32-bit
+// build, and a pointer takes 8 bytes in this process, so each record says where its pointers go.
+// Storage comes from malloc and is released with free.
 internal unsafe partial class Module1
 {
 	/// <summary>

@@ -1,7 +1,7 @@
 using System;
 
-// Geometry helpers of part 2: copies of circles, arcs, texts and colours, the vector cross
-// product and normalisation, point arrays, vertex rings and edge fragment arrays.
+// Geometry helpers: copies of circles, arcs, texts and colours, the vector cross product and
+// normalisation, point arrays, vertex rings and edge fragment arrays.
 // Typed arrays here keep the shared layout: count (int) at 0, capacity (int) at 4, data pointer
 // at 8. The data pointer is read and written as a full pointer, 8 bytes in this process.
 internal unsafe partial class Module1

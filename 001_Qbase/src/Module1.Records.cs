@@ -1,12 +1,14 @@
 using System.Runtime.InteropServices;
 
-// The model's list items, constructed in the raw buffers that ProfilePointListAppend, VariableListAppend, CoordSystemListAppend, DsgPlaneListAppend, ProfileCurveListAppend, SolidListAppend and
-// QmrConnectionPointListAppend take from @new before they copy a record into them, and the product records.
-// A constructor zeroes the whole block, as long as @new made it, so every field is zero: a null
-// link, zero ids and values, and empty strings and id arrays (an empty CWsz is a null buffer
-// pointer at +4; an empty typed array is count, capacity and a null data pointer at 0, 4 and 8),
-// and the copy which follows can assign to them. Pointers take their full 8 bytes, as the
-// readers in Module1.4.cs read them, so a field that follows one at its 32-bit offset overlaps it.
+// The model's list items, constructed in the raw buffers that ProfilePointListAppend,
+// VariableListAppend, CoordSystemListAppend, DsgPlaneListAppend, ProfileCurveListAppend,
+// SolidListAppend and QmrConnectionPointListAppend take from @new before they copy a record into
+// them, and the product records. A constructor zeroes the whole block, as long as @new made it, so
+// every field is zero: a null link, zero ids and values, and empty strings and id arrays (an empty
+// CWsz is a null buffer pointer at +4; an empty typed array is count, capacity and a null data
+// pointer at 0, 4 and 8), and the copy which follows can assign to them. Pointers take their full 8
+// bytes, as the readers in Module1.ProfileCurvesAndSolids.cs read them, so a field that follows one
+// at its 32-bit offset overlaps it.
 internal unsafe partial class Module1
 {
 	/// <summary>

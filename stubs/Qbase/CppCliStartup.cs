@@ -1,9 +1,9 @@
 // Stand-in for the C++/CLI start-up support that the compiler linked into the mixed assembly: the
 // namespace CrtImplementationDetails (the runtime's implementation details, with its module load
 // exceptions, the uninitializer that runs handlers when the process or domain goes away, the
-// start-up progress states and the LanguageSupport record), the state fields of the native start-up that
-// Module1.7.cs and Module1.8.cs read and write, and the steps they call. .NET has one application
-// domain, so the default domain is the current one.
+// start-up progress states and the LanguageSupport record), the state fields of the native start-up
+// that Module1.ProductSearchAndStartup.cs and Module1.ExitLists.cs read and write, and the steps
+// they call. .NET has one application domain, so the default domain is the current one.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
