@@ -328,7 +328,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static void** ObjArrayGetItems(CObjArray* self)
 	{
-		return (void**)((ulong)*(uint*)((byte*)self + 12) | ((ulong)*(uint*)self << 32));
+		return (void**)(*(uint*)((byte*)self + 12) | ((ulong)*(uint*)self << 32));
 	}
 
 	internal static void ObjArraySetItems(CObjArray* self, void** items)

@@ -103,12 +103,12 @@ internal partial class Module1
 
 	internal static unsafe int CurvePicPointArrayAdd(CGwCurvePicPointArray* a, qm_curve_picpoint* pItem)
 	{
-		return (int)Module1.GwArrayAdd((CGwArray*)a, (void*)pItem);
+		return (int)Module1.GwArrayAdd((CGwArray*)a, pItem);
 	}
 
 	internal static unsafe int CurvePicPointArrayInsertAt(CGwCurvePicPointArray* a, int i, qm_curve_picpoint* pItem)
 	{
-		return (int)Module1.GwArrayInsertAt((CGwArray*)a, i, (void*)pItem);
+		return (int)Module1.GwArrayInsertAt((CGwArray*)a, i, pItem);
 	}
 
 	internal static unsafe void qm_ptset(double* p, double x, double y, double z)
@@ -170,7 +170,7 @@ internal partial class Module1
 
 	internal static unsafe int PlaneAdjustmentArrayAdd(CGwPlaneAdjustmentArray* a, qm_plane_adjustment* pItem)
 	{
-		return (int)Module1.GwArrayAdd((CGwArray*)a, (void*)pItem);
+		return (int)Module1.GwArrayAdd((CGwArray*)a, pItem);
 	}
 
 	internal static unsafe qm_plane_adjustment* PlaneAdjustmentArrayGetAt(CGwPlaneAdjustmentArray* a, int i)
@@ -342,7 +342,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static unsafe bool PropertyValueArrayAdd(CPropertyValueArray* a, CPropertyValue* pv)
 	{
-		return Module1.ObjArrayAdd((CObjArray*)a, (void*)pv);
+		return Module1.ObjArrayAdd((CObjArray*)a, pv);
 	}
 
 	internal static unsafe void PropertyValueArrayAdd(CPropertyValueArray* a, CPropertyValueArray* pva)
@@ -507,7 +507,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static unsafe bool DuctSizeArrayAdd(CQpdDuctSizeArray* a, CQpdDuctSize* ds)
 	{
-		return Module1.ObjArrayAdd((CObjArray*)a, (void*)ds);
+		return Module1.ObjArrayAdd((CObjArray*)a, ds);
 	}
 
 	internal static unsafe void DuctSizeArrayAdd(CQpdDuctSizeArray* a, CQpdDuctSizeArray* dsa)
@@ -542,7 +542,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static unsafe bool ConnectionPortArrayAdd(CQpdConnectionPortArray* a, CQpdConnectionPort* cp)
 	{
-		return Module1.ObjArrayAdd((CObjArray*)a, (void*)cp);
+		return Module1.ObjArrayAdd((CObjArray*)a, cp);
 	}
 
 	internal static unsafe void ConnectionPortArrayAdd(CQpdConnectionPortArray* a, CQpdConnectionPortArray* cpa)
@@ -616,7 +616,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static unsafe bool PipeSizeArrayAdd(CQpdPipeSizeArray* a, CQpdPipeSize* ds)
 	{
-		return Module1.ObjArrayAdd((CObjArray*)a, (void*)ds);
+		return Module1.ObjArrayAdd((CObjArray*)a, ds);
 	}
 
 	internal static unsafe void PipeSizeArrayAdd(CQpdPipeSizeArray* a, CQpdPipeSizeArray* dsa)
@@ -723,7 +723,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static unsafe bool ProductFamilyRefArrayAdd(CQpdProductFamilyRefArray* a, CQpdProductFamilyRef* fr)
 	{
-		return Module1.ObjArrayAdd((CObjArray*)a, (void*)fr);
+		return Module1.ObjArrayAdd((CObjArray*)a, fr);
 	}
 
 	internal static unsafe void ProductFamilyRefArrayAdd(CQpdProductFamilyRefArray* a, CQpdProductFamilyRefArray* ra)
@@ -778,7 +778,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static unsafe bool ProductSizeRefArrayAdd(CQpdProductSizeRefArray* a, CQpdProductSizeRef* sr)
 	{
-		return Module1.ObjArrayAdd((CObjArray*)a, (void*)sr);
+		return Module1.ObjArrayAdd((CObjArray*)a, sr);
 	}
 
 	internal static unsafe void ProductSizeRefArrayAdd(CQpdProductSizeRefArray* a, CQpdProductSizeRefArray* sa)
@@ -892,7 +892,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static unsafe bool FittingArrayAdd(CQpdFittingArray* a, CQpdFitting* ft)
 	{
-		return Module1.ObjArrayAdd((CObjArray*)a, (void*)ft);
+		return Module1.ObjArrayAdd((CObjArray*)a, ft);
 	}
 
 	internal static unsafe void FittingArrayAdd(CQpdFittingArray* a, CQpdFittingArray* fa)
@@ -1021,7 +1021,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static unsafe bool FittingSizeArrayAdd(CQpdFittingSizeArray* a, CQpdFittingSize* fs)
 	{
-		return Module1.ObjArrayAdd((CObjArray*)a, (void*)fs);
+		return Module1.ObjArrayAdd((CObjArray*)a, fs);
 	}
 
 	internal static unsafe void FittingSizeArrayAdd(CQpdFittingSizeArray* a, CQpdFittingSizeArray* fsa)
@@ -1145,12 +1145,12 @@ internal partial class Module1
 
 	internal static unsafe void DuctSeriesAddSize(CQpdDuctSeries* a, CQpdDuctSize* ds)
 	{
-		Module1.ObjArrayAdd((CObjArray*)((nint)a + 43L), (void*)ds);
+		Module1.ObjArrayAdd((CObjArray*)((nint)a + 43L), ds);
 	}
 
 	internal static unsafe void DuctSeriesInsertSize(CQpdDuctSeries* a, int i, CQpdDuctSize* ds)
 	{
-		Module1.ObjArrayInsertAt((CObjArray*)((nint)a + 43L), i, (void*)ds);
+		Module1.ObjArrayInsertAt((CObjArray*)((nint)a + 43L), i, ds);
 	}
 
 	internal static unsafe void DuctSeriesRemoveSize(CQpdDuctSeries* a, int i)

@@ -99,7 +99,7 @@ using CrtImplementationDetails;
 							// Growth is the current size capped at 2048 bytes: 32 entries (128
 							// bytes) become 64, while 1024 entries gain only 512.
 							uint growBytes = (oldBytes < 2048u) ? oldBytes : 2048u;
-							IntPtr newBlock = Marshal.ReAllocHGlobal(new IntPtr((void*)_Pf), new IntPtr((int)(oldBytes + growBytes)));
+							IntPtr newBlock = Marshal.ReAllocHGlobal(new IntPtr(_Pf), new IntPtr((int)(oldBytes + growBytes)));
 							_Pfe = (delegate*<void>*)((byte*)newBlock.ToPointer() + usedBytes);
 							_Pf = (delegate*<void>*)newBlock.ToPointer();
 							uint oldCount = *__pexit_list_size;
@@ -110,7 +110,7 @@ using CrtImplementationDetails;
 						{
 							// If the larger request fails, this retries with a block only 8 bytes
 							// (two entries) bigger.
-							IntPtr newBlock = Marshal.ReAllocHGlobal(new IntPtr((void*)_Pf), new IntPtr((int)(*__pexit_list_size * 4 + 8)));
+							IntPtr newBlock = Marshal.ReAllocHGlobal(new IntPtr(_Pf), new IntPtr((int)(*__pexit_list_size * 4 + 8)));
 							_Pfe = (delegate*<void>*)((byte*)newBlock.ToPointer() + usedBytes);
 							_Pf = (delegate*<void>*)newBlock.ToPointer();
 							*__pexit_list_size += 2;
@@ -121,8 +121,8 @@ using CrtImplementationDetails;
 					// delPtr is set only after the store, so any earlier failure leaves it null
 					// and the method returns -1.
 					delPtr = func;
-					*__ponexitbegin_e = (delegate*<void>*)EncodePointer((void*)_Pf);
-					*__ponexitend_e = (delegate*<void>*)EncodePointer((void*)_Pfe);
+					*__ponexitbegin_e = (delegate*<void>*)EncodePointer(_Pf);
+					*__ponexitend_e = (delegate*<void>*)EncodePointer(_Pfe);
 				}
 				catch (OutOfMemoryException)
 				{

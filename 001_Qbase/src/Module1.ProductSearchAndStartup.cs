@@ -57,7 +57,7 @@ internal partial class Module1
     internal static unsafe CQpdProductSearchItem* ProductSearchResultsGetAt(CQpdProductSearchResults* a, int i) { return (CQpdProductSearchItem*)ObjArrayGetAt((CObjArray*)a, i); }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ProductSearchResultsAdd(CQpdProductSearchResults* a, CQpdProductSearchItem* si) { return ObjArrayAdd((CObjArray*)a, (void*)si); }
+    internal static unsafe bool ProductSearchResultsAdd(CQpdProductSearchResults* a, CQpdProductSearchItem* si) { return ObjArrayAdd((CObjArray*)a, si); }
     internal static unsafe void ProductSearchResultsAdd(CQpdProductSearchResults* a, CQpdProductSearchResults* ra) { ObjArrayAdd((CObjArray*)a, (CObjArray*)ra); }
 
     internal static unsafe CQpdProductSearchResults* ProductSearchResultsAssign(CQpdProductSearchResults* a, CQpdProductSearchResults* b)
@@ -108,7 +108,7 @@ internal partial class Module1
     internal static unsafe CQpdProductSearchFilterItem* ProductSearchFilterArrayGetAt(CQpdProductSearchFilterArray* a, int i) { return (CQpdProductSearchFilterItem*)ObjArrayGetAt((CObjArray*)a, i); }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ProductSearchFilterArrayAdd(CQpdProductSearchFilterArray* a, CQpdProductSearchFilterItem* fi) { return ObjArrayAdd((CObjArray*)a, (void*)fi); }
+    internal static unsafe bool ProductSearchFilterArrayAdd(CQpdProductSearchFilterArray* a, CQpdProductSearchFilterItem* fi) { return ObjArrayAdd((CObjArray*)a, fi); }
     internal static unsafe void ProductSearchFilterArrayAdd(CQpdProductSearchFilterArray* a, CQpdProductSearchFilterArray* fa) { ObjArrayAdd((CObjArray*)a, (CObjArray*)fa); }
 
     /// <summary>
@@ -166,8 +166,8 @@ internal partial class Module1
     internal static unsafe CSystemRegistry* SystemRegistryInit(CSystemRegistry* a)
     {
         *(sbyte*)((System.IntPtr)(void*)a + 0) = 0;
-        *(short*)((System.IntPtr)(void*)a + 1) = (short)0; // 1st elem is empty str - null terminated wsz
-        *(short*)((System.IntPtr)(void*)a + 201) = (short)0;
+        *(short*)((System.IntPtr)(void*)a + 1) = 0; // 1st elem is empty str - null terminated wsz
+        *(short*)((System.IntPtr)(void*)a + 201) = 0;
         return a;
     }
     /// <summary>
@@ -177,8 +177,8 @@ internal partial class Module1
     internal static unsafe void SystemRegistrySetApp(CSystemRegistry* a, char * vendorName, char* appName) // vendorName and appName wsz[100]
     {
         *(sbyte*)((System.IntPtr)(void*)a + 0) = 1; // app supported
-        wcscpy_s((char *)((System.IntPtr)(void*)a + 1), (System.UIntPtr)100, vendorName); // copy wide char string
-        wcscpy_s((char *)((System.IntPtr)(void*)a + 201), (System.UIntPtr)100, appName);
+        wcscpy_s((char *)((System.IntPtr)(void*)a + 1), 100, vendorName); // copy wide char string
+        wcscpy_s((char *)((System.IntPtr)(void*)a + 201), 100, appName);
     }
 
     internal static float ceil(float _X) { return (float)System.Math.Ceiling(_X); }
@@ -210,11 +210,11 @@ internal partial class Module1
     /// Reads the short at offset 1670, just after the port int at 1660–1663 and the byte buffer
     /// that starts at 1664.
     /// </summary>
-    internal static unsafe short duy(CThisModule* a) { return (short)(*(short*)((System.IntPtr)(void*)a + 1670)); }
+    internal static unsafe short duy(CThisModule* a) { return *(short*)((System.IntPtr)(void*)a + 1670); }
 
     internal static float abs(float _X) { return (float)System.Math.Abs(_X); }
 
-    internal static unsafe int dvh(CQpdLwProfile* a) { return (int)(*(int*)((System.IntPtr)(void*)a + 0)); }
+    internal static unsafe int dvh(CQpdLwProfile* a) { return *(int*)((System.IntPtr)(void*)a + 0); }
 
     internal static unsafe char* dvi(CThisModule* a) { return (char*)((System.IntPtr)(void*)a + 160); }
     internal static unsafe char* dvj(CThisModule* a) { return (char*)((System.IntPtr)(void*)a + 760); }
@@ -222,7 +222,7 @@ internal partial class Module1
     internal static unsafe CQpdExcludeItem* ExcludeItemArrayGetAt(CQpdExcludeItemArray* a, int i) { return (CQpdExcludeItem*)ObjArrayGetAt((CObjArray*)a, i); }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ExcludeItemArrayAdd(CQpdExcludeItemArray* a, CQpdExcludeItem* ex) { return ObjArrayAdd((CObjArray*)a, (void*)ex); }
+    internal static unsafe bool ExcludeItemArrayAdd(CQpdExcludeItemArray* a, CQpdExcludeItem* ex) { return ObjArrayAdd((CObjArray*)a, ex); }
 
     internal static unsafe int* dvo(CQpdGroup* a) { return (int*)((System.IntPtr)(void*)a + 0); }
     internal static unsafe int* dvp(CQpdGroup* a) { return (int*)((System.IntPtr)(void*)a + 4); }
@@ -244,7 +244,7 @@ internal partial class Module1
     internal static unsafe CQpdGroup* GroupArrayGetAt(CQpdGroupArray* a, int i) { return (CQpdGroup*)ObjArrayGetAt((CObjArray*)a, i); }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool GroupArrayAdd(CQpdGroupArray* a, CQpdGroup* g) { return ObjArrayAdd((CObjArray*)a, (void*)g); }
+    internal static unsafe bool GroupArrayAdd(CQpdGroupArray* a, CQpdGroup* g) { return ObjArrayAdd((CObjArray*)a, g); }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool dwe(CThisModule* a) { return *(byte*)((System.IntPtr)(void*)a + 2272) != 0; }
@@ -287,18 +287,18 @@ internal partial class Module1
     /// Appends with strcat_s under the same 200-byte bound, which counts the text already in the
     /// destination plus the terminator.
     /// </summary>
-    internal static unsafe int strcat_s(FixedSizeArrays.CharBuffer200* _Dest, sbyte* _Source) { return strcat_s((sbyte*)_Dest, (System.UIntPtr)200, _Source); }
+    internal static unsafe int strcat_s(FixedSizeArrays.CharBuffer200* _Dest, sbyte* _Source) { return strcat_s((sbyte*)_Dest, 200, _Source); }
     /// <summary>
     /// Copies with strcpy_s bounded to 200 bytes, the full size assumed for the destination. A
     /// source that does not fit makes the secure CRT call fail instead of writing past the buffer.
     /// </summary>
-    internal static unsafe int strcpy_s(FixedSizeArrays.CharBuffer200* _Dest, sbyte* _Source) { return strcpy_s((sbyte*)_Dest, (System.UIntPtr)200, _Source); }
+    internal static unsafe int strcpy_s(FixedSizeArrays.CharBuffer200* _Dest, sbyte* _Source) { return strcpy_s((sbyte*)_Dest, 200, _Source); }
 
     internal static float log10(float _X) { return (float)System.Math.Log10(_X); }
 
     internal static float pow(float _X, float _Y) { return (float)System.Math.Pow(_X, _Y); }
 
-    internal static unsafe short dxe(CQpdLwProfile* a) { return (short)(*(sbyte*)((System.IntPtr)(void*)a + 455)); }
+    internal static unsafe short dxe(CQpdLwProfile* a) { return *(sbyte*)((System.IntPtr)(void*)a + 455); }
 
     /// <summary>
     /// Makes toNodes exactly as long as the native result list, allocating it when null and
@@ -651,7 +651,7 @@ internal partial class Module1
         {
             System.IntPtr intPtr = new System.IntPtr(LockHandle);
             GCHandle gCHandle = GCHandle.FromIntPtr(intPtr);
-            return (System.ValueType)gCHandle;
+            return gCHandle;
         }
         return null;
     }

@@ -17,7 +17,7 @@ internal unsafe partial class Module1
 
     internal unsafe static void DuctSeriesAddFitting(CQpdDuctSeries* a, CQpdFitting* prod)
     {
-        ObjArrayAdd((CObjArray*)((ulong)a + 63), (void*)prod);
+        ObjArrayAdd((CObjArray*)((ulong)a + 63), prod);
     }
 
     internal unsafe static void DuctSeriesRemoveFitting(CQpdDuctSeries* a, int i)
@@ -55,7 +55,7 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool DuctSeriesArrayAdd(CQpdDuctSeriesArray* a, CQpdDuctSeries* ds)
     {
-        return ObjArrayAdd((CObjArray*)a, (void*)ds);
+        return ObjArrayAdd((CObjArray*)a, ds);
     }
 
     internal unsafe static void DuctSeriesArrayAdd(CQpdDuctSeriesArray* a, CQpdDuctSeriesArray* sa)
@@ -166,7 +166,7 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool InsuMaxSizeArrayAdd(CQpdInsuMaxSizeArray* a, CQpdInsuMaxSize* ms)
     {
-        return ObjArrayAdd((CObjArray*)a, (void*)ms);
+        return ObjArrayAdd((CObjArray*)a, ms);
     }
 
     internal unsafe static void InsuMaxSizeArrayAdd(CQpdInsuMaxSizeArray* a, CQpdInsuMaxSizeArray* ma)
@@ -253,7 +253,7 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool InsuSeriesArrayAdd(CQpdInsuSeriesArray* a, CQpdInsuSeries* @is)
     {
-        return ObjArrayAdd((CObjArray*)a, (void*)@is);
+        return ObjArrayAdd((CObjArray*)a, @is);
     }
 
     internal unsafe static void InsuSeriesArrayAdd(CQpdInsuSeriesArray* a, CQpdInsuSeriesArray* ia)
@@ -357,7 +357,7 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool PipeSeriesSizeArrayAdd(CQpdPipeSeriesSizeArray* a, CQpdPipeSeriesSize* ps)
     {
-        return ObjArrayAdd((CObjArray*)a, (void*)ps);
+        return ObjArrayAdd((CObjArray*)a, ps);
     }
 
     internal unsafe static void PipeSeriesSizeArrayAdd(CQpdPipeSeriesSizeArray* a, CQpdPipeSeriesSizeArray* psa)
@@ -526,12 +526,12 @@ internal unsafe partial class Module1
 
     internal unsafe static void PipeSeriesAddSize(CQpdPipeSeries* a, CQpdPipeSeriesSize* pss)
     {
-        ObjArrayAdd((CObjArray*)((ulong)a + 65), (void*)pss);
+        ObjArrayAdd((CObjArray*)((ulong)a + 65), pss);
     }
 
     internal unsafe static void PipeSeriesInsertSize(CQpdPipeSeries* a, int i, CQpdPipeSeriesSize* pss)
     {
-        ObjArrayInsertAt((CObjArray*)((ulong)a + 65), i, (void*)pss);
+        ObjArrayInsertAt((CObjArray*)((ulong)a + 65), i, pss);
     }
 
     internal unsafe static void PipeSeriesRemoveSize(CQpdPipeSeries* a, int i)
@@ -569,7 +569,7 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool PipeSeriesArrayAdd(CQpdPipeSeriesArray* a, CQpdPipeSeries* ps)
     {
-        return ObjArrayAdd((CObjArray*)a, (void*)ps);
+        return ObjArrayAdd((CObjArray*)a, ps);
     }
 
     internal unsafe static void PipeSeriesArrayAdd(CQpdPipeSeriesArray* a, CQpdPipeSeriesArray* sa)
@@ -822,7 +822,7 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool VariableSetAdd(CQpdVariableSet* a, CQpdVariableSetItem* vsi)
     {
-        return ObjArrayAdd((CObjArray*)a, (void*)vsi);
+        return ObjArrayAdd((CObjArray*)a, vsi);
     }
 
     internal unsafe static void VariableSetAdd(CQpdVariableSet* a, CQpdVariableSet* vs)
@@ -851,7 +851,7 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool FileUpdateInfoArrayAdd(CFileUpdateInfoArray* a, CFileUpdateInfo* ui)
     {
-        return ObjArrayAdd((CObjArray*)a, (void*)ui);
+        return ObjArrayAdd((CObjArray*)a, ui);
     }
 
     internal unsafe static void FileUpdateInfoArrayAdd(CFileUpdateInfoArray* a, CFileUpdateInfoArray* ua)

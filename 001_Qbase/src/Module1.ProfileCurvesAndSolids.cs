@@ -601,7 +601,7 @@ internal partial class Module1 {
     /// Passes the item pointer through untouched; the result is whatever GwArraySetAt returns.
     /// </summary>
     internal static unsafe int CurvePicPointArraySetAt(CGwCurvePicPointArray *data, int i, qm_curve_picpoint *pItem) {
-        return GwArraySetAt((CGwArray*)data, i, (void*)pItem);
+        return GwArraySetAt((CGwArray*)data, i, pItem);
     }
 
     /// <summary>
@@ -627,7 +627,7 @@ internal partial class Module1 {
             // propagates; after a normal return the node belongs to the list.
             if (!constructed)
             {
-                delete((void*)buffer);
+                delete(buffer);
             }
         }
         if (newItem != null)
@@ -675,7 +675,7 @@ internal partial class Module1 {
         {
             if (!constructed)
             {
-                delete((void*)buffer);
+                delete(buffer);
             }
         }
         if (newItem != null)
@@ -730,7 +730,7 @@ internal partial class Module1 {
         {
             if (!constructed)
             {
-                delete((void*)buffer);
+                delete(buffer);
             }
         }
         if (newItem != null)
@@ -775,7 +775,7 @@ internal partial class Module1 {
         {
             if (!constructed)
             {
-                delete((void*)buffer);
+                delete(buffer);
             }
         }
         if (newItem != null)
@@ -820,7 +820,7 @@ internal partial class Module1 {
         {
             if (!constructed)
             {
-                delete((void*)buffer);
+                delete(buffer);
             }
         }
         if (newItem != null)
@@ -865,7 +865,7 @@ internal partial class Module1 {
         {
             if (!constructed)
             {
-                delete((void*)buffer);
+                delete(buffer);
             }
         }
         if (newItem != null)
@@ -910,7 +910,7 @@ internal partial class Module1 {
         {
             if (!constructed)
             {
-                delete((void*)buffer);
+                delete(buffer);
             }
         }
         if (newItem != null)

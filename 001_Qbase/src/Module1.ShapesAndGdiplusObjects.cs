@@ -10,7 +10,7 @@ static unsafe partial class Module1
     /// </summary>
     internal static void CircleReset(CGmCircle* a)
     {
-        CGmCircle* circleLocal = (CGmCircle*)a;
+        CGmCircle* circleLocal = a;
         *(ushort*)circleLocal = 1;
         *(double*)((long)circleLocal + 2L) = 0.0;
         *(double*)((long)circleLocal + 10L) = 0.0;
@@ -88,7 +88,7 @@ static unsafe partial class Module1
     /// </summary>
     internal static CGmArc* ArcInit(CGmArc* a)
     {
-        CGmArc* arcLocal = (CGmArc*)a;
+        CGmArc* arcLocal = a;
         *(ushort*)arcLocal = 1;
         *(double*)((long)arcLocal + 18L) = 0.0;
         *(double*)((long)arcLocal + 10L) = 0.0;
@@ -119,7 +119,7 @@ static unsafe partial class Module1
     /// </summary>
     internal static void ArcReset(CGmArc* a)
     {
-        CGmArc* arcLocal = (CGmArc*)a;
+        CGmArc* arcLocal = a;
         *(ushort*)arcLocal = 1;
         *(double*)((long)arcLocal + 2L) = 0.0;
         *(double*)((long)arcLocal + 10L) = 0.0;
@@ -216,7 +216,7 @@ static unsafe partial class Module1
     /// </summary>
     internal static CGmRing* RingInit(CGmRing* a)
     {
-        CGmRing* ringLocal = (CGmRing*)a;
+        CGmRing* ringLocal = a;
         CircleInit((CGmCircle*)a);
         *(double*)((long)ringLocal + 58L) = 1.0;
         return ringLocal;
@@ -228,7 +228,7 @@ static unsafe partial class Module1
     /// </summary>
     internal static void RingReset(CGmRing* a)
     {
-        CGmRing* ringLocal = (CGmRing*)a;
+        CGmRing* ringLocal = a;
         *(ushort*)ringLocal = 1;
         *(double*)((long)ringLocal + 2L) = 0.0;
         *(double*)((long)ringLocal + 10L) = 0.0;
@@ -256,7 +256,7 @@ static unsafe partial class Module1
     /// </summary>
     internal static CGmRingArc* RingArcInit(CGmRingArc* a)
     {
-        CGmRingArc* ringArcLocal = (CGmRingArc*)a;
+        CGmRingArc* ringArcLocal = a;
         ArcInit((CGmArc*)a);
         *(double*)((long)ringArcLocal + 90L) = 1.0;
         return ringArcLocal;
@@ -267,7 +267,7 @@ static unsafe partial class Module1
     /// </summary>
     internal static void RingArcReset(CGmRingArc* a)
     {
-        CGmRingArc* ringArcLocal = (CGmRingArc*)a;
+        CGmRingArc* ringArcLocal = a;
         ArcReset((CGmArc*)a);
         *(double*)((long)ringArcLocal + 90L) = 1.0;
     }
@@ -290,7 +290,7 @@ static unsafe partial class Module1
     /// </summary>
     internal static CGmEllipse* EllipseInit(CGmEllipse* a)
     {
-        CGmEllipse* ellipseLocal = (CGmEllipse*)a;
+        CGmEllipse* ellipseLocal = a;
         *(ushort*)ellipseLocal = 1;
         *(double*)((long)ellipseLocal + 18L) = 0.0;
         *(double*)((long)ellipseLocal + 10L) = 0.0;
@@ -323,7 +323,7 @@ static unsafe partial class Module1
     /// </summary>
     internal static void EllipseReset(CGmEllipse* a)
     {
-        CGmEllipse* ellipseLocal = (CGmEllipse*)a;
+        CGmEllipse* ellipseLocal = a;
         *(ushort*)ellipseLocal = 1;
         *(double*)((long)ellipseLocal + 2L) = 0.0;
         *(double*)((long)ellipseLocal + 10L) = 0.0;
@@ -696,7 +696,7 @@ static unsafe partial class Module1
     /// </summary>
     internal static int abs(int _X)
     {
-        return (int)Math.Abs(_X);
+        return Math.Abs(_X);
     }
 
     internal static void qd_ptset(double* p, double x, double y, double z)
@@ -765,7 +765,7 @@ static unsafe partial class Module1
     /// </summary>
     internal static Gdiplus.Pen* PenInit(Gdiplus.Pen* a, Gdiplus.Color* color, float width)
     {
-        Gdiplus.Pen* penLocal = (Gdiplus.Pen*)a;
+        Gdiplus.Pen* penLocal = a;
         *(int*)penLocal = 0;
         uint valColor = *(uint*)color;
         *(int*)((long)penLocal + 4L) = (int)Module1.GdipCreatePen1(valColor, width, Gdiplus.Unit.UnitWorld, (Gdiplus.GpPen**)penLocal);
@@ -913,7 +913,7 @@ static unsafe partial class Module1
     /// </summary>
     internal static Gdiplus.FontFamily* FontFamilyInit(Gdiplus.FontFamily* a, char* name, Gdiplus.FontCollection* fontCollection)
     {
-        Gdiplus.FontFamily* familyLocal = (Gdiplus.FontFamily*)a;
+        Gdiplus.FontFamily* familyLocal = a;
         *(int*)familyLocal = 0;
         Gdiplus.GpFontCollection* gpFontCollection = fontCollection != null ? (Gdiplus.GpFontCollection*)*(int*)((long)fontCollection + 4L) : null;
         *(int*)((long)familyLocal + 4L) = (int)Module1.GdipCreateFontFamilyFromName(name, gpFontCollection, (Gdiplus.GpFontFamily**)familyLocal);
@@ -939,7 +939,7 @@ static unsafe partial class Module1
     /// </summary>
     internal static gdiPlusMemoryBitmap* GdiPlusMemoryBitmapInit(gdiPlusMemoryBitmap* a)
     {
-        gdiPlusMemoryBitmap* bitmapLocal = (gdiPlusMemoryBitmap*)a;
+        gdiPlusMemoryBitmap* bitmapLocal = a;
         *(int*)bitmapLocal = 0;
         *(int*)((long)bitmapLocal + 4L) = 0;
         return bitmapLocal;
@@ -955,7 +955,7 @@ static unsafe partial class Module1
     /// </summary>
     internal static Gdiplus.Color* ColorInitBlack(Gdiplus.Color* a)
     {
-        Gdiplus.Color* colorLocal = (Gdiplus.Color*)a;
+        Gdiplus.Color* colorLocal = a;
         *(int*)colorLocal = -16777216;
         return colorLocal;
     }
@@ -995,7 +995,7 @@ static unsafe partial class Module1
 
     internal static Gdiplus.PointF* cup(Gdiplus.PointF* a, float x, float y)
     {
-        Gdiplus.PointF* pointLocal = (Gdiplus.PointF*)a;
+        Gdiplus.PointF* pointLocal = a;
         *(float*)pointLocal = x;
         *(float*)((long)pointLocal + 4L) = y;
         return pointLocal;
@@ -1040,7 +1040,7 @@ static unsafe partial class Module1
     /// </summary>
     internal static Gdiplus.StringFormat* StringFormatInit(Gdiplus.StringFormat* a, int formatFlags, ushort language)
     {
-        Gdiplus.StringFormat* sfLocal = (Gdiplus.StringFormat*)a;
+        Gdiplus.StringFormat* sfLocal = a;
         *(int*)sfLocal = 0;
         *(int*)((long)sfLocal + 4L) = (int)Module1.GdipCreateStringFormat(formatFlags, language, (Gdiplus.GpStringFormat**)sfLocal);
         return sfLocal;

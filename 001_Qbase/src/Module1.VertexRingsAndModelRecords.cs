@@ -185,7 +185,7 @@ internal unsafe partial class Module1
     {
         // The hole array starts at byte 67, right after the 67-byte border ring at offset 0. Any
         // change to the ring's size must move this offset too.
-        return (CGmVertexRingArray*)((ulong)((byte*)a) + (ulong)67);
+        return (CGmVertexRingArray*)((ulong)((byte*)a) + 67);
     }
 
     internal unsafe static CGmEdgeFragment* EdgeFragmentInit(CGmEdgeFragment* a)
@@ -320,7 +320,7 @@ internal unsafe partial class Module1
     internal unsafe static bool VertexRingAreaAddHole(CGmVertexRingArea* a, CGmVertexRing* holeVr)
     {
         // Holes go into the same array at offset 67 that VertexRingAreaHoles returns.
-        return VertexRingArrayAdd((CGmVertexRingArray*)((ulong)((byte*)a) + (ulong)67), holeVr);
+        return VertexRingArrayAdd((CGmVertexRingArray*)((ulong)((byte*)a) + 67), holeVr);
     }
 
     internal unsafe static void gm_sysnode_get_objIds(gm_node* nod, short* id1, short* id2)
@@ -580,7 +580,7 @@ internal unsafe partial class Module1
     internal unsafe static bool VariableFlag(CQmrVariable* a)
     {
         // Any nonzero byte reads as true.
-        return (byte)(*(byte*)((ulong)((byte*)a) + (ulong)13)) > 0;
+        return *(byte*)((ulong)((byte*)a) + 13) > 0;
     }
 
     internal unsafe static void VariableSetNext(CQmrVariable* a, CQmrVariable* next)
@@ -590,7 +590,7 @@ internal unsafe partial class Module1
 
     internal unsafe static void VariableSetValueType(CQmrVariable* a, sbyte id)
     {
-        *(byte*)((ulong)((byte*)a) + (ulong)12) = (byte)id;
+        *(byte*)((ulong)((byte*)a) + 12) = (byte)id;
     }
 
     internal unsafe static void VariableSetFlag(CQmrVariable* a, [MarshalAs(UnmanagedType.U1)] bool b)
@@ -616,7 +616,7 @@ internal unsafe partial class Module1
     {
         *(int*)a = *(int*)b;
         WszAssign((CWsz*)((byte*)a + 4), (CWsz*)((byte*)b + 4));
-        *(byte*)((ulong)((byte*)a) + (ulong)12) = *(byte*)((ulong)((byte*)b) + (ulong)12);
+        *(byte*)((ulong)((byte*)a) + 12) = *(byte*)((ulong)((byte*)b) + 12);
         *((bool*)((byte*)a) + 13) = *((bool*)((byte*)b) + 13);
         *(double*)((byte*)a + 14) = *(double*)((byte*)b + 14);
         return a;
@@ -689,19 +689,19 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool CoordSystemFlag1(CQmrCoordSystem* a)
     {
-        return (byte)(*(byte*)((ulong)((byte*)a) + (ulong)92)) > 0;
+        return *(byte*)((ulong)((byte*)a) + 92) > 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool CoordSystemFlag2(CQmrCoordSystem* a)
     {
-        return (byte)(*(byte*)((ulong)((byte*)a) + (ulong)93)) > 0;
+        return *(byte*)((ulong)((byte*)a) + 93) > 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool CoordSystemFlag3(CQmrCoordSystem* a)
     {
-        return (byte)(*(byte*)((ulong)((byte*)a) + (ulong)94)) > 0;
+        return *(byte*)((ulong)((byte*)a) + 94) > 0;
     }
 
     internal unsafe static void CoordSystemSetNext(CQmrCoordSystem* a, CQmrCoordSystem* next)
@@ -766,7 +766,7 @@ internal unsafe partial class Module1
         // The id array is assigned with Int32ArrayAssign rather than copied bytewise, so element storage is
         // handled by Int32ArrayAssign.
         Int32ArrayAssign((CInt32Array*)((byte*)a + 80), (CInt32Array*)((byte*)b + 80));
-        *(byte*)((ulong)((byte*)a) + (ulong)92) = *(byte*)((ulong)((byte*)b) + (ulong)92);
+        *(byte*)((ulong)((byte*)a) + 92) = *(byte*)((ulong)((byte*)b) + 92);
         *((bool*)((byte*)a) + 93) = *((bool*)((byte*)b) + 93);
         *((bool*)((byte*)a) + 94) = *((bool*)((byte*)b) + 94);
         WszAssign((CWsz*)((byte*)a + 95), (CWsz*)((byte*)b + 95));

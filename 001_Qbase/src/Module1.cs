@@ -329,7 +329,7 @@ internal unsafe partial class Module1
 		// Returns null when there is no data or i is outside [0, length). The length lives at
 		// offset 8, the capacity at offset 4, so the check uses the filled part, not the allocated
 		// part.
-		if (data != 0 && i >= 0 && i < *(int*)((byte*)(nint)self + 8))
+		if (data != 0 && i >= 0 && i < *(int*)((byte*)self + 8))
 		{
 			// The data pointer is read as a 32-bit value and added to i, so this assumes a 32-bit
 			// process. Under 64-bit the upper half of the pointer would be lost.
@@ -347,22 +347,22 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static short ByteBufferGetItemSize(CByteBuffer* self)
 	{
-		return *(short*)((byte*)(nint)self + 12);
+		return *(short*)((byte*)self + 12);
 	}
 
 	internal static void ByteBufferSetItemSize(CByteBuffer* self, short itemSizeInBytes)
 	{
-		*(short*)((byte*)(nint)self + 12) = itemSizeInBytes;
+		*(short*)((byte*)self + 12) = itemSizeInBytes;
 	}
 
 	internal static int ByteBufferGetLength(CByteBuffer* self)
 	{
-		return *(int*)((byte*)(nint)self + 8);
+		return *(int*)((byte*)self + 8);
 	}
 
 	internal static int ByteBufferGetCapacity(CByteBuffer* self)
 	{
-		return *(int*)((byte*)(nint)self + 4);
+		return *(int*)((byte*)self + 4);
 	}
 
 	internal static byte* ByteBufferGetBytes(CByteBuffer* self)
@@ -385,7 +385,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static short* Int16ArrayGetData(CInt16Array* self)
 	{
-		return *(short**)((byte*)(nint)self + 8);
+		return *(short**)((byte*)self + 8);
 	}
 
 	internal static int Int32ArrayGetCount(CInt32Array* self)
@@ -395,7 +395,7 @@ internal unsafe partial class Module1
 
 	internal static int* Int32ArrayGetData(CInt32Array* self)
 	{
-		return *(int**)((byte*)(nint)self + 8);
+		return *(int**)((byte*)self + 8);
 	}
 
 	internal static int FloatArrayGetCount(CFloatArray* self)
@@ -405,7 +405,7 @@ internal unsafe partial class Module1
 
 	internal static float* FloatArrayGetData(CFloatArray* self)
 	{
-		return *(float**)((byte*)(nint)self + 8);
+		return *(float**)((byte*)self + 8);
 	}
 
 	internal static int DoubleArrayGetCount(CDoubleArray* self)
@@ -415,12 +415,12 @@ internal unsafe partial class Module1
 
 	internal static double* DoubleArrayGetData(CDoubleArray* self)
 	{
-		return *(double**)((byte*)(nint)self + 8);
+		return *(double**)((byte*)self + 8);
 	}
 
 	internal static sbyte* QbaseGetString(Qbase.CQbase* self)
 	{
-		return *(sbyte**)((byte*)(nint)self + 4);
+		return *(sbyte**)((byte*)self + 4);
 	}
 
 	internal static int VariableSetGetCount(CQbVariableSet* self)
@@ -500,13 +500,13 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static Gdiplus.Status GraphicsFillRectangle(Gdiplus.Graphics* self, Gdiplus.Brush* brush, int x, int y, int width, int height)
 	{
-		Gdiplus.Status status = GdipFillRectangleI(*(int*)self, *(int*)((byte*)(nint)brush + 4), x, y, width, height);
-		if (status != 0)
+		Gdiplus.Status status = GdipFillRectangleI(*(int*)self, *(int*)((byte*)brush + 4), x, y, width, height);
+		if (status != Gdiplus.Status.Ok)
 		{
-			*(int*)((byte*)(nint)self + 4) = (int)status;
+			*(int*)((byte*)self + 4) = (int)status;
 			return status;
 		}
-		return (Gdiplus.Status)0;
+		return Gdiplus.Status.Ok;
 	}
 
 	/// <summary>
@@ -514,8 +514,8 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static Gdiplus.Status GraphicsGetLastStatus(Gdiplus.Graphics* self)
 	{
-		int lastStatus = *(int*)((byte*)(nint)self + 4);
-		*(int*)((byte*)(nint)self + 4) = 0;
+		int lastStatus = *(int*)((byte*)self + 4);
+		*(int*)((byte*)self + 4) = 0;
 		return (Gdiplus.Status)lastStatus;
 	}
 
@@ -525,13 +525,13 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static Gdiplus.Status ImageSave(Gdiplus.Image* self, char* filename, _GUID* clsidEncoder, Gdiplus.EncoderParameters* encoderParams)
 	{
-		Gdiplus.Status status = GdipSaveImageToFile(*(int*)((byte*)(nint)self + 4), filename, clsidEncoder, encoderParams);
-		if (status != 0)
+		Gdiplus.Status status = GdipSaveImageToFile(*(int*)((byte*)self + 4), filename, clsidEncoder, encoderParams);
+		if (status != Gdiplus.Status.Ok)
 		{
-			*(int*)((byte*)(nint)self + 8) = (int)status;
+			*(int*)((byte*)self + 8) = (int)status;
 			return status;
 		}
-		return (Gdiplus.Status)0;
+		return Gdiplus.Status.Ok;
 	}
 
 	/// <summary>
@@ -539,8 +539,8 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static Gdiplus.Status ImageGetLastStatus(Gdiplus.Image* self)
 	{
-		int lastStatus = *(int*)((byte*)(nint)self + 8);
-		*(int*)((byte*)(nint)self + 8) = 0;
+		int lastStatus = *(int*)((byte*)self + 8);
+		*(int*)((byte*)self + 8) = 0;
 		return (Gdiplus.Status)lastStatus;
 	}
 
@@ -622,12 +622,12 @@ internal unsafe partial class Module1
 
 	internal static double* GmDoubleArrayGetData(CGmDoubleArray* self)
 	{
-		return *(double**)((byte*)(nint)self + 8);
+		return *(double**)((byte*)self + 8);
 	}
 
 	internal static double* GmDoubleArrayGetConstData(CGmDoubleArray* self)
 	{
-		return *(double**)((byte*)(nint)self + 8);
+		return *(double**)((byte*)self + 8);
 	}
 
 	/// <summary>
@@ -635,26 +635,26 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static CGmPoint* PointInit(CGmPoint* self)
 	{
-		*(double*)((byte*)(nint)self + 16) = 0.0;
-		*(double*)((byte*)(nint)self + 8) = 0.0;
-		*(double*)((byte*)(nint)self) = 0.0;
+		*(double*)((byte*)self + 16) = 0.0;
+		*(double*)((byte*)self + 8) = 0.0;
+		*(double*)((byte*)self) = 0.0;
 		return self;
 	}
 
 	[SpecialName]
 	internal static CGmPoint* PointInit(CGmPoint* self, CGmPoint* p)
 	{
-		*(double*)((byte*)(nint)self) = *(double*)((byte*)(nint)p);
-		*(double*)((byte*)(nint)self + 8) = *(double*)((byte*)(nint)p + 8);
-		*(double*)((byte*)(nint)self + 16) = *(double*)((byte*)(nint)p + 16);
+		*(double*)((byte*)self) = *(double*)((byte*)p);
+		*(double*)((byte*)self + 8) = *(double*)((byte*)p + 8);
+		*(double*)((byte*)self + 16) = *(double*)((byte*)p + 16);
 		return self;
 	}
 
 	internal static CGmPoint* PointInit(CGmPoint* self, double xp, double yp, double zp)
 	{
-		*(double*)((byte*)(nint)self) = xp;
-		*(double*)((byte*)(nint)self + 8) = yp;
-		*(double*)((byte*)(nint)self + 16) = zp;
+		*(double*)((byte*)self) = xp;
+		*(double*)((byte*)self + 8) = yp;
+		*(double*)((byte*)self + 16) = zp;
 		return self;
 	}
 
@@ -663,9 +663,9 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static CGmPoint* PointInit(CGmPoint* self, double* p)
 	{
-		*(double*)((byte*)(nint)self) = *p;
-		*(double*)((byte*)(nint)self + 8) = p[1];
-		*(double*)((byte*)(nint)self + 16) = p[2];
+		*(double*)((byte*)self) = *p;
+		*(double*)((byte*)self + 8) = p[1];
+		*(double*)((byte*)self + 16) = p[2];
 		return self;
 	}
 
@@ -684,64 +684,64 @@ internal unsafe partial class Module1
 
 	internal static CGmPoint* PointAssign(CGmPoint* self, CGmPoint* p)
 	{
-		*(double*)((byte*)(nint)self) = *(double*)((byte*)(nint)p);
-		*(double*)((byte*)(nint)self + 8) = *(double*)((byte*)(nint)p + 8);
-		*(double*)((byte*)(nint)self + 16) = *(double*)((byte*)(nint)p + 16);
+		*(double*)((byte*)self) = *(double*)((byte*)p);
+		*(double*)((byte*)self + 8) = *(double*)((byte*)p + 8);
+		*(double*)((byte*)self + 16) = *(double*)((byte*)p + 16);
 		return self;
 	}
 
 	internal static CGmPoint* PointAssign(CGmPoint* self, double* p)
 	{
-		*(double*)((byte*)(nint)self) = *p;
-		*(double*)((byte*)(nint)self + 8) = p[1];
-		*(double*)((byte*)(nint)self + 16) = p[2];
+		*(double*)((byte*)self) = *p;
+		*(double*)((byte*)self + 8) = p[1];
+		*(double*)((byte*)self + 16) = p[2];
 		return self;
 	}
 
 	internal static void PointSet(CGmPoint* self, double xp, double yp, double zp)
 	{
-		*(double*)((byte*)(nint)self) = xp;
-		*(double*)((byte*)(nint)self + 8) = yp;
-		*(double*)((byte*)(nint)self + 16) = zp;
+		*(double*)((byte*)self) = xp;
+		*(double*)((byte*)self + 8) = yp;
+		*(double*)((byte*)self + 16) = zp;
 	}
 
 	internal static void PointClear(CGmPoint* self)
 	{
-		*(double*)((byte*)(nint)self + 16) = 0.0;
-		*(double*)((byte*)(nint)self + 8) = 0.0;
-		*(double*)((byte*)(nint)self) = 0.0;
+		*(double*)((byte*)self + 16) = 0.0;
+		*(double*)((byte*)self + 8) = 0.0;
+		*(double*)((byte*)self) = 0.0;
 	}
 
 	internal static CGmVector* VectorInit(CGmVector* self)
 	{
-		*(double*)((byte*)(nint)self + 16) = 0.0;
-		*(double*)((byte*)(nint)self + 8) = 0.0;
-		*(double*)((byte*)(nint)self) = 0.0;
+		*(double*)((byte*)self + 16) = 0.0;
+		*(double*)((byte*)self + 8) = 0.0;
+		*(double*)((byte*)self) = 0.0;
 		return self;
 	}
 
 	[SpecialName]
 	internal static CGmVector* VectorInit(CGmVector* self, CGmVector* v)
 	{
-		*(double*)((byte*)(nint)self) = *(double*)((byte*)(nint)v);
-		*(double*)((byte*)(nint)self + 8) = *(double*)((byte*)(nint)v + 8);
-		*(double*)((byte*)(nint)self + 16) = *(double*)((byte*)(nint)v + 16);
+		*(double*)((byte*)self) = *(double*)((byte*)v);
+		*(double*)((byte*)self + 8) = *(double*)((byte*)v + 8);
+		*(double*)((byte*)self + 16) = *(double*)((byte*)v + 16);
 		return self;
 	}
 
 	internal static CGmVector* VectorInit(CGmVector* self, double dxv, double dyv, double dzv)
 	{
-		*(double*)((byte*)(nint)self) = dxv;
-		*(double*)((byte*)(nint)self + 8) = dyv;
-		*(double*)((byte*)(nint)self + 16) = dzv;
+		*(double*)((byte*)self) = dxv;
+		*(double*)((byte*)self + 8) = dyv;
+		*(double*)((byte*)self + 16) = dzv;
 		return self;
 	}
 
 	internal static CGmVector* VectorInit(CGmVector* self, double* v)
 	{
-		*(double*)((byte*)(nint)self) = *v;
-		*(double*)((byte*)(nint)self + 8) = v[1];
-		*(double*)((byte*)(nint)self + 16) = v[2];
+		*(double*)((byte*)self) = *v;
+		*(double*)((byte*)self + 8) = v[1];
+		*(double*)((byte*)self + 16) = v[2];
 		return self;
 	}
 
@@ -757,25 +757,25 @@ internal unsafe partial class Module1
 
 	internal static CGmVector* VectorAssign(CGmVector* self, CGmVector* v)
 	{
-		*(double*)((byte*)(nint)self) = *(double*)((byte*)(nint)v);
-		*(double*)((byte*)(nint)self + 8) = *(double*)((byte*)(nint)v + 8);
-		*(double*)((byte*)(nint)self + 16) = *(double*)((byte*)(nint)v + 16);
+		*(double*)((byte*)self) = *(double*)((byte*)v);
+		*(double*)((byte*)self + 8) = *(double*)((byte*)v + 8);
+		*(double*)((byte*)self + 16) = *(double*)((byte*)v + 16);
 		return self;
 	}
 
 	internal static CGmVector* VectorAssign(CGmVector* self, double* v)
 	{
-		*(double*)((byte*)(nint)self) = *v;
-		*(double*)((byte*)(nint)self + 8) = v[1];
-		*(double*)((byte*)(nint)self + 16) = v[2];
+		*(double*)((byte*)self) = *v;
+		*(double*)((byte*)self + 8) = v[1];
+		*(double*)((byte*)self + 16) = v[2];
 		return self;
 	}
 
 	internal static void VectorSet(CGmVector* self, double dxv, double dyv, double dzv)
 	{
-		*(double*)((byte*)(nint)self) = dxv;
-		*(double*)((byte*)(nint)self + 8) = dyv;
-		*(double*)((byte*)(nint)self + 16) = dzv;
+		*(double*)((byte*)self) = dxv;
+		*(double*)((byte*)self + 8) = dyv;
+		*(double*)((byte*)self + 16) = dzv;
 	}
 
 	/// <summary>
@@ -783,9 +783,9 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static CGmVector* VectorMultiply(CGmVector* self, CGmVector* result, double k)
 	{
-		*(double*)((byte*)(nint)result) = *(double*)((byte*)(nint)self) * k;
-		*(double*)((byte*)(nint)result + 8) = *(double*)((byte*)(nint)self + 8) * k;
-		*(double*)((byte*)(nint)result + 16) = *(double*)((byte*)(nint)self + 16) * k;
+		*(double*)((byte*)result) = *(double*)((byte*)self) * k;
+		*(double*)((byte*)result + 8) = *(double*)((byte*)self + 8) * k;
+		*(double*)((byte*)result + 16) = *(double*)((byte*)self + 16) * k;
 		return result;
 	}
 
@@ -794,17 +794,17 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static CGmVector* VectorDivide(CGmVector* self, CGmVector* result, double k)
 	{
-		*(double*)((byte*)(nint)result) = *(double*)((byte*)(nint)self) / k;
-		*(double*)((byte*)(nint)result + 8) = *(double*)((byte*)(nint)self + 8) / k;
-		*(double*)((byte*)(nint)result + 16) = *(double*)((byte*)(nint)self + 16) / k;
+		*(double*)((byte*)result) = *(double*)((byte*)self) / k;
+		*(double*)((byte*)result + 8) = *(double*)((byte*)self + 8) / k;
+		*(double*)((byte*)result + 16) = *(double*)((byte*)self + 16) / k;
 		return result;
 	}
 
 	internal static CGmVector* VectorMultiplyAssign(CGmVector* self, double k)
 	{
-		*(double*)((byte*)(nint)self) = *(double*)((byte*)(nint)self) * k;
-		*(double*)((byte*)(nint)self + 8) = *(double*)((byte*)(nint)self + 8) * k;
-		*(double*)((byte*)(nint)self + 16) = *(double*)((byte*)(nint)self + 16) * k;
+		*(double*)((byte*)self) = *(double*)((byte*)self) * k;
+		*(double*)((byte*)self + 8) = *(double*)((byte*)self + 8) * k;
+		*(double*)((byte*)self + 16) = *(double*)((byte*)self + 16) * k;
 		return self;
 	}
 
@@ -813,9 +813,9 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static CGmVector* VectorDivideAssign(CGmVector* self, double k)
 	{
-		*(double*)((byte*)(nint)self) = *(double*)((byte*)(nint)self) / k;
-		*(double*)((byte*)(nint)self + 8) = *(double*)((byte*)(nint)self + 8) / k;
-		*(double*)((byte*)(nint)self + 16) = *(double*)((byte*)(nint)self + 16) / k;
+		*(double*)((byte*)self) = *(double*)((byte*)self) / k;
+		*(double*)((byte*)self + 8) = *(double*)((byte*)self + 8) / k;
+		*(double*)((byte*)self + 16) = *(double*)((byte*)self + 16) / k;
 		return self;
 	}
 
@@ -824,9 +824,9 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static void VectorFromPoints(CGmVector* self, CGmPoint* pFrom, CGmPoint* pTo)
 	{
-		*(double*)((byte*)(nint)self) = *(double*)((byte*)(nint)pTo) - *(double*)((byte*)(nint)pFrom);
-		*(double*)((byte*)(nint)self + 8) = *(double*)((byte*)(nint)pTo + 8) - *(double*)((byte*)(nint)pFrom + 8);
-		*(double*)((byte*)(nint)self + 16) = *(double*)((byte*)(nint)pTo + 16) - *(double*)((byte*)(nint)pFrom + 16);
+		*(double*)((byte*)self) = *(double*)((byte*)pTo) - *(double*)((byte*)pFrom);
+		*(double*)((byte*)self + 8) = *(double*)((byte*)pTo + 8) - *(double*)((byte*)pFrom + 8);
+		*(double*)((byte*)self + 16) = *(double*)((byte*)pTo + 16) - *(double*)((byte*)pFrom + 16);
 	}
 
 	internal static int PointArrayGetCount(CGmPointArray* self)
@@ -836,12 +836,12 @@ internal unsafe partial class Module1
 
 	internal static FixedSizeArrays.Double3* PointArrayGetData(CGmPointArray* self)
 	{
-		return *(FixedSizeArrays.Double3**)((byte*)(nint)self + 8);
+		return *(FixedSizeArrays.Double3**)((byte*)self + 8);
 	}
 
 	internal static FixedSizeArrays.ConstDouble3* PointArrayGetConstData(CGmPointArray* self)
 	{
-		return *(FixedSizeArrays.ConstDouble3**)((byte*)(nint)self + 8);
+		return *(FixedSizeArrays.ConstDouble3**)((byte*)self + 8);
 	}
 
 	internal static int PointArrayArrayGetCount(CGmPointArrayArray* self)
@@ -874,17 +874,17 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static CGmPoint* PointAdd(CGmPoint* self, CGmPoint* result, CGmVector* v)
 	{
-		*(double*)((byte*)(nint)result) = *(double*)((byte*)(nint)v) + *(double*)((byte*)(nint)self);
-		*(double*)((byte*)(nint)result + 8) = *(double*)((byte*)(nint)v + 8) + *(double*)((byte*)(nint)self + 8);
-		*(double*)((byte*)(nint)result + 16) = *(double*)((byte*)(nint)v + 16) + *(double*)((byte*)(nint)self + 16);
+		*(double*)((byte*)result) = *(double*)((byte*)v) + *(double*)((byte*)self);
+		*(double*)((byte*)result + 8) = *(double*)((byte*)v + 8) + *(double*)((byte*)self + 8);
+		*(double*)((byte*)result + 16) = *(double*)((byte*)v + 16) + *(double*)((byte*)self + 16);
 		return result;
 	}
 
 	internal static CGmPoint* PointSubtract(CGmPoint* self, CGmPoint* result, CGmVector* v)
 	{
-		*(double*)((byte*)(nint)result) = *(double*)((byte*)(nint)self) - *(double*)((byte*)(nint)v);
-		*(double*)((byte*)(nint)result + 8) = *(double*)((byte*)(nint)self + 8) - *(double*)((byte*)(nint)v + 8);
-		*(double*)((byte*)(nint)result + 16) = *(double*)((byte*)(nint)self + 16) - *(double*)((byte*)(nint)v + 16);
+		*(double*)((byte*)result) = *(double*)((byte*)self) - *(double*)((byte*)v);
+		*(double*)((byte*)result + 8) = *(double*)((byte*)self + 8) - *(double*)((byte*)v + 8);
+		*(double*)((byte*)result + 16) = *(double*)((byte*)self + 16) - *(double*)((byte*)v + 16);
 		return result;
 	}
 
@@ -893,25 +893,25 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static CGmVector* PointSubtract(CGmPoint* self, CGmVector* result, CGmPoint* p)
 	{
-		*(double*)((byte*)(nint)result) = *(double*)((byte*)(nint)self) - *(double*)((byte*)(nint)p);
-		*(double*)((byte*)(nint)result + 8) = *(double*)((byte*)(nint)self + 8) - *(double*)((byte*)(nint)p + 8);
-		*(double*)((byte*)(nint)result + 16) = *(double*)((byte*)(nint)self + 16) - *(double*)((byte*)(nint)p + 16);
+		*(double*)((byte*)result) = *(double*)((byte*)self) - *(double*)((byte*)p);
+		*(double*)((byte*)result + 8) = *(double*)((byte*)self + 8) - *(double*)((byte*)p + 8);
+		*(double*)((byte*)result + 16) = *(double*)((byte*)self + 16) - *(double*)((byte*)p + 16);
 		return result;
 	}
 
 	internal static CGmPoint* PointAddAssign(CGmPoint* self, CGmVector* v)
 	{
-		*(double*)((byte*)(nint)self) = *(double*)((byte*)(nint)v) + *(double*)((byte*)(nint)self);
-		*(double*)((byte*)(nint)self + 8) = *(double*)((byte*)(nint)v + 8) + *(double*)((byte*)(nint)self + 8);
-		*(double*)((byte*)(nint)self + 16) = *(double*)((byte*)(nint)v + 16) + *(double*)((byte*)(nint)self + 16);
+		*(double*)((byte*)self) = *(double*)((byte*)v) + *(double*)((byte*)self);
+		*(double*)((byte*)self + 8) = *(double*)((byte*)v + 8) + *(double*)((byte*)self + 8);
+		*(double*)((byte*)self + 16) = *(double*)((byte*)v + 16) + *(double*)((byte*)self + 16);
 		return self;
 	}
 
 	internal static CGmPoint* PointSubtractAssign(CGmPoint* self, CGmVector* v)
 	{
-		*(double*)((byte*)(nint)self) = *(double*)((byte*)(nint)self) - *(double*)((byte*)(nint)v);
-		*(double*)((byte*)(nint)self + 8) = *(double*)((byte*)(nint)self + 8) - *(double*)((byte*)(nint)v + 8);
-		*(double*)((byte*)(nint)self + 16) = *(double*)((byte*)(nint)self + 16) - *(double*)((byte*)(nint)v + 16);
+		*(double*)((byte*)self) = *(double*)((byte*)self) - *(double*)((byte*)v);
+		*(double*)((byte*)self + 8) = *(double*)((byte*)self + 8) - *(double*)((byte*)v + 8);
+		*(double*)((byte*)self + 16) = *(double*)((byte*)self + 16) - *(double*)((byte*)v + 16);
 		return self;
 	}
 
@@ -921,30 +921,30 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static void LineGet(CGmLine* self, CGmPoint* basePt, CGmVector* dir)
 	{
-		*(double*)((byte*)(nint)basePt) = *(double*)((byte*)(nint)self);
-		*(double*)((byte*)(nint)basePt + 8) = *(double*)((byte*)(nint)self + 8);
-		*(double*)((byte*)(nint)basePt + 16) = *(double*)((byte*)(nint)self + 16);
-		*(double*)((byte*)(nint)dir) = *(double*)((byte*)(nint)self + 24);
-		*(double*)((byte*)(nint)dir + 8) = *(double*)((byte*)(nint)self + 24 + 8);
-		*(double*)((byte*)(nint)dir + 16) = *(double*)((byte*)(nint)self + 24 + 16);
+		*(double*)((byte*)basePt) = *(double*)((byte*)self);
+		*(double*)((byte*)basePt + 8) = *(double*)((byte*)self + 8);
+		*(double*)((byte*)basePt + 16) = *(double*)((byte*)self + 16);
+		*(double*)((byte*)dir) = *(double*)((byte*)self + 24);
+		*(double*)((byte*)dir + 8) = *(double*)((byte*)self + 24 + 8);
+		*(double*)((byte*)dir + 16) = *(double*)((byte*)self + 24 + 16);
 	}
 
 	internal static CGmVector* LineGetDirection(CGmLine* self, CGmVector* result)
 	{
-		*(double*)((byte*)(nint)result) = *(double*)((byte*)(nint)self + 24);
-		*(double*)((byte*)(nint)result + 8) = *(double*)((byte*)(nint)self + 24 + 8);
-		*(double*)((byte*)(nint)result + 16) = *(double*)((byte*)(nint)self + 24 + 16);
+		*(double*)((byte*)result) = *(double*)((byte*)self + 24);
+		*(double*)((byte*)result + 8) = *(double*)((byte*)self + 24 + 8);
+		*(double*)((byte*)result + 16) = *(double*)((byte*)self + 24 + 16);
 		return result;
 	}
 
 	internal static void PlaneGet(CGmPlane* self, CGmPoint* basePt, CGmVector* normal)
 	{
-		*(double*)((byte*)(nint)basePt) = *(double*)((byte*)(nint)self);
-		*(double*)((byte*)(nint)basePt + 8) = *(double*)((byte*)(nint)self + 8);
-		*(double*)((byte*)(nint)basePt + 16) = *(double*)((byte*)(nint)self + 16);
-		*(double*)((byte*)(nint)normal) = *(double*)((byte*)(nint)self + 24);
-		*(double*)((byte*)(nint)normal + 8) = *(double*)((byte*)(nint)self + 24 + 8);
-		*(double*)((byte*)(nint)normal + 16) = *(double*)((byte*)(nint)self + 24 + 16);
+		*(double*)((byte*)basePt) = *(double*)((byte*)self);
+		*(double*)((byte*)basePt + 8) = *(double*)((byte*)self + 8);
+		*(double*)((byte*)basePt + 16) = *(double*)((byte*)self + 16);
+		*(double*)((byte*)normal) = *(double*)((byte*)self + 24);
+		*(double*)((byte*)normal + 8) = *(double*)((byte*)self + 24 + 8);
+		*(double*)((byte*)normal + 16) = *(double*)((byte*)self + 24 + 16);
 	}
 
 	internal static gm_node* NodeAsConstRaw(CGmNode* self)
@@ -992,7 +992,7 @@ internal unsafe partial class Module1
 
 	internal static int ModelGetNumber(CGmModel* self)
 	{
-		return *(int*)((byte*)(nint)self + 4);
+		return *(int*)((byte*)self + 4);
 	}
 
 	internal static int ModelArrayGetCount(CGmModelArray* self)
@@ -1016,8 +1016,8 @@ internal unsafe partial class Module1
 	internal static CGmColor* ColorInit(CGmColor* self, byte red, byte green, byte blue)
 	{
 		*(byte*)self = red;
-		*(byte*)((byte*)self + 1) = green;
-		*(byte*)((byte*)self + 2) = blue;
+		*((byte*)self + 1) = green;
+		*((byte*)self + 2) = blue;
 		return self;
 	}
 
@@ -1049,7 +1049,7 @@ internal unsafe partial class Module1
 	internal static CGmHide.hideStatus HideGetStatus(CGmHide* self)
 	{
 		// The hide status is read as an int at offset 200.
-		return (CGmHide.hideStatus)(*(int*)((byte*)(nint)self + 200));
+		return (CGmHide.hideStatus)(*(int*)((byte*)self + 200));
 	}
 
 	/// <summary>
@@ -1160,47 +1160,47 @@ internal unsafe partial class Module1
 
 	internal static CGmPoint* ConnectionPointGetPosition(CGmConnectionPoint* self, CGmPoint* result)
 	{
-		*(double*)((byte*)(nint)result) = *(double*)((byte*)self + 2);
-		*(double*)((byte*)(nint)result + 8) = *(double*)((byte*)self + 2 + 8);
-		*(double*)((byte*)(nint)result + 16) = *(double*)((byte*)self + 2 + 16);
+		*(double*)((byte*)result) = *(double*)((byte*)self + 2);
+		*(double*)((byte*)result + 8) = *(double*)((byte*)self + 2 + 8);
+		*(double*)((byte*)result + 16) = *(double*)((byte*)self + 2 + 16);
 		return result;
 	}
 
 	internal static void ConnectionPointSetPosition(CGmConnectionPoint* self, CGmPoint* p)
 	{
-		*(double*)((byte*)self + 2) = *(double*)((byte*)(nint)p);
-		*(double*)((byte*)self + 2 + 8) = *(double*)((byte*)(nint)p + 8);
-		*(double*)((byte*)self + 2 + 16) = *(double*)((byte*)(nint)p + 16);
+		*(double*)((byte*)self + 2) = *(double*)((byte*)p);
+		*(double*)((byte*)self + 2 + 8) = *(double*)((byte*)p + 8);
+		*(double*)((byte*)self + 2 + 16) = *(double*)((byte*)p + 16);
 	}
 
 	internal static CGmVector* ConnectionPointGetDirection(CGmConnectionPoint* self, CGmVector* result)
 	{
-		*(double*)((byte*)(nint)result) = *(double*)((byte*)self + 26);
-		*(double*)((byte*)(nint)result + 8) = *(double*)((byte*)self + 26 + 8);
-		*(double*)((byte*)(nint)result + 16) = *(double*)((byte*)self + 26 + 16);
+		*(double*)((byte*)result) = *(double*)((byte*)self + 26);
+		*(double*)((byte*)result + 8) = *(double*)((byte*)self + 26 + 8);
+		*(double*)((byte*)result + 16) = *(double*)((byte*)self + 26 + 16);
 		return result;
 	}
 
 	internal static void ConnectionPointSetDirection(CGmConnectionPoint* self, CGmVector* vDir)
 	{
-		*(double*)((byte*)self + 26) = *(double*)((byte*)(nint)vDir);
-		*(double*)((byte*)self + 26 + 8) = *(double*)((byte*)(nint)vDir + 8);
-		*(double*)((byte*)self + 26 + 16) = *(double*)((byte*)(nint)vDir + 16);
+		*(double*)((byte*)self + 26) = *(double*)((byte*)vDir);
+		*(double*)((byte*)self + 26 + 8) = *(double*)((byte*)vDir + 8);
+		*(double*)((byte*)self + 26 + 16) = *(double*)((byte*)vDir + 16);
 	}
 
 	internal static CGmVector* ConnectionPointGetNormal(CGmConnectionPoint* self, CGmVector* result)
 	{
-		*(double*)((byte*)(nint)result) = *(double*)((byte*)self + 50);
-		*(double*)((byte*)(nint)result + 8) = *(double*)((byte*)self + 50 + 8);
-		*(double*)((byte*)(nint)result + 16) = *(double*)((byte*)self + 50 + 16);
+		*(double*)((byte*)result) = *(double*)((byte*)self + 50);
+		*(double*)((byte*)result + 8) = *(double*)((byte*)self + 50 + 8);
+		*(double*)((byte*)result + 16) = *(double*)((byte*)self + 50 + 16);
 		return result;
 	}
 
 	internal static void ConnectionPointSetNormal(CGmConnectionPoint* self, CGmVector* vNormal)
 	{
-		*(double*)((byte*)self + 50) = *(double*)((byte*)(nint)vNormal);
-		*(double*)((byte*)self + 50 + 8) = *(double*)((byte*)(nint)vNormal + 8);
-		*(double*)((byte*)self + 50 + 16) = *(double*)((byte*)(nint)vNormal + 16);
+		*(double*)((byte*)self + 50) = *(double*)((byte*)vNormal);
+		*(double*)((byte*)self + 50 + 8) = *(double*)((byte*)vNormal + 8);
+		*(double*)((byte*)self + 50 + 16) = *(double*)((byte*)vNormal + 16);
 	}
 
 	internal static short ConnectionPointGetId(CGmConnectionPoint* self)

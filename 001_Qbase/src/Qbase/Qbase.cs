@@ -35,7 +35,7 @@ namespace Qbase
 			{
 				if (!constructed)
 				{
-					Module1.delete((void*)mem);
+					Module1.delete(mem);
 				}
 			}
 			this.m_ai = info;
@@ -76,7 +76,7 @@ namespace Qbase
 			if (info != null) 
 			{
 				Module1.QbAttributeInfoDestroy(info);
-				Module1.delete((void*)info);
+				Module1.delete(info);
 				this.m_ai = null;
 			}
 		}
@@ -93,7 +93,7 @@ namespace Qbase
 				if (info != null) 
 				{
 					Module1.QbAttributeInfoDestroy(info);
-					Module1.delete((void*)info);
+					Module1.delete(info);
 					this.m_ai = null;
 				}
 			} else {
@@ -137,7 +137,7 @@ namespace Qbase
 			{
 				if (!constructed)
 				{
-					Module1.delete((void*)mem);
+					Module1.delete(mem);
 				}
 			}
 			this.m_r = rec;
@@ -216,7 +216,7 @@ namespace Qbase
 			if (nativeRecord != null) 
 			{
 				Module1.QbRecDestroy(nativeRecord);
-				Module1.delete((void*)nativeRecord);
+				Module1.delete(nativeRecord);
 				this.m_r = null;
 			}
 		}
@@ -231,7 +231,7 @@ namespace Qbase
 					// The QbRecDestroy call runs before the block is freed, and m_r is nulled so repeated
 					// disposal is harmless.
 					Module1.QbRecDestroy(nativeRecord);
-					Module1.delete((void*)nativeRecord);
+					Module1.delete(nativeRecord);
 					this.m_r = null;
 				}
 			} else {
@@ -275,7 +275,7 @@ namespace Qbase
 			{
 				if (!constructed)
 				{
-					Module1.delete((void*)mem);
+					Module1.delete(mem);
 				}
 			}
 			this.m_qb = qb;
@@ -292,7 +292,7 @@ namespace Qbase
 				if (current != null) 
 				{
 					Module1.QbaseDestroy(current);
-					Module1.delete((void*)current);
+					Module1.delete(current);
 				}
 				this.m_qb = null;
 			}
@@ -881,7 +881,7 @@ namespace Qbase
 				if (current != null) 
 				{
 					Module1.QbaseDestroy(current);
-					Module1.delete((void*)current);
+					Module1.delete(current);
 				}
 				this.m_qb = null;
 			}
