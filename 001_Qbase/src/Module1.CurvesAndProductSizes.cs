@@ -76,29 +76,25 @@ internal partial class Module1
 		// The shape code is the short at offset 119: 1 is a circle, 2 a rectangle, above 2 a
 		// polygon. Any positive code counts as fixed, so this is true exactly when one of the
 		// three tests below is true. Zero or a negative code makes all four false.
-		bool result = *(short*)((nint)cu + 119L) > 0;
-		return result;
+		return *(short*)((nint)cu + 119L) > 0;
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static unsafe bool qmcurve_is_circle(qm_curve* cu)
 	{
-		bool result = *(short*)((nint)cu + 119L) == 1;
-		return result;
+		return *(short*)((nint)cu + 119L) == 1;
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static unsafe bool qmcurve_is_rectangle(qm_curve* cu)
 	{
-		bool result = *(short*)((nint)cu + 119L) == 2;
-		return result;
+		return *(short*)((nint)cu + 119L) == 2;
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static unsafe bool qmcurve_is_polygon(qm_curve* cu)
 	{
-		bool result = *(short*)((nint)cu + 119L) > 2;
-		return result;
+		return *(short*)((nint)cu + 119L) > 2;
 	}
 
 	internal static unsafe int CurvePicPointArrayAdd(CGwCurvePicPointArray* a, qm_curve_picpoint* pItem)
@@ -385,8 +381,7 @@ internal partial class Module1
 	{
 		// Storage truncates the status to one signed byte. Only values from -128 to 127 compare
 		// equal after ModifyStatusSetValue stores them.
-		bool result = *(sbyte*)a == (int)sts;
-		return result;
+		return *(sbyte*)a == (int)sts;
 	}
 
 	/// <summary>
@@ -448,15 +443,13 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static unsafe bool DuctSizeIsRound(CQpdDuctSize* a)
 	{
-		bool result = *(short*)a == 0;
-		return result;
+		return *(short*)a == 0;
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static unsafe bool DuctSizeIsRectangular(CQpdDuctSize* a)
 	{
-		bool result = *(short*)a == 1;
-		return result;
+		return *(short*)a == 1;
 	}
 
 	internal static unsafe short DuctSizeGetWidth(CQpdDuctSize* a)

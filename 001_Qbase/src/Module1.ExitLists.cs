@@ -77,13 +77,12 @@ using CrtImplementationDetails;
 		[SecurityCritical]
 		internal unsafe static int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, delegate*<void>** __ponexitend_e, delegate*<void>** __ponexitbegin_e)
 		{
-			bool flag = true;
 			delegate*<void> delPtr = null;
 			if (func == null)
 			{
 				return -1;
 			}
-			if (TryAcquireLock() == flag)
+			if (TryAcquireLock())
 			{
 				try
 				{
@@ -144,9 +143,8 @@ using CrtImplementationDetails;
 		[SecurityCritical]
 		internal unsafe static int _initatexit_m()
 		{
-			bool flag = true;
 			int result = 0;
-			if (InitializeLock() == flag)
+			if (InitializeLock())
 			{
 				IntPtr block = Marshal.AllocHGlobal(128);
 				// 128 bytes holds 32 four-byte entries. Begin equals end, so the list starts
@@ -164,8 +162,7 @@ using CrtImplementationDetails;
 		[DebuggerStepThrough]
 		internal unsafe static int _initatexit_app_domain()
 		{
-			bool flag = true;
-			if (InitializeLock() == flag)
+			if (InitializeLock())
 			{
 				IntPtr intPtr= Marshal.AllocHGlobal(128);
 				__onexitbegin_app_domain = (delegate*<void>*)EncodePointer((void*)intPtr);

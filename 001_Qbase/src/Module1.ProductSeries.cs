@@ -317,20 +317,17 @@ internal unsafe partial class Module1
 
     internal unsafe static float PipeSeriesSizeGetDim3(CQpdPipeSeriesSize* a)
     {
-        float result = *(float*)((ulong)a + 8);
-        return result;
+        return *(float*)((ulong)a + 8);
     }
 
     internal unsafe static float PipeSeriesSizeGetDim1(CQpdPipeSeriesSize* a)
     {
-        float result = *(float*)a;
-        return result;
+        return *(float*)a;
     }
 
     internal unsafe static float PipeSeriesSizeGetDim2(CQpdPipeSeriesSize* a)
     {
-        float result = *(float*)((ulong)a + 4);
-        return result;
+        return *(float*)((ulong)a + 4);
     }
 
     /// <summary>

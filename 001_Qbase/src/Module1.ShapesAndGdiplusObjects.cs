@@ -10,15 +10,14 @@ static unsafe partial class Module1
     /// </summary>
     internal static void CircleReset(CGmCircle* a)
     {
-        CGmCircle* circleLocal = a;
-        *(ushort*)circleLocal = 1;
-        *(double*)((long)circleLocal + 2L) = 0.0;
-        *(double*)((long)circleLocal + 10L) = 0.0;
-        *(double*)((long)circleLocal + 18L) = 0.0;
-        *(double*)((long)circleLocal + 26L) = 0.0;
-        *(double*)((long)circleLocal + 34L) = 0.0;
-        *(double*)((long)circleLocal + 42L) = 1.0;
-        *(double*)((long)circleLocal + 50L) = 1.0;
+        *(ushort*)a = 1;
+        *(double*)((long)a + 2L) = 0.0;
+        *(double*)((long)a + 10L) = 0.0;
+        *(double*)((long)a + 18L) = 0.0;
+        *(double*)((long)a + 26L) = 0.0;
+        *(double*)((long)a + 34L) = 0.0;
+        *(double*)((long)a + 42L) = 1.0;
+        *(double*)((long)a + 50L) = 1.0;
     }
 
     internal static CGmPoint* CircleGetCenter(CGmCircle* a, CGmPoint* b)
@@ -67,7 +66,7 @@ static unsafe partial class Module1
     /// </summary>
     internal static double CircleGetArea(CGmCircle* a)
     {
-        return *(double*)((long)a + 50L) * 3.1415926535897931 * *(double*)((long)a + 50L);
+        return *(double*)((long)a + 50L) * Math.PI * *(double*)((long)a + 50L);
     }
 
     /// <summary>
@@ -76,7 +75,7 @@ static unsafe partial class Module1
     /// </summary>
     internal static double CircleGetCircumference(CGmCircle* a)
     {
-        return *(double*)((long)a + 50L) * 6.2831853071795862;
+        return *(double*)((long)a + 50L) * Math.Tau;
     }
 
     /// <summary>
@@ -88,29 +87,28 @@ static unsafe partial class Module1
     /// </summary>
     internal static CGmArc* ArcInit(CGmArc* a)
     {
-        CGmArc* arcLocal = a;
-        *(ushort*)arcLocal = 1;
-        *(double*)((long)arcLocal + 18L) = 0.0;
-        *(double*)((long)arcLocal + 10L) = 0.0;
-        *(double*)((long)arcLocal + 2L) = 0.0;
-        *(double*)((long)arcLocal + 42L) = 0.0;
-        *(double*)((long)arcLocal + 34L) = 0.0;
-        *(double*)((long)arcLocal + 26L) = 0.0;
-        *(double*)((long)arcLocal + 66L) = 0.0;
-        *(double*)((long)arcLocal + 58L) = 0.0;
-        *(double*)((long)arcLocal + 50L) = 0.0;
-        *(double*)((long)arcLocal + 2L) = 0.0;
-        *(double*)((long)arcLocal + 10L) = 0.0;
-        *(double*)((long)arcLocal + 18L) = 0.0;
-        *(double*)((long)arcLocal + 26L) = 1.0;
-        *(double*)((long)arcLocal + 34L) = 0.0;
-        *(double*)((long)arcLocal + 42L) = 0.0;
-        *(double*)((long)arcLocal + 50L) = 0.0;
-        *(double*)((long)arcLocal + 58L) = 0.0;
-        *(double*)((long)arcLocal + 66L) = 1.0;
-        *(double*)((long)arcLocal + 74L) = 1.0;
-        *(double*)((long)arcLocal + 82L) = 3.1415926535897931;
-        return arcLocal;
+        *(ushort*)a = 1;
+        *(double*)((long)a + 18L) = 0.0;
+        *(double*)((long)a + 10L) = 0.0;
+        *(double*)((long)a + 2L) = 0.0;
+        *(double*)((long)a + 42L) = 0.0;
+        *(double*)((long)a + 34L) = 0.0;
+        *(double*)((long)a + 26L) = 0.0;
+        *(double*)((long)a + 66L) = 0.0;
+        *(double*)((long)a + 58L) = 0.0;
+        *(double*)((long)a + 50L) = 0.0;
+        *(double*)((long)a + 2L) = 0.0;
+        *(double*)((long)a + 10L) = 0.0;
+        *(double*)((long)a + 18L) = 0.0;
+        *(double*)((long)a + 26L) = 1.0;
+        *(double*)((long)a + 34L) = 0.0;
+        *(double*)((long)a + 42L) = 0.0;
+        *(double*)((long)a + 50L) = 0.0;
+        *(double*)((long)a + 58L) = 0.0;
+        *(double*)((long)a + 66L) = 1.0;
+        *(double*)((long)a + 74L) = 1.0;
+        *(double*)((long)a + 82L) = Math.PI;
+        return a;
     }
 
     /// <summary>
@@ -119,19 +117,18 @@ static unsafe partial class Module1
     /// </summary>
     internal static void ArcReset(CGmArc* a)
     {
-        CGmArc* arcLocal = a;
-        *(ushort*)arcLocal = 1;
-        *(double*)((long)arcLocal + 2L) = 0.0;
-        *(double*)((long)arcLocal + 10L) = 0.0;
-        *(double*)((long)arcLocal + 18L) = 0.0;
-        *(double*)((long)arcLocal + 26L) = 1.0;
-        *(double*)((long)arcLocal + 34L) = 0.0;
-        *(double*)((long)arcLocal + 42L) = 0.0;
-        *(double*)((long)arcLocal + 50L) = 0.0;
-        *(double*)((long)arcLocal + 58L) = 0.0;
-        *(double*)((long)arcLocal + 66L) = 1.0;
-        *(double*)((long)arcLocal + 74L) = 1.0;
-        *(double*)((long)arcLocal + 82L) = 3.1415926535897931;
+        *(ushort*)a = 1;
+        *(double*)((long)a + 2L) = 0.0;
+        *(double*)((long)a + 10L) = 0.0;
+        *(double*)((long)a + 18L) = 0.0;
+        *(double*)((long)a + 26L) = 1.0;
+        *(double*)((long)a + 34L) = 0.0;
+        *(double*)((long)a + 42L) = 0.0;
+        *(double*)((long)a + 50L) = 0.0;
+        *(double*)((long)a + 58L) = 0.0;
+        *(double*)((long)a + 66L) = 1.0;
+        *(double*)((long)a + 74L) = 1.0;
+        *(double*)((long)a + 82L) = Math.PI;
     }
 
     internal static CGmPoint* ArcGetCenter(CGmArc* a, CGmPoint* b)
@@ -216,10 +213,9 @@ static unsafe partial class Module1
     /// </summary>
     internal static CGmRing* RingInit(CGmRing* a)
     {
-        CGmRing* ringLocal = a;
         CircleInit((CGmCircle*)a);
-        *(double*)((long)ringLocal + 58L) = 1.0;
-        return ringLocal;
+        *(double*)((long)a + 58L) = 1.0;
+        return a;
     }
 
     /// <summary>
@@ -228,16 +224,15 @@ static unsafe partial class Module1
     /// </summary>
     internal static void RingReset(CGmRing* a)
     {
-        CGmRing* ringLocal = a;
-        *(ushort*)ringLocal = 1;
-        *(double*)((long)ringLocal + 2L) = 0.0;
-        *(double*)((long)ringLocal + 10L) = 0.0;
-        *(double*)((long)ringLocal + 18L) = 0.0;
-        *(double*)((long)ringLocal + 26L) = 0.0;
-        *(double*)((long)ringLocal + 34L) = 0.0;
-        *(double*)((long)ringLocal + 42L) = 1.0;
-        *(double*)((long)ringLocal + 50L) = 1.0;
-        *(double*)((long)ringLocal + 58L) = 1.0;
+        *(ushort*)a = 1;
+        *(double*)((long)a + 2L) = 0.0;
+        *(double*)((long)a + 10L) = 0.0;
+        *(double*)((long)a + 18L) = 0.0;
+        *(double*)((long)a + 26L) = 0.0;
+        *(double*)((long)a + 34L) = 0.0;
+        *(double*)((long)a + 42L) = 1.0;
+        *(double*)((long)a + 50L) = 1.0;
+        *(double*)((long)a + 58L) = 1.0;
     }
 
     internal static double RingGetWidth(CGmRing* a)
@@ -256,10 +251,9 @@ static unsafe partial class Module1
     /// </summary>
     internal static CGmRingArc* RingArcInit(CGmRingArc* a)
     {
-        CGmRingArc* ringArcLocal = a;
         ArcInit((CGmArc*)a);
-        *(double*)((long)ringArcLocal + 90L) = 1.0;
-        return ringArcLocal;
+        *(double*)((long)a + 90L) = 1.0;
+        return a;
     }
 
     /// <summary>
@@ -267,9 +261,8 @@ static unsafe partial class Module1
     /// </summary>
     internal static void RingArcReset(CGmRingArc* a)
     {
-        CGmRingArc* ringArcLocal = a;
         ArcReset((CGmArc*)a);
-        *(double*)((long)ringArcLocal + 90L) = 1.0;
+        *(double*)((long)a + 90L) = 1.0;
     }
 
     internal static double RingArcGetWidth(CGmRingArc* a)
@@ -290,31 +283,30 @@ static unsafe partial class Module1
     /// </summary>
     internal static CGmEllipse* EllipseInit(CGmEllipse* a)
     {
-        CGmEllipse* ellipseLocal = a;
-        *(ushort*)ellipseLocal = 1;
-        *(double*)((long)ellipseLocal + 18L) = 0.0;
-        *(double*)((long)ellipseLocal + 10L) = 0.0;
-        *(double*)((long)ellipseLocal + 2L) = 0.0;
-        *(double*)((long)ellipseLocal + 42L) = 0.0;
-        *(double*)((long)ellipseLocal + 34L) = 0.0;
-        *(double*)((long)ellipseLocal + 26L) = 0.0;
-        *(double*)((long)ellipseLocal + 66L) = 0.0;
-        *(double*)((long)ellipseLocal + 58L) = 0.0;
-        *(double*)((long)ellipseLocal + 50L) = 0.0;
-        *(double*)((long)ellipseLocal + 2L) = 0.0;
-        *(double*)((long)ellipseLocal + 10L) = 0.0;
-        *(double*)((long)ellipseLocal + 18L) = 0.0;
-        *(double*)((long)ellipseLocal + 26L) = 1.0;
-        *(double*)((long)ellipseLocal + 34L) = 0.0;
-        *(double*)((long)ellipseLocal + 42L) = 0.0;
-        *(double*)((long)ellipseLocal + 50L) = 0.0;
-        *(double*)((long)ellipseLocal + 58L) = 0.0;
-        *(double*)((long)ellipseLocal + 66L) = 1.0;
-        *(double*)((long)ellipseLocal + 74L) = 1.0;
-        *(double*)((long)ellipseLocal + 82L) = 0.5;
-        *(double*)((long)ellipseLocal + 90L) = 0.0;
-        *(double*)((long)ellipseLocal + 98L) = 6.2831853071795862;
-        return ellipseLocal;
+        *(ushort*)a = 1;
+        *(double*)((long)a + 18L) = 0.0;
+        *(double*)((long)a + 10L) = 0.0;
+        *(double*)((long)a + 2L) = 0.0;
+        *(double*)((long)a + 42L) = 0.0;
+        *(double*)((long)a + 34L) = 0.0;
+        *(double*)((long)a + 26L) = 0.0;
+        *(double*)((long)a + 66L) = 0.0;
+        *(double*)((long)a + 58L) = 0.0;
+        *(double*)((long)a + 50L) = 0.0;
+        *(double*)((long)a + 2L) = 0.0;
+        *(double*)((long)a + 10L) = 0.0;
+        *(double*)((long)a + 18L) = 0.0;
+        *(double*)((long)a + 26L) = 1.0;
+        *(double*)((long)a + 34L) = 0.0;
+        *(double*)((long)a + 42L) = 0.0;
+        *(double*)((long)a + 50L) = 0.0;
+        *(double*)((long)a + 58L) = 0.0;
+        *(double*)((long)a + 66L) = 1.0;
+        *(double*)((long)a + 74L) = 1.0;
+        *(double*)((long)a + 82L) = 0.5;
+        *(double*)((long)a + 90L) = 0.0;
+        *(double*)((long)a + 98L) = Math.Tau;
+        return a;
     }
 
     /// <summary>
@@ -323,21 +315,20 @@ static unsafe partial class Module1
     /// </summary>
     internal static void EllipseReset(CGmEllipse* a)
     {
-        CGmEllipse* ellipseLocal = a;
-        *(ushort*)ellipseLocal = 1;
-        *(double*)((long)ellipseLocal + 2L) = 0.0;
-        *(double*)((long)ellipseLocal + 10L) = 0.0;
-        *(double*)((long)ellipseLocal + 18L) = 0.0;
-        *(double*)((long)ellipseLocal + 26L) = 1.0;
-        *(double*)((long)ellipseLocal + 34L) = 0.0;
-        *(double*)((long)ellipseLocal + 42L) = 0.0;
-        *(double*)((long)ellipseLocal + 50L) = 0.0;
-        *(double*)((long)ellipseLocal + 58L) = 0.0;
-        *(double*)((long)ellipseLocal + 66L) = 1.0;
-        *(double*)((long)ellipseLocal + 74L) = 1.0;
-        *(double*)((long)ellipseLocal + 82L) = 0.5;
-        *(double*)((long)ellipseLocal + 90L) = 0.0;
-        *(double*)((long)ellipseLocal + 98L) = 6.2831853071795862;
+        *(ushort*)a = 1;
+        *(double*)((long)a + 2L) = 0.0;
+        *(double*)((long)a + 10L) = 0.0;
+        *(double*)((long)a + 18L) = 0.0;
+        *(double*)((long)a + 26L) = 1.0;
+        *(double*)((long)a + 34L) = 0.0;
+        *(double*)((long)a + 42L) = 0.0;
+        *(double*)((long)a + 50L) = 0.0;
+        *(double*)((long)a + 58L) = 0.0;
+        *(double*)((long)a + 66L) = 1.0;
+        *(double*)((long)a + 74L) = 1.0;
+        *(double*)((long)a + 82L) = 0.5;
+        *(double*)((long)a + 90L) = 0.0;
+        *(double*)((long)a + 98L) = Math.Tau;
     }
 
     internal static CGmPoint* EllipseGetCenter(CGmEllipse* a, CGmPoint* b)
@@ -765,11 +756,10 @@ static unsafe partial class Module1
     /// </summary>
     internal static Gdiplus.Pen* PenInit(Gdiplus.Pen* a, Gdiplus.Color* color, float width)
     {
-        Gdiplus.Pen* penLocal = a;
-        *(int*)penLocal = 0;
+        *(int*)a = 0;
         uint valColor = *(uint*)color;
-        *(int*)((long)penLocal + 4L) = (int)Module1.GdipCreatePen1(valColor, width, Gdiplus.Unit.UnitWorld, (Gdiplus.GpPen**)penLocal);
-        return penLocal;
+        *(int*)((long)a + 4L) = (int)Module1.GdipCreatePen1(valColor, width, Gdiplus.Unit.UnitWorld, (Gdiplus.GpPen**)a);
+        return a;
     }
 
     /// <summary>
@@ -913,11 +903,10 @@ static unsafe partial class Module1
     /// </summary>
     internal static Gdiplus.FontFamily* FontFamilyInit(Gdiplus.FontFamily* a, char* name, Gdiplus.FontCollection* fontCollection)
     {
-        Gdiplus.FontFamily* familyLocal = a;
-        *(int*)familyLocal = 0;
+        *(int*)a = 0;
         Gdiplus.GpFontCollection* gpFontCollection = fontCollection != null ? (Gdiplus.GpFontCollection*)*(int*)((long)fontCollection + 4L) : null;
-        *(int*)((long)familyLocal + 4L) = (int)Module1.GdipCreateFontFamilyFromName(name, gpFontCollection, (Gdiplus.GpFontFamily**)familyLocal);
-        return familyLocal;
+        *(int*)((long)a + 4L) = (int)Module1.GdipCreateFontFamilyFromName(name, gpFontCollection, (Gdiplus.GpFontFamily**)a);
+        return a;
     }
 
     /// <summary>
@@ -939,10 +928,9 @@ static unsafe partial class Module1
     /// </summary>
     internal static gdiPlusMemoryBitmap* GdiPlusMemoryBitmapInit(gdiPlusMemoryBitmap* a)
     {
-        gdiPlusMemoryBitmap* bitmapLocal = a;
-        *(int*)bitmapLocal = 0;
-        *(int*)((long)bitmapLocal + 4L) = 0;
-        return bitmapLocal;
+        *(int*)a = 0;
+        *(int*)((long)a + 4L) = 0;
+        return a;
     }
 
     internal static Gdiplus.Bitmap* GdiPlusMemoryBitmapGetBitmap(gdiPlusMemoryBitmap* a)
@@ -955,9 +943,8 @@ static unsafe partial class Module1
     /// </summary>
     internal static Gdiplus.Color* ColorInitBlack(Gdiplus.Color* a)
     {
-        Gdiplus.Color* colorLocal = a;
-        *(int*)colorLocal = -16777216;
-        return colorLocal;
+        *(int*)a = -16777216;
+        return a;
     }
 
     /// <summary>
@@ -995,10 +982,9 @@ static unsafe partial class Module1
 
     internal static Gdiplus.PointF* cup(Gdiplus.PointF* a, float x, float y)
     {
-        Gdiplus.PointF* pointLocal = a;
-        *(float*)pointLocal = x;
-        *(float*)((long)pointLocal + 4L) = y;
-        return pointLocal;
+        *(float*)a = x;
+        *(float*)((long)a + 4L) = y;
+        return a;
     }
 
     internal static void MatrixDestroy(Gdiplus.Matrix* a)
@@ -1040,10 +1026,9 @@ static unsafe partial class Module1
     /// </summary>
     internal static Gdiplus.StringFormat* StringFormatInit(Gdiplus.StringFormat* a, int formatFlags, ushort language)
     {
-        Gdiplus.StringFormat* sfLocal = a;
-        *(int*)sfLocal = 0;
-        *(int*)((long)sfLocal + 4L) = (int)Module1.GdipCreateStringFormat(formatFlags, language, (Gdiplus.GpStringFormat**)sfLocal);
-        return sfLocal;
+        *(int*)a = 0;
+        *(int*)((long)a + 4L) = (int)Module1.GdipCreateStringFormat(formatFlags, language, (Gdiplus.GpStringFormat**)a);
+        return a;
     }
 
     internal static void StringFormatDestroy(Gdiplus.StringFormat* a)

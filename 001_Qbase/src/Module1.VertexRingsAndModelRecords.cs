@@ -490,8 +490,7 @@ internal unsafe partial class Module1
         {
             num = 1;
         }
-        bool result = num != 0;
-        return result;
+        return num != 0;
     }
 
     internal unsafe static void* InetSessionHandle(CQinet* a)
@@ -672,8 +671,7 @@ internal unsafe partial class Module1
     {
         // Tests the first int of the id array at offset 80 as its count. An empty array gives
         // false.
-        bool result = *(int*)((uint*)a + 80 / 4) > 0;
-        return result;
+        return *(int*)((uint*)a + 80 / 4) > 0;
     }
 
     internal unsafe static CInt32Array* CoordSystemIds(CQmrCoordSystem* a)
@@ -822,8 +820,7 @@ internal unsafe partial class Module1
         {
             num = 1;
         }
-        bool result = num != 0;
-        return result;
+        return num != 0;
     }
 
     internal unsafe static char* DsgPlaneName(CQmrDsgPlane* a)
