@@ -171,8 +171,8 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// CByteBuffer: the data pointer at 0, which ByteBufferGetData reads as 8 bytes (0 to 8), the
 	/// length at 8 and the item size at 12. The 32-bit capacity at 4 lies inside that pointer here,
-	/// so no capacity is kept: the block is exactly as long as ByteBufferAllocate was asked for. The item size is
-	/// a setting and stays.
+	/// so no capacity is kept: the block is exactly as long as ByteBufferAllocate was asked for.
+	/// The item size is a setting and stays.
 	/// </summary>
 	internal static void ByteBufferClear(CByteBuffer* self)
 	{
@@ -183,8 +183,8 @@ internal unsafe partial class Module1
 
 	/// <summary>
 	/// Gives a new block of size bytes to be filled. useForSet says that the caller writes all of
-	/// it and then sets the length with ByteBufferSetLength, as BytesToByteBuffer does, so the old bytes are not
-	/// kept and the length is 0 until then.
+	/// it and then sets the length with ByteBufferSetLength, as BytesToByteBuffer does, so the old
+	/// bytes are not kept and the length is 0 until then.
 	/// </summary>
 	internal static byte* ByteBufferAllocate(CByteBuffer* self, int size, bool useForSet)
 	{
@@ -320,11 +320,12 @@ internal unsafe partial class Module1
 	internal static char* wszEmpty;
 
 	/// <summary>
-	/// CObjArray is a list of item pointers. Adding stores the pointer, not a copy, and only ObjArrayDeleteAll
-	/// frees items. The 32-bit record is 16 bytes: count at 4 (ObjArrayGetCount and the range checks read it),
-	/// the int at 8 that ObjArrayGetId and ObjArraySetId use, and derived arrays put an int at 16 (the size arrays'
-	/// Assign copies it, the filter array keeps flags there). No 8 free bytes are left for the list
-	/// pointer, so its lower half is kept at 12 and its upper half at 0.
+	/// CObjArray is a list of item pointers. Adding stores the pointer, not a copy, and only
+	/// ObjArrayDeleteAll frees items. The 32-bit record is 16 bytes: count at 4 (ObjArrayGetCount
+	/// and the range checks read it), the int at 8 that ObjArrayGetId and ObjArraySetId use, and
+	/// derived arrays put an int at 16 (the size arrays' Assign copies it, the filter array keeps
+	/// flags there). No 8 free bytes are left for the list pointer, so its lower half is kept at 12
+	/// and its upper half at 0.
 	/// </summary>
 	internal static void** ObjArrayGetItems(CObjArray* self)
 	{
@@ -495,8 +496,8 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// CGwArray holds copies of fixed-size items in one block: item size at 0, count at 4
 	/// (GwArrayCount) and the block pointer at 8 (8 to 16). The block is always exactly count items
-	/// long. GwArrayInit's argument is the item size: 110 bytes for CurvePicPointArrayInit's curve pick points, 10 for PlaneAdjustmentArrayInit's
-	/// plane adjustments.
+	/// long. GwArrayInit's argument is the item size: 110 bytes for CurvePicPointArrayInit's curve
+	/// pick points, 10 for PlaneAdjustmentArrayInit's plane adjustments.
 	/// </summary>
 	internal static void GwArrayInit(CGwArray* self, int itemSize)
 	{

@@ -268,9 +268,9 @@ internal partial class Module1
 
 	internal static unsafe CBinArray* BinArrayAssign(CBinArray* a, CBinArray* b)
 	{
-		// After ObjArrayAssign, the int at offset 16 is copied explicitly, so a also takes b's value there.
-		// The product family, size ref, fitting and fitting size assignments do not copy offset
-		// 16.
+		// After ObjArrayAssign, the int at offset 16 is copied explicitly, so a also takes b's
+		// value there. The product family, size ref, fitting and fitting size assignments do not
+		// copy offset 16.
 		Module1.ObjArrayAssign((CObjArray*)a, (CObjArray*)b);
 		*(int*)((nint)a + 16L) = *(int*)((nint)b + 16L);
 		return a;
@@ -290,8 +290,8 @@ internal partial class Module1
 
 	internal static unsafe char* PropertyValueGetDesc(CPropertyValue* a)
 	{
-		// The property value strings are read through WszGetText, while the other string getters here use
-		// WszGetBuffer.
+		// The property value strings are read through WszGetText, while the other string getters
+		// here use WszGetBuffer.
 		return Module1.WszGetText((CWsz*)((nint)a + 24L));
 	}
 
@@ -353,7 +353,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The status is a single signed byte. 0 is the reset value that both ModifyStatusInit and ModifyStatusReset write.
+	/// The status is a single signed byte. 0 is the reset value that both ModifyStatusInit and
+	/// ModifyStatusReset write.
 	/// </summary>
 	internal static unsafe CModifyStatus* ModifyStatusInit(CModifyStatus* a)
 	{
@@ -385,8 +386,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Setting every field to zero gives shape 0 with zero dimensions, so DuctSizeIsRound reports true for a
-	/// freshly initialized size.
+	/// Setting every field to zero gives shape 0 with zero dimensions, so DuctSizeIsRound reports
+	/// true for a freshly initialized size.
 	/// </summary>
 	internal static unsafe CQpdDuctSize* DuctSizeInit(CQpdDuctSize* a)
 	{
@@ -963,8 +964,8 @@ internal partial class Module1
 
 	internal static unsafe CQpd.fittingAlignmentClassId FittingSizeGetFirstAlignmentClassId(CQpdFittingSize* a)
 	{
-		// Offsets 90 and 94 hold two separate values of the same alignment enum; FittingSizeGetSecondAlignmentClassId reads the
-		// second one.
+		// Offsets 90 and 94 hold two separate values of the same alignment enum;
+		// FittingSizeGetSecondAlignmentClassId reads the second one.
 		return (CQpd.fittingAlignmentClassId)(*(int*)((nint)a + 90L));
 	}
 
@@ -1114,8 +1115,8 @@ internal partial class Module1
 
 	internal static unsafe int DuctSeriesGetSizeCount(CQpdDuctSeries* a)
 	{
-		// Reads the same field that ObjArrayGetCount reads from the duct size array embedded at offset 43,
-		// since 43 + 4 = 47.
+		// Reads the same field that ObjArrayGetCount reads from the duct size array embedded at
+		// offset 43, since 43 + 4 = 47.
 		return *(int*)((nint)a + 47L);
 	}
 

@@ -37,7 +37,8 @@ using CrtImplementationDetails;
 		public unsafe static extern void* EncodePointer(void* Ptr);
 
 		/// <summary>
-		/// ExitLock runs only when IsLockInitialized returns true; the result reports whether it ran.
+		/// ExitLock runs only when IsLockInitialized returns true; the result reports whether it
+		/// ran.
 		/// </summary>
 		[SecurityCritical]
 		[DebuggerStepThrough]

@@ -87,7 +87,8 @@ internal unsafe partial class Module1
 
 	/// <summary>
 	/// Cross product a x v written into result, which is returned. Normal (0,0,1) x axis (1,0,0)
-	/// gives (0,1,0), the y axis that ArcGetYAxis and EllipseGetYAxis ask for. result must not be a or v.
+	/// gives (0,1,0), the y axis that ArcGetYAxis and EllipseGetYAxis ask for. result must not be a
+	/// or v.
 	/// </summary>
 	internal static CGmVector* VectorCrossProduct(CGmVector* a, CGmVector* result, CGmVector* v)
 	{

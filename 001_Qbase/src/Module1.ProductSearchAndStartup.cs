@@ -16,7 +16,8 @@ internal partial class Module1
     internal static unsafe char* AhuCalculatorGetSecondText(CQpdAHUCalculator* a) { return WszGetBuffer((CWsz*)((System.IntPtr)(void*)a + 13)); }
     internal static unsafe void AhuCalculatorReset(CQpdAHUCalculator* a) { ProductCalculatorReset((CQpdProductCalculator*)a); }
     /// <summary>
-    /// The type id is the short at offset 0. ProductSearchItemSetDisciplineId and ProductSearchItemSetPartClassId both write the short at offset 2, which
+    /// The type id is the short at offset 0. ProductSearchItemSetDisciplineId and
+    /// ProductSearchItemSetPartClassId both write the short at offset 2, which
     /// ProductSearchItemGetPartClassId reads back as a part class id.
     /// </summary>
     internal static unsafe short ProductSearchItemGetTypeId(CQpdProductSearchItem* a) { return *(short*)a; }
@@ -84,7 +85,8 @@ internal partial class Module1
     /// <summary>
     /// Field-by-field copy of a filter item. The int at 0 and short at 4 are copied first, then the
     /// string at 6 through WszAssign, the int at 14, eight floats at 18–46, the string array at 50
-    /// through WszArrayAssign, and the flag byte at 58. All offsets are packed, with no alignment padding.
+    /// through WszArrayAssign, and the flag byte at 58. All offsets are packed, with no alignment
+    /// padding.
     /// </summary>
     internal static unsafe CQpdProductSearchFilterItem* ProductSearchFilterItemAssign(CQpdProductSearchFilterItem* a, CQpdProductSearchFilterItem* b)
     {
@@ -147,8 +149,8 @@ internal partial class Module1
     internal static unsafe void ProductSearchSetDataSourceId(CQpdProductSearch* a, CQpdProductSearch.dataSourceId srcId) { *(int*)((System.IntPtr)(void*)a + 38) = (int)srcId; }
 
     /// <summary>
-    /// The source id at offset 38 is written by ProductSearchSetDataSourceId. dum, dun and duo test for 1, 0 and 2
-    /// respectively, so any other value makes all three false.
+    /// The source id at offset 38 is written by ProductSearchSetDataSourceId. dum, dun and duo test
+    /// for 1, 0 and 2 respectively, so any other value makes all three false.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool dum(CQpdProductSearch* a) { bool b = *(int*)((System.IntPtr)(void*)a + 38) == 1; return b; }
@@ -405,8 +407,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// True when the first startup check passes and InitializedPerProcess is clear, or when the second passes, InitializedNative is
-    /// clear and native startup has not begun.
+    /// True when the first startup check passes and InitializedPerProcess is clear, or when the
+    /// second passes, InitializedNative is clear and native startup has not begun.
     /// </summary>
     [SecuritySafeCritical]
     [return: MarshalAs(UnmanagedType.U1)]
@@ -479,7 +481,8 @@ internal partial class Module1
 
     /// <summary>
     /// The exit callbacks run before the flags are cleared. _cexit and the reset of the native
-    /// startup state happen only when RanNativeStartup was set, so the CRT is shut down at most once.
+    /// startup state happen only when RanNativeStartup was set, so the CRT is shut down at most
+    /// once.
     /// </summary>
     [SecurityCritical]
     internal static unsafe int UninitializeDefaultDomainCallback(void* cookie)
@@ -498,8 +501,8 @@ internal partial class Module1
 
     /// <summary>
     /// Unload handler. Exchanging UnloadStarted from 0 to 1 lets only the first caller run the exit
-    /// callbacks, even when several unload events fire. The extra teardown in UninitializeDefaultDomain runs only when
-    /// this decrement brings UserCount to zero.
+    /// callbacks, even when several unload events fire. The extra teardown in
+    /// UninitializeDefaultDomain runs only when this decrement brings UserCount to zero.
     /// </summary>
     [PrePrepareMethod]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
@@ -583,8 +586,8 @@ internal partial class Module1
         }
         catch (System.Exception innerException)
         {
-            // Rolls back the count only if it was incremented. Otherwise the decrement in LanguageSupportCleanup
-            // would push UserCount below its true value.
+            // Rolls back the count only if it was incremented. Otherwise the decrement in
+            // LanguageSupportCleanup would push UserCount below its true value.
             if (registered)
             {
                 LanguageSupportCleanup(ls, innerException);
@@ -595,7 +598,8 @@ internal partial class Module1
 
     /// <summary>
     /// Allocates an empty GCHandle and stores it in the native slot at address. The slot then holds
-    /// the current error message for GcRootStringAssign and GcRootStringGet, and GcRootStringDestroy must free it.
+    /// the current error message for GcRootStringAssign and GcRootStringGet, and
+    /// GcRootStringDestroy must free it.
     /// </summary>
     [DebuggerStepThrough]
     [SecuritySafeCritical]
@@ -607,8 +611,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Frees the handle and nulls the slot, so a later GcRootStringDestroy or GcRootStringGet on the same slot finds no live
-    /// handle.
+    /// Frees the handle and nulls the slot, so a later GcRootStringDestroy or GcRootStringGet on
+    /// the same slot finds no live handle.
     /// </summary>
     [DebuggerStepThrough]
     [SecurityCritical]
@@ -621,8 +625,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Replaces the message held by the handle. LanguageSupportInitialize and the two init steps call it before each
-    /// stage, so a failure reports the stage that was running.
+    /// Replaces the message held by the handle. LanguageSupportInitialize and the two init steps
+    /// call it before each stage, so a failure reports the stage that was running.
     /// </summary>
     [DebuggerStepThrough]
     [SecurityCritical]
@@ -657,7 +661,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Clears LockHandle before SetLockObject stores the new value, so LockHandle is never left pointing at a stale handle.
+    /// Clears LockHandle before SetLockObject stores the new value, so LockHandle is never left
+    /// pointing at a stale handle.
     /// </summary>
     [DebuggerStepThrough]
     [SecurityCritical]
@@ -685,8 +690,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Reference-counted setup. The lock object is created only on the first call, when IsLockInitialized sees
-    /// none. Each call adds one to LockRefCount, and calls must be balanced by RemoveLockRef.
+    /// Reference-counted setup. The lock object is created only on the first call, when
+    /// IsLockInitialized sees none. Each call adds one to LockRefCount, and calls must be balanced
+    /// by RemoveLockRef.
     /// </summary>
     [DebuggerStepThrough]
     [SecurityCritical]
@@ -701,7 +707,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Releases one reference. The object is torn down through FreeLockObject only when LockRefCount reaches zero.
+    /// Releases one reference. The object is torn down through FreeLockObject only when
+    /// LockRefCount reaches zero.
     /// </summary>
     [DebuggerStepThrough]
     [SecurityCritical]
@@ -729,8 +736,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Takes the monitor only when the lock object exists. The caller must call ExitLock exactly when
-    /// this returns true.
+    /// Takes the monitor only when the lock object exists. The caller must call ExitLock exactly
+    /// when this returns true.
     /// </summary>
     [DebuggerStepThrough]
     [SecurityCritical]

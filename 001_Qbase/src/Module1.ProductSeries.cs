@@ -89,7 +89,8 @@ internal unsafe partial class Module1
         }
         else
         {
-            // An out-of-range index yields the WszGetEmptyString() string instead of touching the array.
+            // An out-of-range index yields the WszGetEmptyString() string instead of touching the
+            // array.
             result = WszGetEmptyString();
         }
         return result;

@@ -82,7 +82,8 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// ProfileCurveStartPoint and ProfileCurveStartPointConst read the same pointer at offset 4 and are interchangeable.
+    /// ProfileCurveStartPoint and ProfileCurveStartPointConst read the same pointer at offset 4 and
+    /// are interchangeable.
     /// </summary>
     internal static unsafe CQmrProfilePoint *ProfileCurveStartPoint(CQmrProfileCurve *curve) {
         return *(CQmrProfilePoint**)((byte*)curve + 4);
@@ -157,7 +158,8 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Calls VectorNormalize on the vector at offset 34, the same vector read by ProfileCurveAxisZ and written by ProfileCurveSetAxisZ.
+    /// Calls VectorNormalize on the vector at offset 34, the same vector read by ProfileCurveAxisZ
+    /// and written by ProfileCurveSetAxisZ.
     /// </summary>
     internal static unsafe void ProfileCurveNormalizeAxisZ(CQmrProfileCurve *curve) {
         VectorNormalize((CGmVector*)((byte*)curve + 34));
@@ -327,7 +329,8 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// QmrConnectionPointGetPoint and QmrConnectionPointPoint copy the same point at offset 4; QmrConnectionPointPoint also returns the destination.
+    /// QmrConnectionPointGetPoint and QmrConnectionPointPoint copy the same point at offset 4;
+    /// QmrConnectionPointPoint also returns the destination.
     /// </summary>
     internal static unsafe void QmrConnectionPointGetPoint(CQmrConnectionPoint *connPoint, CGmPoint *p) {
         double* src = (double*)((byte*)connPoint + 4);
@@ -405,7 +408,8 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// dce returns the same short as QmrConnectionPointFixLength, and dcf the same string as QmrConnectionPointText1.
+    /// dce returns the same short as QmrConnectionPointFixLength, and dcf the same string as
+    /// QmrConnectionPointText1.
     /// </summary>
     internal static unsafe short dce(CQmrConnectionPoint *connPoint) {
         return *(short*)((byte*)connPoint + 80);
@@ -443,8 +447,8 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// QmrConnectionPointIdsConst and QmrConnectionPointIds return the address of the same array, not a copy, so changes through it alter
-    /// the record.
+    /// QmrConnectionPointIdsConst and QmrConnectionPointIds return the address of the same array,
+    /// not a copy, so changes through it alter the record.
     /// </summary>
     internal static unsafe CInt32Array *QmrConnectionPointIdsConst(CQmrConnectionPoint *connPoint) {
         return (CInt32Array*)((byte*)connPoint + 112);
@@ -491,7 +495,8 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Writes both shorts together; QmrConnectionPointFixLength and dce read the first, QmrConnectionPointFixWidth the second.
+    /// Writes both shorts together; QmrConnectionPointFixLength and dce read the first,
+    /// QmrConnectionPointFixWidth the second.
     /// </summary>
     internal static unsafe void QmrConnectionPointSetFixLengthAndWidth(CQmrConnectionPoint *connPoint, short d1, short d2) {
         *(short*)((byte*)connPoint + 80) = d1;
@@ -623,8 +628,8 @@ internal partial class Module1 {
         }
         finally
         {
-            // Only reached when ProfilePointInit threw, so the raw buffer is freed here and the exception still
-            // propagates; after a normal return the node belongs to the list.
+            // Only reached when ProfilePointInit threw, so the raw buffer is freed here and the
+            // exception still propagates; after a normal return the node belongs to the list.
             if (!constructed)
             {
                 delete(buffer);
@@ -632,12 +637,12 @@ internal partial class Module1 {
         }
         if (newItem != null)
         {
-            // ProfilePointAssign also copies the source's link field at offset 36, so the copy would point into
-            // the source's chain until the next line clears it.
+            // ProfilePointAssign also copies the source's link field at offset 36, so the copy
+            // would point into the source's chain until the next line clears it.
             ProfilePointAssign(newItem, addItem);
             *(CQmrProfilePoint**)((byte*)newItem + 36) = null;
-            // An empty chain takes the copy as its head; otherwise ProfilePointListLast walks to the tail, so each
-            // append costs one full pass over the chain.
+            // An empty chain takes the copy as its head; otherwise ProfilePointListLast walks to
+            // the tail, so each append costs one full pass over the chain.
             if (*firstItem != null)
             {
                 CQmrProfilePoint* last = ProfilePointListLast(*firstItem);
@@ -683,8 +688,8 @@ internal partial class Module1 {
             byte* dst = (byte*)newItem;
             byte* src = (byte*)addItem;
             *(int*)dst = *(int*)src;
-            // The string at offset 4 is copied through WszAssign rather than bitwise, so the new node
-            // does not share the source's string storage.
+            // The string at offset 4 is copied through WszAssign rather than bitwise, so the new
+            // node does not share the source's string storage.
             WszAssign((CWsz*)(dst + 4), (CWsz*)(src + 4));
             *(sbyte*)(dst + 12) = *(sbyte*)(src + 12);
             *(dst + 13) = *(src + 13);
@@ -801,8 +806,8 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Appends a copy of addItem to the profile-curve list; ProfileCurveAssign copies the fields and the link at
-    /// offset 0 is then cleared.
+    /// Appends a copy of addItem to the profile-curve list; ProfileCurveAssign copies the fields
+    /// and the link at offset 0 is then cleared.
     /// </summary>
     internal static unsafe bool ProfileCurveListAppend(CQmrProfileCurve **firstItem, CQmrProfileCurve *addItem) {
         CQmrProfileCurve* newItem;
@@ -846,8 +851,8 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Appends a copy of addItem to the solid list; SolidAssign copies every field, the link included, so
-    /// the link is cleared after it.
+    /// Appends a copy of addItem to the solid list; SolidAssign copies every field, the link
+    /// included, so the link is cleared after it.
     /// </summary>
     internal static unsafe bool SolidListAppend(CQmrSolid **firstItem, CQmrSolid *addItem) {
         CQmrSolid* newItem;
@@ -891,8 +896,8 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Appends a copy of addItem to the connection-point list; QmrConnectionPointAssign copies the link too, so it is
-    /// cleared afterwards.
+    /// Appends a copy of addItem to the connection-point list; QmrConnectionPointAssign copies the
+    /// link too, so it is cleared afterwards.
     /// </summary>
     internal static unsafe bool QmrConnectionPointListAppend(CQmrConnectionPoint **firstItem, CQmrConnectionPoint *addItem) {
         CQmrConnectionPoint* newItem;

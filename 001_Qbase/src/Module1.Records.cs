@@ -61,9 +61,9 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Profile curve assignment, link included (ProfileCurveListAppend clears it afterwards). The start point at 4 is
-	/// a reference into the profile-point chain and is copied as a pointer. Fields are copied in
-	/// offset order, so overlapping ones end up as in b.
+	/// Profile curve assignment, link included (ProfileCurveListAppend clears it afterwards). The
+	/// start point at 4 is a reference into the profile-point chain and is copied as a pointer.
+	/// Fields are copied in offset order, so overlapping ones end up as in b.
 	/// </summary>
 	internal static CQmrProfileCurve* ProfileCurveAssign(CQmrProfileCurve* a, CQmrProfileCurve* b)
 	{
@@ -108,8 +108,8 @@ internal unsafe partial class Module1
 
 	/// <summary>
 	/// Resets a product calculator: not set (flag 0), part class 0, the six strings at 5, 13, 21,
-	/// 31, 39 and 47 emptied through WszClear, and the bytes at 55-58 cleared. The language id at 29,
-	/// which has its own setter, is left as it is.
+	/// 31, 39 and 47 emptied through WszClear, and the bytes at 55-58 cleared. The language id at
+	/// 29, which has its own setter, is left as it is.
 	/// </summary>
 	internal static void ProductCalculatorReset(CQpdProductCalculator* a)
 	{
@@ -128,9 +128,9 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Copies one native search result into its managed form, creating it when the slot is null
-	/// (as it is in the array that ProductSearchResultsToManaged has just allocated or grown). The strings are copied, so the
-	/// result stays valid after the native list is freed.
+	/// Copies one native search result into its managed form, creating it when the slot is null (as
+	/// it is in the array that ProductSearchResultsToManaged has just allocated or grown). The
+	/// strings are copied, so the result stays valid after the native list is freed.
 	/// </summary>
 	internal static void ProductSearchItemToManaged(CQpdProductSearchItem* from, ref MagiQpdSrv.CProductSearchItem to)
 	{

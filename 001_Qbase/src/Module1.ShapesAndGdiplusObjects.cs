@@ -112,8 +112,8 @@ static unsafe partial class Module1
     }
 
     /// <summary>
-    /// Writes the same defaults as ArcInit but returns nothing. The two must stay in step, because RingArcReset
-    /// relies on this one while RingArcInit relies on ArcInit.
+    /// Writes the same defaults as ArcInit but returns nothing. The two must stay in step, because
+    /// RingArcReset relies on this one while RingArcInit relies on ArcInit.
     /// </summary>
     internal static void ArcReset(CGmArc* a)
     {
@@ -162,8 +162,8 @@ static unsafe partial class Module1
     }
 
     /// <summary>
-    /// Builds the arc's y axis into b with VectorCrossProduct, from the normal at 50 and the x axis at 26, and
-    /// returns b. The result depends on the argument order given to VectorCrossProduct.
+    /// Builds the arc's y axis into b with VectorCrossProduct, from the normal at 50 and the x axis
+    /// at 26, and returns b. The result depends on the argument order given to VectorCrossProduct.
     /// </summary>
     internal static CGmVector* ArcGetYAxis(CGmArc* a, CGmVector* b)
     {
@@ -207,9 +207,9 @@ static unsafe partial class Module1
     }
 
     /// <summary>
-    /// Sets up a CGmRing by running CircleInit over its leading CGmCircle part, then sets the width at 58
-    /// to 1. Width sits right after the circle's radius (50 + 8), so a ring is a circle with one
-    /// extra double.
+    /// Sets up a CGmRing by running CircleInit over its leading CGmCircle part, then sets the width
+    /// at 58 to 1. Width sits right after the circle's radius (50 + 8), so a ring is a circle with
+    /// one extra double.
     /// </summary>
     internal static CGmRing* RingInit(CGmRing* a)
     {
@@ -219,8 +219,8 @@ static unsafe partial class Module1
     }
 
     /// <summary>
-    /// Writes the circle defaults inline, then the width at 58. This must match RingInit, which reaches
-    /// the same fields through CircleInit.
+    /// Writes the circle defaults inline, then the width at 58. This must match RingInit, which
+    /// reaches the same fields through CircleInit.
     /// </summary>
     internal static void RingReset(CGmRing* a)
     {
@@ -246,8 +246,8 @@ static unsafe partial class Module1
     }
 
     /// <summary>
-    /// The ring arc shares the arc layout, so ArcInit sets up everything below byte 90. The width at 90
-    /// has to be written after that call, because ArcInit does not touch it.
+    /// The ring arc shares the arc layout, so ArcInit sets up everything below byte 90. The width
+    /// at 90 has to be written after that call, because ArcInit does not touch it.
     /// </summary>
     internal static CGmRingArc* RingArcInit(CGmRingArc* a)
     {
@@ -257,7 +257,8 @@ static unsafe partial class Module1
     }
 
     /// <summary>
-    /// Uses ArcReset for the arc part, then writes the width at 90, keeping the same order as RingArcInit.
+    /// Uses ArcReset for the arc part, then writes the width at 90, keeping the same order as
+    /// RingArcInit.
     /// </summary>
     internal static void RingArcReset(CGmRingArc* a)
     {
@@ -310,8 +311,8 @@ static unsafe partial class Module1
     }
 
     /// <summary>
-    /// Writes the same defaults as EllipseInit but returns nothing. Keep the two in step when a default
-    /// changes.
+    /// Writes the same defaults as EllipseInit but returns nothing. Keep the two in step when a
+    /// default changes.
     /// </summary>
     internal static void EllipseReset(CGmEllipse* a)
     {
@@ -362,8 +363,8 @@ static unsafe partial class Module1
     }
 
     /// <summary>
-    /// Builds the ellipse's y axis the same way as ArcGetYAxis: VectorCrossProduct over the normal at 50 and the x axis at
-    /// 26.
+    /// Builds the ellipse's y axis the same way as ArcGetYAxis: VectorCrossProduct over the normal
+    /// at 50 and the x axis at 26.
     /// </summary>
     internal static CGmVector* EllipseGetYAxis(CGmEllipse* a, CGmVector* b)
     {
@@ -472,8 +473,9 @@ static unsafe partial class Module1
     }
 
     /// <summary>
-    /// The text height sits at 77, not 74, because bytes 74–76 hold a 3-byte colour (see TextGetColor/TextSetColor).
-    /// Height is therefore an unaligned double, and the short at 85 follows it.
+    /// The text height sits at 77, not 74, because bytes 74–76 hold a 3-byte colour (see
+    /// TextGetColor/TextSetColor). Height is therefore an unaligned double, and the short at 85
+    /// follows it.
     /// </summary>
     internal static double TextGetHeight(CGmText* a)
     {
@@ -505,8 +507,8 @@ static unsafe partial class Module1
     }
 
     /// <summary>
-    /// Writes c into the text item's colour at offset 74 through ColorAssign. This touches bytes 74–76
-    /// only, so the height at 77 is left alone.
+    /// Writes c into the text item's colour at offset 74 through ColorAssign. This touches bytes
+    /// 74–76 only, so the height at 77 is left alone.
     /// </summary>
     internal static void TextSetColor(CGmText* a, CGmColor* c)
     {
@@ -705,8 +707,8 @@ static unsafe partial class Module1
     }
 
     /// <summary>
-    /// Zeroes the three colour bytes and returns a so the caller can chain it. QdColorReset does the same
-    /// without returning.
+    /// Zeroes the three colour bytes and returns a so the caller can chain it. QdColorReset does
+    /// the same without returning.
     /// </summary>
     internal static qd_colortype* QdColorInit(qd_colortype* a)
     {
@@ -1022,7 +1024,8 @@ static unsafe partial class Module1
     }
 
     /// <summary>
-    /// Same pattern as PenInit: the handle is zeroed first, then created, with the status kept at +4.
+    /// Same pattern as PenInit: the handle is zeroed first, then created, with the status kept at
+    /// +4.
     /// </summary>
     internal static Gdiplus.StringFormat* StringFormatInit(Gdiplus.StringFormat* a, int formatFlags, ushort language)
     {
@@ -1037,7 +1040,8 @@ static unsafe partial class Module1
     }
 
     /// <summary>
-    /// Sets horizontal alignment. StringFormatSetLineAlignment sets vertical (line) alignment, with the same error handling.
+    /// Sets horizontal alignment. StringFormatSetLineAlignment sets vertical (line) alignment, with
+    /// the same error handling.
     /// </summary>
     internal static Gdiplus.Status StringFormatSetAlignment(Gdiplus.StringFormat* a, Gdiplus.StringAlignment align)
     {

@@ -608,8 +608,8 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Copies the next pointer as well, so afterwards a points to b's successor. The name uses WszAssign
-    /// (assignment), which expects a to hold a live string already.
+    /// Copies the next pointer as well, so afterwards a points to b's successor. The name uses
+    /// WszAssign (assignment), which expects a to hold a live string already.
     /// </summary>
     internal unsafe static CQmrVariable* VariableAssign(CQmrVariable* a, CQmrVariable* b)
     {
@@ -761,8 +761,8 @@ internal unsafe partial class Module1
         *(double*)((byte*)a + 56) = *(double*)((byte*)b + 56);
         *(double*)((byte*)a + 64) = *(double*)((byte*)b + 64);
         *(double*)((byte*)a + 72) = *(double*)((byte*)b + 72);
-        // The id array is assigned with Int32ArrayAssign rather than copied bytewise, so element storage is
-        // handled by Int32ArrayAssign.
+        // The id array is assigned with Int32ArrayAssign rather than copied bytewise, so element
+        // storage is handled by Int32ArrayAssign.
         Int32ArrayAssign((CInt32Array*)((byte*)a + 80), (CInt32Array*)((byte*)b + 80));
         *(byte*)((ulong)((byte*)a) + 92) = *(byte*)((ulong)((byte*)b) + 92);
         *((bool*)((byte*)a) + 93) = *((bool*)((byte*)b) + 93);
@@ -964,8 +964,8 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Construction path: the id array is built with Int32ArrayInit, whereas QmrPointAssign uses Int32ArrayAssign on an
-    /// existing array.
+    /// Construction path: the id array is built with Int32ArrayInit, whereas QmrPointAssign uses
+    /// Int32ArrayAssign on an existing array.
     /// </summary>
     [SpecialName]
     internal unsafe static CQmrPoint* QmrPointCopyConstruct(CQmrPoint* a, CQmrPoint* b)

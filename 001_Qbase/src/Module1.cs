@@ -1087,8 +1087,8 @@ internal unsafe partial class Module1
 
 	internal static void PolylineGetPoints(CGmPolyline* self, CGmPointArray* pts)
 	{
-		// The argument order of PointArrayAssign is (destination, source): this copies the polyline's points
-		// into pts. PolylineSetPoints passes them the other way round.
+		// The argument order of PointArrayAssign is (destination, source): this copies the
+		// polyline's points into pts. PolylineSetPoints passes them the other way round.
 		PointArrayAssign(pts, (CGmPointArray*)((byte*)self + 2));
 	}
 

@@ -81,8 +81,8 @@ namespace CrtImplementationDetails
 	}
 
 	/// <summary>
-	/// One pointer-sized slot holding the GCHandle of the current load error message (GcRootStringInit, GcRootStringAssign,
-	/// GcRootStringGet, GcRootStringDestroy).
+	/// One pointer-sized slot holding the GCHandle of the current load error message
+	/// (GcRootStringInit, GcRootStringAssign, GcRootStringGet, GcRootStringDestroy).
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential)]
 	internal unsafe struct LanguageSupport
@@ -167,9 +167,9 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Starts the module in the default domain: the native start-up runs once (RanNativeStartup records that it
-	/// ran from here), then the per-process and native parts count as started and the domain as
-	/// entered.
+	/// Starts the module in the default domain: the native start-up runs once (RanNativeStartup
+	/// records that it ran from here), then the per-process and native parts count as started and
+	/// the domain as entered.
 	/// </summary>
 	internal static void InitializeDefaultDomain()
 	{
@@ -184,9 +184,10 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// The start-up steps for this domain, each under its own error message (LanguageSupportInitializeDefaultDomain, LanguageSupportInitializeUninitializer): the default
-	/// domain is started when it needs it, the module is marked as started, and the unload handler
-	/// is registered.
+	/// The start-up steps for this domain, each under its own error message
+	/// (LanguageSupportInitializeDefaultDomain, LanguageSupportInitializeUninitializer): the
+	/// default domain is started when it needs it, the module is marked as started, and the unload
+	/// handler is registered.
 	/// </summary>
 	internal static void LanguageSupportInitializeCore(CrtImplementationDetails.LanguageSupport* ls)
 	{
@@ -200,8 +201,8 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Undoes InitializeDefaultDomain after the last user has gone: runs the exit callbacks and the C runtime's exit
-	/// processing (UninitializeDefaultDomainCallback), once.
+	/// Undoes InitializeDefaultDomain after the last user has gone: runs the exit callbacks and the
+	/// C runtime's exit processing (UninitializeDefaultDomainCallback), once.
 	/// </summary>
 	internal static void UninitializeDefaultDomain()
 	{
@@ -244,7 +245,8 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Runs the per-process exit list (ExitListBegin, ExitListEnd, ExitListCapacity) that _initatexit_m sets up.
+	/// Runs the per-process exit list (ExitListBegin, ExitListEnd, ExitListCapacity) that
+	/// _initatexit_m sets up.
 	/// </summary>
 	internal static void _exit_callback()
 	{

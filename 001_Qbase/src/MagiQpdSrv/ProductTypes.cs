@@ -2,8 +2,8 @@ namespace MagiQpdSrv
 {
 	/// <summary>
 	/// Managed copy of one native product search result (CQpdProductSearchItem), filled by
-	/// Module1.ProductSearchItemToManaged: the type id, the part class id, the short at offset 4 (sm), and the code and
-	/// description strings.
+	/// Module1.ProductSearchItemToManaged: the type id, the part class id, the short at offset 4
+	/// (sm), and the code and description strings.
 	/// </summary>
 	public class CProductSearchItem
 	{
@@ -19,8 +19,8 @@ namespace MagiQpdSrv
 	}
 
 	/// <summary>
-	/// A unit id as the native 16-bit id arrays hold it; Module1.Int16ArrayToUnitIds casts each value unchanged, so
-	/// no members are named here.
+	/// A unit id as the native 16-bit id arrays hold it; Module1.Int16ArrayToUnitIds casts each
+	/// value unchanged, so no members are named here.
 	/// </summary>
 	public enum unitId : short
 	{

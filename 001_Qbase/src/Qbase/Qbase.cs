@@ -14,8 +14,8 @@ namespace Qbase
 	{
 		public unsafe CQbAttributeIterator()
 		{
-			// If QbAttributeInfoInit throws, constructed stays false and the finally frees the raw block. A null
-			// allocation leaves m_ai null.
+			// If QbAttributeInfoInit throws, constructed stays false and the finally frees the raw
+			// block. A null allocation leaves m_ai null.
 			CQbAttributeInfo* mem = (CQbAttributeInfo*)Module1.@new(8u);
 			bool constructed = false;
 			Qbase.CQbAttributeInfo* info;
@@ -228,8 +228,8 @@ namespace Qbase
 				Qbase.CQbRec* nativeRecord = this.m_r;
 				if (nativeRecord != null) 
 				{
-					// The QbRecDestroy call runs before the block is freed, and m_r is nulled so repeated
-					// disposal is harmless.
+					// The QbRecDestroy call runs before the block is freed, and m_r is nulled so
+					// repeated disposal is harmless.
 					Module1.QbRecDestroy(nativeRecord);
 					Module1.delete(nativeRecord);
 					this.m_r = null;
@@ -791,8 +791,8 @@ namespace Qbase
 						// release.
 						Marshal.StructureToPtr(obj, ptr, false);
 						bool flag = Module1.QbaseSetStruct(this.m_qb, attId, buffer, num);
-						// Freed once QbaseSetStruct returns, whatever it reports, with the memory that
-						// StructureToPtr allocated for the fields.
+						// Freed once QbaseSetStruct returns, whatever it reports, with the memory
+						// that StructureToPtr allocated for the fields.
 						Marshal.DestroyStructure(ptr, obj.GetType());
 						Module1.free(buffer);
 						result = flag;
