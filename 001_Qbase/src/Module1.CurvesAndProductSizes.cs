@@ -129,11 +129,11 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static unsafe bool qm_isPureCopyVector(qm_posvector* v)
 	{
-		short num = *(short*)((nint)v + 35L);
+		short code = *(short*)((nint)v + 35L);
 		bool result;
 		// Codes 2, 3 and 4 inclusive count as a pure copy; every other value, including negatives,
 		// does not.
-		if (num >= 2 && num <= 4)
+		if (code >= 2 && code <= 4)
 		{
 			result = true;
 		}
@@ -680,12 +680,9 @@ internal partial class Module1
 	{
 		// Each value narrows from double to float and keeps about 7 significant digits, so
 		// 1234.56789012 becomes about 1234.568. Magnitudes beyond the float range become infinity.
-		float num = (float)len;
-		float num2 = (float)wid;
-		float num3 = (float)hei;
-		*(float*)a = num;
-		*(float*)((nint)a + 4L) = num2;
-		*(float*)((nint)a + 8L) = num3;
+		*(float*)a = (float)len;
+		*(float*)((nint)a + 4L) = (float)wid;
+		*(float*)((nint)a + 8L) = (float)hei;
 	}
 
 	internal static unsafe char* dhv(CQpdProductFamilyRef* a)

@@ -165,8 +165,8 @@ using CrtImplementationDetails;
 		{
 			if (InitializeLock())
 			{
-				IntPtr intPtr= Marshal.AllocHGlobal(128);
-				__onexitbegin_app_domain = (delegate*<void>*)EncodePointer((void*)intPtr);
+				IntPtr block= Marshal.AllocHGlobal(128);
+				__onexitbegin_app_domain = (delegate*<void>*)EncodePointer((void*)block);
 				__onexitend_app_domain = __onexitbegin_app_domain;
 				__exit_list_size_app_domain = 32u;
 			}
@@ -186,7 +186,7 @@ using CrtImplementationDetails;
 		internal unsafe static delegate*<void*> ResolveFunctionPointer(delegate*<void*> methodToken)
 		{
 			// The pointer value carries a metadata token, which is resolved against this module.
-			IntPtr intPtr = GetThisModuleHandle().ResolveMethodHandle((int)(void*)methodToken).GetFunctionPointer();
-			return (delegate*<void*>)((void*)intPtr);
+			IntPtr functionPointer = GetThisModuleHandle().ResolveMethodHandle((int)(void*)methodToken).GetFunctionPointer();
+			return (delegate*<void*>)((void*)functionPointer);
 		}
 	}

@@ -309,23 +309,23 @@ internal partial class Module1
     internal static unsafe void ProductSearchResultsToManaged(CQpdProductSearchResults* fromNodes, ref MagiQpdSrv.CProductSearchItem[] toNodes)
     {
         int i = 0;
-        int num = ObjArrayGetCount((CObjArray*)fromNodes);
+        int count = ObjArrayGetCount((CObjArray*)fromNodes);
         if (toNodes == null)
         {
-            toNodes = new MagiQpdSrv.CProductSearchItem[num];
+            toNodes = new MagiQpdSrv.CProductSearchItem[count];
         }
         else
         {
-            System.Array.Resize(ref toNodes, num);
+            System.Array.Resize(ref toNodes, count);
         }
-        if (0 < num)
+        if (0 < count)
         {
             do
             {
                 ProductSearchItemToManaged(ProductSearchResultsGetAt(fromNodes, i), ref toNodes[i]);
                 i++;
             }
-            while (i < num);
+            while (i < count);
         }
     }
 
@@ -336,18 +336,18 @@ internal partial class Module1
     internal static unsafe void Int16ArrayToUnitIds(CInt16Array* natIds, ref MagiQpdSrv.unitId[] mngIds)
     {
         int i = 0;
-        int num = Int16ArrayGetCount(natIds);
-        if (num > 0)
+        int count = Int16ArrayGetCount(natIds);
+        if (count > 0)
         {
-            System.Array.Resize(ref mngIds, num);
-            if (0 < num)
+            System.Array.Resize(ref mngIds, count);
+            if (0 < count)
             {
                 do
                 {
                     mngIds[i] = ((MagiQpdSrv.unitId)Int16ArrayGetAt(natIds, i));
                     i++;
                 }
-                while (i < num);
+                while (i < count);
             }
         }
         else
@@ -618,9 +618,9 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe void GcRootStringDestroy(GcRootString* address)
     {
-        System.IntPtr intPtr = new System.IntPtr(*(void**)address);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Free();
+        System.IntPtr handleValue = new System.IntPtr(*(void**)address);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Free();
         *(void**)address = null;
     }
 
@@ -632,18 +632,18 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe GcRootString* GcRootStringAssign(GcRootString* address, string value)
     {
-        System.IntPtr intPtr = new System.IntPtr(*(void**)address);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Target = value;
+        System.IntPtr handleValue = new System.IntPtr(*(void**)address);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Target = value;
         return address;
     }
 
     [SecuritySafeCritical]
     internal static unsafe string GcRootStringGet(GcRootString* address)
     {
-        System.IntPtr intPtr = new System.IntPtr(*(void**)address);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        return (string)gCHandle.Target;
+        System.IntPtr handleValue = new System.IntPtr(*(void**)address);
+        GCHandle handle = (GCHandle)handleValue;
+        return (string)handle.Target;
     }
 
     [DebuggerStepThrough]
@@ -653,9 +653,9 @@ internal partial class Module1
         // Returns the stored GCHandle boxed as a value, or null when LockHandle is unset.
         if (LockHandle != null)
         {
-            System.IntPtr intPtr = new System.IntPtr(LockHandle);
-            GCHandle gCHandle = GCHandle.FromIntPtr(intPtr);
-            return gCHandle;
+            System.IntPtr handleValue = new System.IntPtr(LockHandle);
+            GCHandle handle = GCHandle.FromIntPtr(handleValue);
+            return handle;
         }
         return null;
     }

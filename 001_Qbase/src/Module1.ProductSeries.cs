@@ -707,9 +707,9 @@ internal unsafe partial class Module1
         // The duct size array at +36 is assigned like the other 20-byte arrays: elements first,
         // then the int at +16 copied by hand.
         CQpdDuctSizeArray* destination = (CQpdDuctSizeArray*)((ulong)a + 36);
-        CQpdDuctSizeArray* ptr = (CQpdDuctSizeArray*)((ulong)b + 36);
-        ObjArrayAssign((CObjArray*)destination, (CObjArray*)ptr);
-        *(int*)((ulong)destination + 16) = *(int*)((ulong)ptr + 16);
+        CQpdDuctSizeArray* sizes = (CQpdDuctSizeArray*)((ulong)b + 36);
+        ObjArrayAssign((CObjArray*)destination, (CObjArray*)sizes);
+        *(int*)((ulong)destination + 16) = *(int*)((ulong)sizes + 16);
         return a;
     }
 

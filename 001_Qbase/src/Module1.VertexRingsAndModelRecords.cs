@@ -10,13 +10,13 @@ internal unsafe partial class Module1
     /// failing status is stored at offset 4 as its last status. A success leaves that stored status
     /// untouched.
     /// </summary>
-    internal static unsafe Status SetWorldTransform(Graphics* ptr, Matrix* matrix)
+    internal static unsafe Status SetWorldTransform(Graphics* graphics, Matrix* matrix)
     {
         Status result;
-        Status status = GdipSetWorldTransform((GpGraphics*)(*(int*)ptr), (GpMatrix*)(*(int*)matrix));
+        Status status = GdipSetWorldTransform((GpGraphics*)(*(int*)graphics), (GpMatrix*)(*(int*)matrix));
         if (status != Status.Ok)
         {
-            *(int*)((byte*)ptr + 4) = (int)status;
+            *(int*)((byte*)graphics + 4) = (int)status;
             result = status;
         }
         else
@@ -26,13 +26,13 @@ internal unsafe partial class Module1
         return result;
     }
 
-    internal static unsafe Status ResetWorldTransform(Graphics* ptr)
+    internal static unsafe Status ResetWorldTransform(Graphics* graphics)
     {
         Status result;
-        Status status = GdipResetWorldTransform((GpGraphics*)(*(int*)ptr));
+        Status status = GdipResetWorldTransform((GpGraphics*)(*(int*)graphics));
         if (status != Status.Ok)
         {
-            *(int*)((byte*)ptr + 4) = (int)status;
+            *(int*)((byte*)graphics + 4) = (int)status;
             result = status;
         }
         else
@@ -42,13 +42,13 @@ internal unsafe partial class Module1
         return result;
     }
 
-    internal static unsafe Status DrawEllipse(Graphics* ptr, Pen* pen, float x, float y, float width, float height)
+    internal static unsafe Status DrawEllipse(Graphics* graphics, Pen* pen, float x, float y, float width, float height)
     {
         Status result;
-        Status status = GdipDrawEllipse((GpGraphics*)(*(int*)ptr), (GpPen*)(*(int*)pen), x, y, width, height);
+        Status status = GdipDrawEllipse((GpGraphics*)(*(int*)graphics), (GpPen*)(*(int*)pen), x, y, width, height);
         if (status != Status.Ok)
         {
-            *(int*)((byte*)ptr + 4) = (int)status;
+            *(int*)((byte*)graphics + 4) = (int)status;
             result = status;
         }
         else
@@ -62,22 +62,22 @@ internal unsafe partial class Module1
     /// The native image handle is read from offset 4 of the Image wrapper. A null image passes a
     /// null handle on to GDI+ rather than failing here.
     /// </summary>
-    internal static unsafe Status DrawImage(Graphics* ptr, Image* image, int x, int y, int width, int height)
+    internal static unsafe Status DrawImage(Graphics* graphics, Image* image, int x, int y, int width, int height)
     {
-        GpImage* ptr2;
+        GpImage* imageHandle;
         if (image != null)
         {
-            ptr2 = (GpImage*)(*(int*)((byte*)image + 4));
+            imageHandle = (GpImage*)(*(int*)((byte*)image + 4));
         }
         else
         {
-            ptr2 = null;
+            imageHandle = null;
         }
         Status result;
-        Status status = GdipDrawImageRectI((GpGraphics*)(*(int*)ptr), ptr2, x, y, width, height);
+        Status status = GdipDrawImageRectI((GpGraphics*)(*(int*)graphics), imageHandle, x, y, width, height);
         if (status != Status.Ok)
         {
-            *(int*)((byte*)ptr + 4) = (int)status;
+            *(int*)((byte*)graphics + 4) = (int)status;
             result = status;
         }
         else
@@ -153,10 +153,10 @@ internal unsafe partial class Module1
     /// </summary>
     internal unsafe static void AllocatorFree(Cgm_allocator* a)
     {
-        uint num = (uint)(*(int*)a);
-        if (num != 0u)
+        uint block = (uint)(*(int*)a);
+        if (block != 0u)
         {
-            free(num);
+            free(block);
             *(int*)a = 0;
         }
     }
@@ -209,13 +209,13 @@ internal unsafe partial class Module1
     {
         // 1 / 4 is integer division and equals 0, so the count is read from offset 0. The data
         // pointer is at offset 8.
-        int num = *(int*)((uint*)a + 1 / 4);
+        int count = *(int*)((uint*)a + 1 / 4);
         CGmEdgeFragment* result;
-        if (num > 0)
+        if (count > 0)
         {
             // Fragments are 10 bytes apart. With count 3 the last one starts at data + 20. An
             // empty array gives null.
-            result = (CGmEdgeFragment*)(*(int*)((byte*)a + 8) + num * 10 - 10);
+            result = (CGmEdgeFragment*)(*(int*)((byte*)a + 8) + count * 10 - 10);
         }
         else
         {
@@ -235,10 +235,10 @@ internal unsafe partial class Module1
     /// </summary>
     internal unsafe static double gm_dist2(double* p1, double* p2)
     {
-        double num = *p1 - *p2;
-        double num2 = *(double*)((ulong*)p1 + 1) - *(double*)((ulong*)p2 + 1);
-        double num3 = *(double*)((ulong*)p1 + 2) - *(double*)((ulong*)p2 + 2);
-        return num2 * num2 + num * num + num3 * num3;
+        double dx = *p1 - *p2;
+        double dy = *(double*)((ulong*)p1 + 1) - *(double*)((ulong*)p2 + 1);
+        double dz = *(double*)((ulong*)p1 + 2) - *(double*)((ulong*)p2 + 2);
+        return dy * dy + dx * dx + dz * dz;
     }
 
     /// <summary>
@@ -290,9 +290,9 @@ internal unsafe partial class Module1
     /// </summary>
     internal unsafe static double gm_dist2_xy(double* p1, double* p2)
     {
-        double num = *p1 - *p2;
-        double num2 = *(double*)((ulong*)p1 + 1) - *(double*)((ulong*)p2 + 1);
-        return num2 * num2 + num * num;
+        double dx = *p1 - *p2;
+        double dy = *(double*)((ulong*)p1 + 1) - *(double*)((ulong*)p2 + 1);
+        return dy * dy + dx * dx;
     }
 
     internal unsafe static double gm_dotproduct_xy(double* u, double* v)
@@ -358,10 +358,10 @@ internal unsafe partial class Module1
     /// </summary>
     internal unsafe static void gm_xycs_trans_p_to(gm_xycoordsystem* cs, double* p, double* pcs)
     {
-        double num = *p - *(double*)cs;
-        double num2 = *(double*)((ulong*)p + 1) - *(double*)((ulong*)cs + 1);
-        *pcs = *(double*)((ulong*)cs + 3) * num2 + *(double*)((ulong*)cs + 2) * num;
-        *(double*)((ulong*)pcs + 1) = *(double*)((ulong*)cs + 5) * num2 + *(double*)((ulong*)cs + 4) * num;
+        double dx = *p - *(double*)cs;
+        double dy = *(double*)((ulong*)p + 1) - *(double*)((ulong*)cs + 1);
+        *pcs = *(double*)((ulong*)cs + 3) * dy + *(double*)((ulong*)cs + 2) * dx;
+        *(double*)((ulong*)pcs + 1) = *(double*)((ulong*)cs + 5) * dy + *(double*)((ulong*)cs + 4) * dx;
     }
 
     /// <summary>
@@ -480,17 +480,17 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool InetHandleIsValid(CQinetHandle* a)
     {
-        int num;
+        int isValid;
         // A handle of 0 is the only value treated as invalid.
         if (((int*)a)[0 / 4] == 0)
         {
-            num = 0;
+            isValid = 0;
         }
         else
         {
-            num = 1;
+            isValid = 1;
         }
-        return num != 0;
+        return isValid != 0;
     }
 
     internal unsafe static void* InetSessionHandle(CQinet* a)
@@ -810,17 +810,17 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool DsgPlaneHasName(CQmrDsgPlane* a)
     {
-        int num;
+        int hasName;
         // True when WszGetAt returns nonzero for index 0 of the name.
         if (WszGetAt((CWsz*)((byte*)a + 76), 0) == 0)
         {
-            num = 0;
+            hasName = 0;
         }
         else
         {
-            num = 1;
+            hasName = 1;
         }
-        return num != 0;
+        return hasName != 0;
     }
 
     internal unsafe static char* DsgPlaneName(CQmrDsgPlane* a)
@@ -891,15 +891,15 @@ internal unsafe partial class Module1
         *(int*)((uint*)a + 8 / 4) = *(int*)((uint*)b + 8 / 4);
         *(int*)((uint*)a + 12 / 4) = *(int*)((uint*)b + 12 / 4);
         *(int*)((uint*)a + 16 / 4) = *(int*)((uint*)b + 16 / 4);
-        // ptr addresses byte 44 (11 ints in), the normal, and ptr2 addresses the point at 20.
-        CGmVector* ptr = (CGmVector*)((uint*)a + 44 / 4);
-        CGmPoint* ptr2 = (CGmPoint*)((byte*)a + 20);
-        *(double*)ptr2 = *(double*)((byte*)b + 20);
-        *(double*)((ulong*)ptr2 + 1) = *(double*)((byte*)b + 28);
-        *(double*)((ulong*)ptr2 + 2) = *(double*)((byte*)b + 36);
-        *(double*)ptr = *(double*)((byte*)b + 44);
-        *(double*)((ulong*)ptr + 1) = *(double*)((byte*)b + 52);
-        *(double*)((ulong*)ptr + 2) = *(double*)((byte*)b + 60);
+        // normal addresses the normal at byte 44 (11 ints in), and point the point at 20.
+        CGmVector* normal = (CGmVector*)((uint*)a + 44 / 4);
+        CGmPoint* point = (CGmPoint*)((byte*)a + 20);
+        *(double*)point = *(double*)((byte*)b + 20);
+        *(double*)((ulong*)point + 1) = *(double*)((byte*)b + 28);
+        *(double*)((ulong*)point + 2) = *(double*)((byte*)b + 36);
+        *(double*)normal = *(double*)((byte*)b + 44);
+        *(double*)((ulong*)normal + 1) = *(double*)((byte*)b + 52);
+        *(double*)((ulong*)normal + 2) = *(double*)((byte*)b + 60);
         *(double*)((byte*)a + 68) = *(double*)((byte*)b + 68);
         WszInit((CWsz*)((byte*)a + 76), (CWsz*)((byte*)b + 76));
         return a;

@@ -770,8 +770,8 @@ namespace Qbase
 			if (this.m_qb != null && obj != null)
 			{
 				// obj must be a type with marshalling layout, or SizeOf throws.
-				int num = Marshal.SizeOf(obj);
-				if (num < 1)
+				int size = Marshal.SizeOf(obj);
+				if (size < 1)
 				{
 					result = false;
 				}
@@ -779,7 +779,7 @@ namespace Qbase
 				{
 					// The buffer is 10 bytes larger than the marshalled size, e.g. 34 bytes for a
 					// 24-byte struct.
-					void* buffer = Module1.malloc((uint)(num + 10));
+					void* buffer = Module1.malloc((uint)(size + 10));
 					if (buffer == null)
 					{
 						result = false;
@@ -790,12 +790,12 @@ namespace Qbase
 						// The buffer is fresh, so there are no old contents for StructureToPtr to
 						// release.
 						Marshal.StructureToPtr(obj, ptr, false);
-						bool flag = Module1.QbaseSetStruct(this.m_qb, attId, buffer, num);
+						bool stored = Module1.QbaseSetStruct(this.m_qb, attId, buffer, size);
 						// Freed once QbaseSetStruct returns, whatever it reports, with the memory
 						// that StructureToPtr allocated for the fields.
 						Marshal.DestroyStructure(ptr, obj.GetType());
 						Module1.free(buffer);
-						result = flag;
+						result = stored;
 					}
 				}
 			}
