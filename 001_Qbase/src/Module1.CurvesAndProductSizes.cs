@@ -56,7 +56,7 @@ internal partial class Module1
 		return (qm_curve_realpoint*)((i * 30) + *(int*)((nint)cu + 91L));
 	}
 
-	internal static unsafe qm_curve_realpoint* eve(qm_curve* cu, int i)
+	internal static unsafe qm_curve_realpoint* qmcurve_rp_at_const(qm_curve* cu, int i)
 	{
 		// Same arithmetic as qmcurve_rp_at; if the realpoint layout or the offset 91 changes, both
 		// must change together.

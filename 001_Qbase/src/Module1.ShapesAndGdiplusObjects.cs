@@ -550,27 +550,28 @@ static unsafe partial class Module1
     }
 
     /// <summary>
-    /// The CQmodel part starts at offset 0, so the cast alone is enough. euq does the same.
+    /// The CQmodel part starts at offset 0, so the cast alone is enough. Q3dGeometryAsQmodelConst
+    /// does the same.
     /// </summary>
     internal static CQmodel* Q3dGeometryAsQmodel(CQ3dGeometry* a)
     {
         return (CQmodel*)a;
     }
 
-    internal static CQmodel* euq(CQ3dGeometry* a)
+    internal static CQmodel* Q3dGeometryAsQmodelConst(CQ3dGeometry* a)
     {
         return (CQmodel*)a;
     }
 
     /// <summary>
-    /// The CGmModel part starts 4 bytes in. eur returns the same address.
+    /// The CGmModel part starts 4 bytes in. Q3dGeometryAsGmModelConst returns the same address.
     /// </summary>
     internal static CGmModel* Q3dGeometryAsGmModel(CQ3dGeometry* a)
     {
         return (CGmModel*)((long)a + 4L);
     }
 
-    internal static CGmModel* eur(CQ3dGeometry* a)
+    internal static CGmModel* Q3dGeometryAsGmModelConst(CQ3dGeometry* a)
     {
         return (CGmModel*)((long)a + 4L);
     }
